@@ -1,0 +1,6 @@
+/// <summary>
+/// Empty class that only passes the OperatorHighscore base along the chain.
+/// </summary>
+abstract class OperatorIntegration : OperatorHighscore
+{
+}

@@ -1,0 +1,15 @@
+using System;
+
+using System.IO;
+using Microsoft.Xna.Framework;
+
+internal abstract class ResourceStreamSupport : ResourceSupport
+{
+    internal static readonly string RESOURCE_DIR_NAME = "Content/resources";
+    internal static Stream getResourceStream(String resource)
+    {
+        // No separator is added, so resource names must start with '/'.
+        var s = TitleContainer.OpenStream(ResourceStreamSupport.RESOURCE_DIR_NAME + resource);
+        return s;
+    }
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Empty class that only passes the TextInput base along the chain.
+/// </summary>
+abstract class TextInputMethod : TextInput
+{
+}

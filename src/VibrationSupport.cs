@@ -1,0 +1,11 @@
+internal abstract class VibrationSupport : CustomLifetimeSupport
+{
+    /// <summary>
+    /// Vibrates for the given duration through the display of the running MIDlet.
+    /// </summary>
+    public static
+    void vibrate( int duration )
+    {
+        javax.microedition.lcdui.Display.getDisplay( ( NimbusRoot.Instance as NimbusMIDlet ).getMIDlet() ).vibrate( duration );
+    } // vibrate
+} // VibrationSupport
