@@ -107,32 +107,32 @@ internal sealed class AppCanvas : GameCanvas, _IAppCanvas
 
 	public sealed override void pointerPressed(int x, int y)
 	{
-		PointerSupport._setPointer(x, y, (int)PointerSupport.EventType.POINTER_PRESSED);
+		PointerSupport._setPointer(x, y, PointerSupport.POINTER_PRESSED);
 	}
 
 	public sealed override void pointerReleased(int x, int y)
 	{
-		PointerSupport._setPointer(x, y, (int)PointerSupport.EventType.POINTER_RELEASED);
+		PointerSupport._setPointer(x, y, PointerSupport.POINTER_RELEASED);
 	}
 
 	public sealed override void pointerDragged(int x, int y)
 	{
-		PointerSupport._setPointer(x, y, (int)PointerSupport.EventType.POINTER_DRAGGED);
+		PointerSupport._setPointer(x, y, PointerSupport.POINTER_DOWN);
 	}
 
 	public override void pointerPressed(int x, int y, int id)
 	{
-		PointerSupport._setPointer(x, y, (int)PointerSupport.EventType.POINTER_PRESSED, id);
+		PointerSupport._setPointer(x, y, PointerSupport.POINTER_PRESSED, id);
 	}
 
 	public override void pointerReleased(int x, int y, int id)
 	{
-		PointerSupport._setPointer(x, y, (int)PointerSupport.EventType.POINTER_RELEASED, id);
+		PointerSupport._setPointer(x, y, PointerSupport.POINTER_RELEASED, id);
 	}
 
 	public override void pointerDragged(int x, int y, int id)
 	{
-		PointerSupport._setPointer(x, y, (int)PointerSupport.EventType.POINTER_DRAGGED, id);
+		PointerSupport._setPointer(x, y, PointerSupport.POINTER_DOWN, id);
 	}
 
 	internal void _makeCurrent(Display display)

@@ -18,7 +18,7 @@ internal abstract class CustomResourceLoading : Outro {
     }
 
     public override void execute_changeLanguage() {
-		PlatformScreens.changeLanguage(Options.selectedLanguage);
+		changeLanguage(Options.selectedLanguage);
     }
 
     public override void execute_loadOutroSplash() {

@@ -17,16 +17,16 @@ internal abstract class CustomThreadSupport : StateMachineSupport, IThreadSuppor
     {
         switch (thread)
         {
-            case (int)Thread.THREAD_OPEN_BROWSER:
+            case CThreads.OPEN_BROWSER:
                 ((CustomThreadSupport)NimbusRoot.Instance).runThread_OpenBrowser();
                 break;
-            case (int)Thread.THREAD_VM_STOP_DETECTION:
+            case CThreads.VM_STOP_DETECTION:
                 ((CustomThreadSupport)NimbusRoot.Instance).runThread_VmStopDetection();
                 break;
-            case (int)Thread.THREAD_RESOURCE_LOADER:
+            case CThreads.RESOURCE_LOADER:
                 ((CustomThreadSupport)NimbusRoot.Instance).runThread_ResourceLoader();
                 break;
-            case (int)Thread.THREAD_INITIALIZATION:
+            case CThreads.INITIALIZATION:
                 ((CustomThreadSupport)NimbusRoot.Instance).runThread_Initialization();
                 break;
         }

@@ -288,8 +288,8 @@ internal class CustomerGroup : CantinaObject
 	}
 
 	if (GameModes.isCareerMode ()) {
-	    GameModes.addToCareerModeDayStatistic (GameModes.DAY_STATISTIC_BOUNTY_HUNTERS_FIREFIGHT_HAPPENED, 1);
-	    GameModes.addToCareerModeDayStatistic (GameModes.DAY_STATISTIC_CUSTOMER_GROUPS_DEAD, 1);
+	    GameModes.addToCareerModeDayStatistic (GConst.CAREER_STAT_FIREFIGHTS, 1);
+	    GameModes.addToCareerModeDayStatistic (GConst.CAREER_STAT_LOST_CUSTOMERS, 1);
 	}
     }
 
@@ -300,7 +300,7 @@ internal class CustomerGroup : CantinaObject
 	Table t = table;
 	t.destroyTable ();
 	if (GameModes.isCareerMode ()) {
-	    GameModes.addToCareerModeDayStatistic (GameModes.DAY_STATISTIC_TABLES_REQUIRE_PURCHASE, 1);
+	    GameModes.addToCareerModeDayStatistic (GConst.CAREER_STAT_TABLES_BROKEN, 1);
 	}
 	leaveTable ();
 	t.pickUpDish ();
@@ -390,7 +390,7 @@ internal class CustomerGroup : CantinaObject
 	if (GameModes.isCareerMode ()) {
 	    Game.dayCustomers++;
 	}
-	GameModes.addToCareerModeDayStatistic (GameModes.DAY_STATISTIC_CUSTOMERS, 1);
+	GameModes.addToCareerModeDayStatistic (GConst.CAREER_STAT_CUSTOMERS, 1);
     }
 
     protected virtual bool isWaitingAtQueueStart ()
@@ -605,7 +605,7 @@ internal class CustomerGroup : CantinaObject
 	for (int i = 0; i < customerCount; i++) {
 	    Customer customer = getCustomer (i);
 	    CantinaLayoutNode queueSlot = Game.cantina.getLayout ().getCustomerQueueSlotNode (queueSlotIndex + i);
-	    Route route = Game.cantina.getLayout ().constructRouteFromNodeUntilNode (CantinaLayout.ROUTE_BASIC_INDEX, customer.getLayoutNode (), queueSlot);
+	    Route route = Game.cantina.getLayout ().constructRouteFromNodeUntilNode (CantinaLayout.ROUTE_ALONG_CUSTOMER_QUEUE_INDEX, customer.getLayoutNode (), queueSlot);
 	    int moveStart = 0;
 	    if (firstEntryInGroup) {
 		// Staggering is only meant for the first customer; because the flag is never cleared,
@@ -723,7 +723,7 @@ internal class CustomerGroup : CantinaObject
     {
 	for (int i = customerCount; --i >= 0;) {
 	    Customer c = (Customer) customers.get (i);
-	    if (c.hasOrderedDrinkOfColor (StackObject.COLOR_SPICE))
+	    if (c.hasOrderedDrinkOfColor (CDrinkColors.ANY))
 		return true;
 	}
 	return false;
@@ -810,18 +810,18 @@ internal class CustomerGroup : CantinaObject
 	int customerTip = getTypeProperty (Customer.TYPE_DATABASE_PROP_TIP);
 	// Moods 0 to 2 use the angry tip, 3 to 4 normal and 5 happy; final tips read the second block
 	// of columns.
-	int moodModifierIndex = mood <= 2 ? Tip.MOOD_MODIFIER_INDEX_ANGRY : mood < MOOD_LEVEL_MAX ? Tip.MOOD_MODIFIER_INDEX_NORMAL : Tip.MOOD_MODIFIER_INDEX_HAPPY;
+	int moodModifierIndex = mood <= 2 ? CTips.FIELD_DRINK_DELIVERY_MOOD_1TO_2 : mood < MOOD_LEVEL_MAX ? CTips.FIELD_DRINK_DELIVERY_MOOD_3TO_4 : CTips.FIELD_DRINK_DELIVERY_MOOD_5;
 	if (finalTip) {
-	    moodModifierIndex += Tip.TIP_TYPES_COUNT;
+	    moodModifierIndex += CTips.FIELD_FINAL_CHECK_MOOD_1TO_2;
 	}
 	// Tip levels in the data are 1-based, so the row is customerTip - 1.
-	return DatabaseSupport.readDatabase (DatabaseIDs.TIP, customerTip - 1, moodModifierIndex);
+	return DatabaseSupport.readDatabase (CTables.TIPS, customerTip - 1, moodModifierIndex);
     }
 
     internal virtual void customerArrivedToTarget (Customer customer, CantinaLayoutNode target)
     {
 	//seated
-	if (target.isType (CantinaLayout.NODE_TYPE_TABLE_CENTER)) {
+	if (target.isType (CantinaLayout.TABLE)) {
 	    customer.setState (STATE_READY_FOR_ORDER);
 	    target.removeRelatedObject (customer);
 	    if (!table.hasCustomerGroup ()) {
@@ -829,7 +829,7 @@ internal class CustomerGroup : CantinaObject
 	    }
 
 	}//leaving
-	else if (target.isType (CantinaLayout.NODE_TYPE_FRONT_GATE)) {
+	else if (target.isType (CantinaLayout.QUEUE_NODE)) {
 	    customer.setState (STATE_WAITING_IN_QUEUE);
 	}
     }
@@ -838,11 +838,11 @@ internal class CustomerGroup : CantinaObject
     {
 	//seated
 	int type = target.getType ();
-	if (type == CantinaLayout.NODE_TYPE_TABLE_CENTER) {
+	if (type == CantinaLayout.TABLE) {
 	    enterState (STATE_READY_FOR_ORDER);
 		Tutorial.tutorialEvent(5);
 	}//leaving
-	else if (type == CantinaLayout.NODE_TYPE_FRONT_GATE) {
+	else if (type == CantinaLayout.QUEUE_NODE) {
 	    enterState (STATE_WAITING_IN_QUEUE);
 		Tutorial.tutorialEvent(1);
 	}
@@ -860,7 +860,7 @@ internal class CustomerGroup : CantinaObject
 
     internal int getTypeProperty (int property)
     {
-	return DatabaseSupport.readDatabase (DatabaseIDs.CUSTOMER_TYPE, type, property);
+	return DatabaseSupport.readDatabase (CTables.CUSTOMER_TYPES, type, property);
     }
 
     internal int determineDrinkDurationInTicks ()
@@ -978,10 +978,10 @@ internal class CustomerGroup : CantinaObject
     private int getNumAffectingComfortUpgrades ()
     {
 	int count = 0;
-	for (int i = 0; i < GameUnlocks.UPGRADES_TOTAL; i++) {
+	for (int i = 0; i < CUpgrades.COUNT; i++) {
 	    if (GameUnlocks.isUpgradeUnlocked (i)) {
-		int group1Affected = DatabaseSupport.readDatabase (DatabaseIDs.COMFORT, i, DatabaseIDs.COMFORT_GROUP1_PATIENCE_INCR);
-		int group2Affected = DatabaseSupport.readDatabase (DatabaseIDs.COMFORT, i, DatabaseIDs.COMFORT_GROUP2_PATIENCE_INCR);
+		int group1Affected = DatabaseSupport.readDatabase (CTables.UPGRADES, i, CUpgrades.FIELD_AFFECTS_CUSTOMER_TYPE_1);
+		int group2Affected = DatabaseSupport.readDatabase (CTables.UPGRADES, i, CUpgrades.FIELD_AFFECTS_CUSTOMER_TYPE_2);
 		if (type == group1Affected || type == group2Affected) {
 		    count++;
 		}

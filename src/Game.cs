@@ -14,6 +14,40 @@ internal abstract class Game : GameCheats {
 
     internal const int MAIN_MENU_CHARACTER_PORTRAIT_COUNT = 4;
 
+    /// <summary>
+    /// Result scroller text; tag NUMBER_STRING_TAG_INDEX takes the shift score.
+    /// </summary>
+    internal const int STRING_ENDLESS_SHIFT_RESULTS_SCORE_PREFIX = 125;
+    internal const int NUMBER_STRING_TAG_INDEX = 0;
+
+    /// <summary>
+    /// Background themes of UIElements.paintBackground, numbered as the CUITheme values the
+    /// screens pass.
+    /// </summary>
+    internal enum ThemeMode {
+        MENU = CUITheme.MENU,
+        CAREER = CUITheme.GAME,
+        PLATFORM = CUITheme.GMG_CATALOGUE,
+        ATTRACT_MODE = CUITheme.DEMO,
+        QUICK = CUITheme.FREE_CONTENT,
+        LOADING = CUITheme.LOADING,
+        ARENA = CUITheme.STORY,
+        JEDI_TRAINING = CUITheme.UPGRADEMENU,
+        CANTINA_NIGHT = CUITheme.GAME_SUMMARY,
+        CAREER_RESULTS = CUITheme.CAREER_RESULTS,
+        CANTINA_DAY = CUITheme.LEVEL_INTRO,
+    }
+
+    /// <summary>
+    /// State machine events raised from game code.
+    /// </summary>
+    internal static class StateMachine {
+        /// <summary>
+        /// Leads from the main menu to the mandatory update dialog.
+        /// </summary>
+        internal const int STATE_GENERIC_UPDATE_DIALOG = 68;
+    }
+
     internal static int gameState;
     internal static int gameTick;
     internal static Cantina cantina;
@@ -72,7 +106,7 @@ internal abstract class Game : GameCheats {
     }
 
     internal static void resetWaitressPointerMovement() {
-        waitressPointerDirection = Waitress.DIRECTION_NONE;
+        waitressPointerDirection = Waitress.NAV_DIRECTION_NONE;
     }
 
     internal static int getControllerInput() {
@@ -81,15 +115,15 @@ internal abstract class Game : GameCheats {
         // Queued waitress movement takes priority. If none is queued, one command is processed to
         // try to get a direction, and the gameplay control is read only when still none remains.
         int nextDirection = waitress.getNextDirection();
-        if (nextDirection == Waitress.DIRECTION_NONE) {
+        if (nextDirection == Waitress.NAV_DIRECTION_NONE) {
             waitress.processNextCommand(cantina);
             nextDirection = waitress.getNextDirection();
         }
-        if (nextDirection != Waitress.DIRECTION_NONE) {
+        if (nextDirection != Waitress.NAV_DIRECTION_NONE) {
             return nextDirection;
         }
 
-        return ControlSupport.getControl(ControlSupport.CONTROL_TYPE_GAMEPLAY);
+        return ControlSupport.getControl(CControls.MOVE);
     }
 
     internal static int getGameTick() {
@@ -114,7 +148,7 @@ internal abstract class Game : GameCheats {
     }
 
     public sealed override bool hook_isLevelStarted() {
-        return !cantina.isLevelState(Cantina.LEVELSTATE_INIT);
+        return !cantina.isLevelState(Cantina.LEVEL_STATE_START);
     }
 
     public sealed override void hook_checkCareerHighScore() {
@@ -135,9 +169,10 @@ internal abstract class Game : GameCheats {
     }
 
     public sealed override void hook_startLevel() {
-        cantina.setLevelState(Cantina.LEVELSTATE_MOVE_TO_GAME);
-        Viewport.setScrollerText(StringSupport.getString(126), ViewportElements.SCROLLER_DURATION_NORMAL, ViewportElements.PRIORITY_DEFAULT);
-        Tutorial.tutorialEvent(Tutorial.EVENT_DAY_ONDAY_START);
+        cantina.setLevelState(Cantina.LEVEL_STATE_RUNNING);
+        // The start text that has waited in the centre leaves as the level starts.
+        Viewport.setScrollerText(StringSupport.getString(126), Viewport.SCROLLER_TEXT_TYPE_SCROLL_OUT, 0);
+        Tutorial.tutorialEvent(Tutorial.EVENT_LEVEL_STARTED);
         // The return value is discarded here.
         GameModes.isEndlessShift();
     }
@@ -172,7 +207,7 @@ internal abstract class Game : GameCheats {
         int typesToIntroduce = 0;
         int currentDay = getCurrentGameModeLevel();
 
-        for (int customerType = 0; customerType < CUSTOMER_TYPES_COUNT; customerType++) {
+        for (int customerType = 0; customerType < CCustomerTypes.COUNT; customerType++) {
             // A type is queued only on its introduction day and only if its bit is not yet set in
             // the persisted introducedCustomerTypes, so each type is introduced once.
             if (currentDay == cantina.getCustomerTypeIntroduceLevel(customerType) && !GamePrimitives.checkBit(introducedCustomerTypes, customerType)) {
@@ -199,7 +234,7 @@ internal abstract class Game : GameCheats {
     }
 
     public static int getCustomerTypeToIntroduce() {
-        return GamePrimitives.getNthWithStatus(typesToIntroduceAtLevelStart, 0, CUSTOMER_TYPES_COUNT, CUSTOMER_TYPES_COUNT, true);
+        return GamePrimitives.getNthWithStatus(typesToIntroduceAtLevelStart, 0, CCustomerTypes.COUNT, CCustomerTypes.COUNT, true);
     }
 
     public sealed override void hook_startGameLogic() {
@@ -208,7 +243,8 @@ internal abstract class Game : GameCheats {
         gameTick = 0; // reset game clock
         gameClock.start();
         gameState = GAME_STATE_STARTED;
-        Viewport.setScrollerText(StringSupport.getString(126), ViewportElements.SCROLLER_DURATION_LONG, ViewportElements.PRIORITY_DEFAULT);
+        // Scrolls in and stays until hook_startLevel sends it out.
+        Viewport.setScrollerText(StringSupport.getString(126), Viewport.SCROLLER_TEXT_TYPE_SCROLL_IN, 0);
         OperatorHighscore.notifyGameStart();
     }
 
@@ -270,7 +306,7 @@ internal abstract class Game : GameCheats {
     public sealed override void hook_enterLevelResultScreenEndlessShift() {
         StringPrimitives.initStringBufferStrId(STRING_ENDLESS_SHIFT_RESULTS_SCORE_PREFIX);
         StringPrimitives.expandTagInt(StringPrimitives.sb, NUMBER_STRING_TAG_INDEX, cantina.getLevelScore());
-        Viewport.setScrollerText(StringPrimitives.sb.ToString(), ViewportElements.SCROLLER_DURATION_LONG, ViewportElements.PRIORITY_DEFAULT);
+        Viewport.setScrollerText(StringPrimitives.sb.ToString(), Viewport.SCROLLER_TEXT_TYPE_SCROLL_IN, 0);
     }
 
     public sealed override void hook_tickLevelResultScreenEndlessShift() {
@@ -281,7 +317,7 @@ internal abstract class Game : GameCheats {
         // The career result uses the same endless-shift score string.
         StringPrimitives.initStringBufferStrId(STRING_ENDLESS_SHIFT_RESULTS_SCORE_PREFIX);
         StringPrimitives.expandTagInt(StringPrimitives.sb, NUMBER_STRING_TAG_INDEX, cantina.getLevelScore());
-        Viewport.setScrollerText(StringPrimitives.sb.ToString(), ViewportElements.SCROLLER_DURATION_LONG, ViewportElements.PRIORITY_DEFAULT);
+        Viewport.setScrollerText(StringPrimitives.sb.ToString(), Viewport.SCROLLER_TEXT_TYPE_SCROLL_IN, 0);
     }
 
     public sealed override void hook_tickLevelResultScreenCareer() {
@@ -345,7 +381,7 @@ internal abstract class Game : GameCheats {
     }
 
     public override void hook_enterLeaderboard() {
-        XnaGame.instance.xnaLive.ReadLeaderboardEntries((int)LeaderboardIndex.NORMAL);
+        XnaGame.instance.xnaLive.ReadLeaderboardEntries(GAME_MODE_CAREER);
     }
 
     public override void hook_mandatoryUpdateDialogYesChosen() {

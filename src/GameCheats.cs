@@ -30,6 +30,10 @@ internal abstract class GameCheats : GameScoring {
     private const int CHEAT_STATEMACHINE_DAY_TYPE_NORMAL = 39314;
     private const int CHEAT_STATEMACHINE_DAY_TYPE_STORY = 39315;
     private const int CHEAT_STATEMACHINE_DAY_TYPE_UPGRADE = 39316;
+    /// <summary>
+    /// State machine event that ends a trial game whose time is over (Cantina fires it too).
+    /// </summary>
+    internal const int STATE_GAME_CHEAT_EXPIRE_DEMO = 71;
     private static readonly string JAD_PROPERTY_ENABLE_CHEATS = "Enable-Cheats";
     private static readonly string JAD_VALUE_ENABLE_CHEATS_TRUE = "TRUE";
     internal static bool useCheats;
@@ -102,8 +106,8 @@ internal abstract class GameCheats : GameScoring {
                 Game.cantina.endLevel();
                 break;
             case CHEAT_GO_TO_THE_LAST_DAY:
-                // Day indices start at 0, so LEVELS_COUNT - 1 is the final career day.
-                GameModes.careerModeDay = (LEVELS_COUNT - 1);
+                // Day indices start at 0, so CAREER_NUM_DAYS - 1 is the final career day.
+                GameModes.careerModeDay = (CAREER_NUM_DAYS - 1);
                 break;
             case CHEAT_UNLOCK_ALL_ITEMS_AND_UPGRADES:
                 GameUnlocks.unlockedUpgrades = 0x3ff; // set all bits for 10 upgrades
@@ -188,13 +192,13 @@ internal abstract class GameCheats : GameScoring {
                 cheatIsLastDay = true;
                 break;
             case CHEAT_STATEMACHINE_DAY_TYPE_NORMAL:
-                cheatDayType = DAY_TYPE_NORMAL;
+                cheatDayType = CAREER_DAY_NORMAL;
                 break;
             case CHEAT_STATEMACHINE_DAY_TYPE_STORY:
-                cheatDayType = DAY_TYPE_STORY;
+                cheatDayType = CAREER_DAY_STORY;
                 break;
             case CHEAT_STATEMACHINE_DAY_TYPE_UPGRADE:
-                cheatDayType = DAY_TYPE_UPGRADE;
+                cheatDayType = CAREER_DAY_UPGRADE;
                 break;
         }
         return false;
@@ -214,11 +218,11 @@ internal abstract class GameCheats : GameScoring {
     }
 
     public override void paintListForwardArrow_JumpToCareerDayList(NimbusGraphics g, bool active, bool disabled) {
-        UIPrimitives.drawListScrollArrow(active, disabled, UIPrimitives.SCROLL_ARROW_DOWN);
+        UIPrimitives.drawListScrollArrow(active, disabled, CDirections.SOUTH);
     }
 
     public override void paintListBackwardArrow_JumpToCareerDayList(NimbusGraphics g, bool active, bool disabled) {
-        UIPrimitives.drawListScrollArrow(active, disabled, UIPrimitives.SCROLL_ARROW_UP);
+        UIPrimitives.drawListScrollArrow(active, disabled, CDirections.NORTH);
     }
 
     public override void populateListForState_JumpToCareerDay() {
@@ -226,23 +230,23 @@ internal abstract class GameCheats : GameScoring {
         // The list is filled only while it is empty, so re-entering the state does not add the
         // days twice.
         if (list.getItemCount() == 0) {
-            for (int day = 0; day < LEVELS_COUNT; day++) {
+            for (int day = 0; day < CAREER_NUM_DAYS; day++) {
                 // Labels are 1-based while item ids stay 0-based day indices, which
                 // hook_tickJumpToCareerDay reads back as careerModeDay.
                 int humanReadableDay = day + 1;
                 StringPrimitives.initStringBuffer("day: ");
                 StringPrimitives.sb.Append(humanReadableDay);
-                if (GameModes.isDayOfType(day, GameModes.DAY_TYPE_STORY)) {
+                if (GameModes.isDayOfType(day, GameModes.CAREER_DAY_STORY)) {
                     StringPrimitives.sb.Append(", Story");
                 }
-                if (GameModes.isDayOfType(day, GameModes.DAY_TYPE_UPGRADE)) {
+                if (GameModes.isDayOfType(day, GameModes.CAREER_DAY_UPGRADE)) {
                     StringPrimitives.sb.Append(", Upgrade");
                 }
                 // Days 6 and the last day carry the Hut label.
-                if (day == 6 || day == (LEVELS_COUNT - 1)) {
+                if (day == 6 || day == (CAREER_NUM_DAYS - 1)) {
                     StringPrimitives.sb.Append(", Hut");
                 }
-                list.addItem(day, 0, UIList.LIST_ITEM_CMD_TEXTUAL, StringPrimitives.sb.ToString());
+                list.addItem(day, 0, CCommands.NONE, StringPrimitives.sb.ToString());
             }
         }
     }

@@ -364,7 +364,7 @@ internal abstract class HighEndMenu : UIElements {
             if ( StateMachineSupport.getCurrentState() == 39
                     || StateMachineSupport.getCurrentState() == 45
                     || StateMachineSupport.getCurrentState() == 49 ) {
-                int res_y = HEIGHT;
+                int res_y = Config.SCREEN_HEIGHT;
                 int x_pos = 0;
                 int y_pos = res_y - 395;
 

@@ -257,7 +257,7 @@ internal abstract class LifetimeSupport : CustomSplashSupport
                         g.setARGBColor( 0x77ffffff );
                         g.fillRect( 0, 0, g.getElementWidth(), g.getElementHeight() );
 
-                        g.drawStringInElement( FontSupport._getPlatformFont( true ), keyLabel, CGraphicConstants.HCENTER | CGraphicConstants.VCENTER  );
+                        g.drawStringInElement( FontSupport._getPlatformFont( true ), keyLabel, Graphics.HCENTER | Graphics.VCENTER  );
                     }
                     g.exitElement();
                 }

@@ -377,7 +377,7 @@ internal class List : Scrollable
 
 				// Requiring the pointer inside the list keeps a tap on an item row that is clipped
 				// outside the list from selecting it.
-				if ((temp & GFX_PointerActionFlags.SINGLE) != 0 && touchInsideList != false)
+				if ((temp & PointerActionsSupport.POINTERACTION_HIGHLIGHT) != 0 && touchInsideList != false)
 				{
 					// Only select an item on a release if no drag took place.
 					if (_canSelectNewItem == true)
@@ -400,7 +400,7 @@ internal class List : Scrollable
 					}
 				}
 
-				if ((temp & GFX_PointerActionFlags.DOUBLE) != 0)
+				if ((temp & PointerActionsSupport.POINTERACTION_ACT) != 0)
 				{
 					// Also, if the double click is reported, act accordingly:
 					// only processing the left softkey, and not passing
@@ -662,19 +662,19 @@ internal class List : Scrollable
 		// Backward
 		g.enterElement(_backwardElement, xOffset, yOffset);
 		
-		if (canScrollBackward() && (arrowScrollDirection == SCROLL_BACKWARD))
+		if (canScrollBackward() && (arrowScrollDirection == SCROLL_DIR_BACKWARD))
 			acceleratePixelScroll(-KEY_SCROLL_SPEED);
 
-		NimbusRoot.Instance._paintListBackwardArrow(g, (arrowScrollDirection == SCROLL_BACKWARD), !canScrollBackward() && !(arrowScrollDirection == SCROLL_BACKWARD));
+		NimbusRoot.Instance._paintListBackwardArrow(g, (arrowScrollDirection == SCROLL_DIR_BACKWARD), !canScrollBackward() && !(arrowScrollDirection == SCROLL_DIR_BACKWARD));
 		g.exitElement();
 		
 		// Forward
 		g.enterElement(_forwardElement, xOffset, yOffset);
 		
-		if (canScrollForward() && (arrowScrollDirection == SCROLL_FORWARD))
+		if (canScrollForward() && (arrowScrollDirection == SCROLL_DIR_FORWARD))
 			acceleratePixelScroll(KEY_SCROLL_SPEED);
 
-		NimbusRoot.Instance._paintListForwardArrow(g, (arrowScrollDirection == SCROLL_FORWARD), !canScrollForward() && !(arrowScrollDirection == SCROLL_FORWARD));
+		NimbusRoot.Instance._paintListForwardArrow(g, (arrowScrollDirection == SCROLL_DIR_FORWARD), !canScrollForward() && !(arrowScrollDirection == SCROLL_DIR_FORWARD));
 		g.exitElement();
 	}
 

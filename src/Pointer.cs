@@ -61,7 +61,7 @@ internal abstract class Pointer : Game {
     }
 
     internal static bool activateByPointerInsideElement(long element) {
-        return isPointerActionInsideElement(element, UIElement.POINTER_RELEASED);
+        return isPointerActionInsideElement(element, PointerSupport.POINTER_RELEASED);
     }
 
     internal static bool isPointerActionInsideElement(long element, int pointerAction) {
@@ -84,12 +84,12 @@ internal abstract class Pointer : Game {
         }
         if (isPointerDownInsideCurrentElement()) {
             if (Pointer.pointerPressedInsideElement == element) {
-                state |= UIElement.POINTER_DOWN;
+                state |= PointerSupport.POINTER_DOWN;
             }
         }
         if (isPointerReleasedInsideCurrentElement()) {
             if (Pointer.pointerPressedInsideElement == element) {
-                state |= UIElement.POINTER_RELEASED;
+                state |= PointerSupport.POINTER_RELEASED;
                 Pointer.pointerPressedInsideElement = -1;
                 // Consumes the release so that no other element can also react to it in the same
                 // frame.

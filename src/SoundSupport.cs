@@ -17,6 +17,8 @@ abstract class SoundSupport : MainControl
 
   protected const int _SOUND_NONE = -1;
 
+  internal const int _SND_NUMBER_OF_SOUNDS = 46;
+
   protected static readonly String _AUDIO_RESOURCE_NAME = "/audio";
 
 
@@ -233,7 +235,7 @@ abstract class SoundSupport : MainControl
     _musicVolumeLevel = level;
     for (int iSound = 0; iSound < _SND_NUMBER_OF_SOUNDS; iSound++)
     {
-      if (_soundFiles[iSound] != null && _soundFiles[iSound]._getType() == _SND_TYPE_MUSIC)
+      if (_soundFiles[iSound] != null && _soundFiles[iSound]._getType() == MUSIC)
       {
         for (AudioPlayer player = _soundPlayers[iSound];
           player != null;
@@ -262,7 +264,7 @@ abstract class SoundSupport : MainControl
     _ambienceVolumeLevel = level;
     for (int iSound = 0; iSound < _SND_NUMBER_OF_SOUNDS; iSound++)
     {
-      if (_soundFiles[iSound] != null && _soundFiles[iSound]._getType() == _SND_TYPE_AMBIENT)
+      if (_soundFiles[iSound] != null && _soundFiles[iSound]._getType() == AMBIENCE)
       {
         for (AudioPlayer player = _soundPlayers[iSound];
           player != null;
@@ -289,7 +291,7 @@ abstract class SoundSupport : MainControl
     _effectVolumeLevel = level;
     for (int iSound = 0; iSound < _SND_NUMBER_OF_SOUNDS; iSound++)
     {
-      if (_soundFiles[iSound] != null && _soundFiles[iSound]._getType() == _SND_TYPE_SFX)
+      if (_soundFiles[iSound] != null && _soundFiles[iSound]._getType() == EFFECT)
       {
         for (AudioPlayer player = _soundPlayers[iSound];
           player != null;
@@ -304,19 +306,19 @@ abstract class SoundSupport : MainControl
   internal static bool isMusic(
     int sound)
   {
-    return _soundFiles[sound]._getType() == _SND_TYPE_MUSIC;
+    return _soundFiles[sound]._getType() == MUSIC;
   }
 
   internal static bool isAmbience(
     int sound)
   {
-    return _soundFiles[sound]._getType() == _SND_TYPE_AMBIENT;
+    return _soundFiles[sound]._getType() == AMBIENCE;
   }
 
   internal static bool isSoundEffect(
     int sound)
   {
-    return _soundFiles[sound]._getType() == _SND_TYPE_SFX;
+    return _soundFiles[sound]._getType() == EFFECT;
   }
 
   internal static void setMusicOn(
@@ -335,7 +337,7 @@ abstract class SoundSupport : MainControl
     AudioPlayer.setCanPlayMp3(music);
     for (int iSound = 0; iSound < _SND_NUMBER_OF_SOUNDS; iSound++)
     {
-      if (_soundFiles[iSound] != null && _soundFiles[iSound]._getType() == _SND_TYPE_MUSIC)
+      if (_soundFiles[iSound] != null && _soundFiles[iSound]._getType() == MUSIC)
       {
         for (AudioPlayer player = _soundPlayers[iSound];
           player != null;
@@ -380,7 +382,7 @@ abstract class SoundSupport : MainControl
     {
       for (int iSound = 0; iSound < _SND_NUMBER_OF_SOUNDS; iSound++)
       {
-        if (_soundFiles[iSound] != null && _soundFiles[iSound]._getType() == _SND_TYPE_SFX)
+        if (_soundFiles[iSound] != null && _soundFiles[iSound]._getType() == EFFECT)
         {
           for (AudioPlayer player = _soundPlayers[iSound];
             player != null;
@@ -743,7 +745,7 @@ abstract class SoundSupport : MainControl
       {
         // Music keeps its position across a pause; every other sound is stopped, so resume only
         // has to restart music.
-        if (_soundFiles[iSound]._getType() == _SND_TYPE_MUSIC)
+        if (_soundFiles[iSound]._getType() == MUSIC)
         {
           player.pause();
         }
@@ -770,7 +772,7 @@ abstract class SoundSupport : MainControl
         player != null;
         player = player.getNextPlayer())
       {
-        if (_soundFiles[iSound]._getType() == _SND_TYPE_MUSIC)
+        if (_soundFiles[iSound]._getType() == MUSIC)
         {
           player.resume();
         }
@@ -783,7 +785,7 @@ abstract class SoundSupport : MainControl
   {
     // Tested and found to be the fastest way of checking if a group(s) is to be loaded!
     if (_soundFiles[sound] != null && ResourceSupport.hasGroupsToLoad(
-      DatabaseSupport.readDatabase(RM_AUDIO, sound, RM_AUDIO_GROUPS)))
+      DatabaseSupport.readDatabase(CTables.SOUND_RESOURCE_GROUPS, sound, 0)))
     {
       return true;
     }

@@ -27,6 +27,11 @@ internal abstract class StringSupport : StringCheckSupport {
   private static readonly String _STRING_CHECK_RESOURCE_NAME = "/$check";
 
   /// <summary>
+  /// Scroller shown when an angry group of the stealing type takes credits from the score.
+  /// </summary>
+  internal const int S_MONEY_STOLEN = 120;
+
+  /// <summary>
   /// Indexed by string id; an entry stays null until the string is loaded or after its resource
   /// groups are dropped.
   /// </summary>

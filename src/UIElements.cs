@@ -462,10 +462,10 @@ internal abstract class UIElements : UIList {
         if ( UIPrimitives.softkeysOnRight() ) {
             int height      = 82;
             int softMargin  = 6;
-            titleBar = LayoutSupport.defineElement( softMargin, 0, MathFunctions.min( WIDTH, HEIGHT ) - softMargin, height );
+            titleBar = LayoutSupport.defineElement( softMargin, 0, MathFunctions.min( Config.SCREEN_WIDTH, Config.SCREEN_HEIGHT ) - softMargin, height );
         }
         else {
-            titleBar = LayoutSupport.defineElement( 0, 0, WIDTH, 67 );
+            titleBar = LayoutSupport.defineElement( 0, 0, Config.SCREEN_WIDTH, 67 );
         }
 
         g.drawOutfit( 142, 0, 0 );

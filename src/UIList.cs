@@ -25,6 +25,10 @@ internal abstract class UIList : UITextBox
     internal const int LIST_ELEMENT_ICON_RIGHT_MULTILINE = 16;
     internal const int LIST_ELEMENT_SCROLL_INDICATOR = 17;
     internal const int LIST_ELEMENT_COUNT_PER_TYPE = 18;
+    /// <summary>
+    /// List type of the full-size list in the middle of the screen (listItemElements row 2).
+    /// </summary>
+    internal const int LIST_ITEM_LOCATION_MIDDLE = 2;
     internal const int DECREMENT_VOLUME = -1;
     internal const int INCREMENT_VOLUME = 1;
 

@@ -15,7 +15,7 @@ class Waitress : MovingCantinaObject {
     const int MAX_TICKS_BETWEEN_IDLE_ANIMATIONS = 120;
     internal const int NIA_NOT_MOVING = -666;
     internal const int NIA_FRAME_DURATION = 3;
-    const int NAV_DIRECTION_NONE = -1;
+    internal const int NAV_DIRECTION_NONE = -1;
     const int NAV_DIRECTION_RIGHT = 1;
     const int NAV_DIRECTION_LEFT = 2;
     const int NAV_DIRECTION_DOWN = 4;

@@ -25,13 +25,13 @@ namespace javax.microedition.lcdui
 		/// </summary>
 		public virtual int getWidth()
 		{
-			Viewport vp = XnaGame.graphicsManager.GraphicsDevice.Viewport;
+			Microsoft.Xna.Framework.Graphics.Viewport vp = XnaGame.graphicsManager.GraphicsDevice.Viewport;
 			return vp.Width;
 		}
 
 		public virtual int getHeight()
 		{
-			Viewport vp = XnaGame.graphicsManager.GraphicsDevice.Viewport;
+			Microsoft.Xna.Framework.Graphics.Viewport vp = XnaGame.graphicsManager.GraphicsDevice.Viewport;
 			return vp.Height;
 		}
 	}

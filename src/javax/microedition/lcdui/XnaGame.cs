@@ -38,6 +38,7 @@ namespace javax.microedition.lcdui
         /// </summary>
         public bool tombstoning = true;
         bool wasBackDown;
+        bool wasMouseDown;
 
         public XnaGame()
             : base()
@@ -124,7 +125,7 @@ namespace javax.microedition.lcdui
                 // exits directly and is not passed to the game.
                 if (NimbusRoot.Instance.hook_isPlatformInitializedAndSplashScreensShown() && StateMachineSupport.getCurrentState() != 53 && StateMachineSupport.getCurrentState() != 39)
                 {
-                    if (GamePad.GetState(PlayerIndex.One).Buttons.Back == ButtonState.Pressed)
+                    if (GamePad.GetState(PlayerIndex.One).Buttons.Back == ButtonState.Pressed || Keyboard.GetState().IsKeyDown(Keys.Escape))
                     {
                         // Press is reported only on the rising edge. Release is sent on every
                         // frame while the button is up.
@@ -142,7 +143,7 @@ namespace javax.microedition.lcdui
                 }
                 else
                 {
-                    if (GamePad.GetState(PlayerIndex.One).Buttons.Back == ButtonState.Pressed)
+                    if (GamePad.GetState(PlayerIndex.One).Buttons.Back == ButtonState.Pressed || Keyboard.GetState().IsKeyDown(Keys.Escape))
                     {
                         NimbusMIDlet.exitGame();
                     }
@@ -274,6 +275,15 @@ namespace javax.microedition.lcdui
                 {
                     UpdatePointerForLocation(tl);
                 }
+            }
+            else
+            {
+                // No touch panel (desktop): the left mouse button is touch 0, held = moved, as a finger.
+                MouseState ms = Mouse.GetState();
+                bool down = ms.LeftButton == ButtonState.Pressed;
+                if (down || wasMouseDown)
+                    UpdatePointerForLocation(new TouchLocation(0, !down ? TouchLocationState.Released : wasMouseDown ? TouchLocationState.Moved : TouchLocationState.Pressed, new Vector2(ms.X, ms.Y)));
+                wasMouseDown = down;
             }
         }
 
