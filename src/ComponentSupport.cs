@@ -11,6 +11,7 @@ internal abstract class CustomComponentSupport : SoundSupport, _ITextBoxSupport,
     public abstract String getTextForState_Achievements();
     public abstract String getTextForState_BrowserMessage();
     public abstract String getTextForState_DemoOver();
+    public abstract String getTextForState_InitializationFailed();
     public abstract String getTextForState_ExitToOpenBrowserConfirm();
     public abstract String getTextForState_HelpView();
     public abstract String getTextForState_IntroduceCustomerType();
@@ -157,6 +158,8 @@ internal abstract class CustomComponentSupport : SoundSupport, _ITextBoxSupport,
                 return this.getTextForState_DemoOver();
             case 50:
                 return this.getTextForState_HelpView();
+            case 56:
+                return this.getTextForState_InitializationFailed();
             case 60:
                 return this.getTextForState_Leaderboard();
             case 62:

@@ -750,6 +750,7 @@ internal class CustomerGroup : CantinaObject
 	    if (GameModes.isCareerMode ()) {
 		Game.dayDrinksServed++;
 	    }
+	    GameAchievementsAndLeaderBoard.community_drinkServed (matched);
 	    servingCounter++;
 	    int tipForOrder = getTipForOrder (served);
 	    if (matched) {

@@ -57,12 +57,12 @@ internal class Main : TextInputMethod
     {
         try
         {
-            RecordStore recordStore = RecordStore.openRecordStore(PersistenceBase.GAME_DATA_STORE, true);
+            RecordStore recordStore = RecordStore.openRecordStore(Config.PROJECT_NAME + PersistenceBase.GAME_DATA_STORE, true);
             System.Boolean flag = false;
             if (recordStore != null)
             {
-                // Requires more than 1000 bytes free in the game data store; the store is opened
-                // with create set to true, so a missing store is created just to measure it.
+                // Requires more than 1000 bytes free in the store the game saves to (with the
+                // project prefix); opening it with create set to true creates a missing store.
                 flag = recordStore.getSizeAvailable() > 1000L;
                 recordStore.closeRecordStore();
             }
@@ -107,7 +107,7 @@ internal class Main : TextInputMethod
         // through getTextForState_InitializationFailed.
         StateMachineSupport.trigger(73);
     }
-    public System.String getTextForState_InitializationFailed()
+    public sealed override System.String getTextForState_InitializationFailed()
     {
         return Main.initFailedMessage;
     }

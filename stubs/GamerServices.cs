@@ -137,8 +137,8 @@ namespace Microsoft.Xna.Framework.GamerServices
 
 	public struct LeaderboardIdentity
 	{
-		public LeaderboardKey Key;
-		public int GameMode;
+		internal LeaderboardKey Key;
+		internal int GameMode;
 		public static LeaderboardIdentity Create(LeaderboardKey key, int gameMode)
 		{
 			return new LeaderboardIdentity { Key = key, GameMode = gameMode };
