@@ -137,22 +137,15 @@ internal abstract class LifetimeSupport : CustomSplashSupport
     {
         lock ( NimbusRoot.NIMBUS_LOCK )
         {
+            NimbusRoot.Instance._paintFrame( g, w, h );
+
+            // While suspended (painting the frame can suspend the app too) the curtain is drawn
+            // over that same frame.
             if ( isApplicationSuspended() )
             {
-                NimbusRoot.Instance._paintFrame( g, w, h );
-            }
-            else
-            {
-                NimbusRoot.Instance._paintFrame( g, w, h );
-
-                // The state is checked again because painting the frame can suspend the app. The
-                // curtain is then drawn over that same frame.
-                if ( isApplicationSuspended() )
-                {
-                    NimbusRoot.Instance._prePaint( g );
-                    _paintApplicationSuspendedCurtain( g );
-                    NimbusRoot.Instance._postPaint();
-                }
+                NimbusRoot.Instance._prePaint( g );
+                _paintApplicationSuspendedCurtain( g );
+                NimbusRoot.Instance._postPaint();
             }
 
             FontSupport  ._paintFontCheckResults  ( g, w, h );
@@ -277,6 +270,7 @@ internal abstract class LifetimeSupport : CustomSplashSupport
     private static
     void _paintApplicationSuspendedCurtain( NimbusGraphics g )
     {
+        NimbusRoot.Instance.paintSuspendedCurtain( true );
     } // _paintApplicationSuspendedCurtain
 
 

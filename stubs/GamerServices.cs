@@ -24,8 +24,13 @@ namespace Microsoft.Xna.Framework.GamerServices
 	{
 		public GamerServicesComponent(Game game) : base(game) { }
 
+		/// <summary>Set by a test: the service then says that a newer version of the title must be installed.</summary>
+		public static bool updateRequired;
+
 		public override void Update(GameTime gameTime)
 		{
+			if (updateRequired)
+				throw new GameUpdateRequiredException();
 			if (Gamer.SignedInGamers[PlayerIndex.One] == null)
 				SignedInGamer.signIn(new SignedInGamer());
 			base.Update(gameTime);

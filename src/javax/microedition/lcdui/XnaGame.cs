@@ -321,11 +321,16 @@ namespace javax.microedition.lcdui
         protected override void OnActivated(object sender, EventArgs args)
         {
             base.OnActivated(sender, args);
+            // The phone showed and hid the canvas as the game gained and lost the screen.
+            if (NimbusRoot.appCanvas != null)
+                NimbusRoot.appCanvas.showNotify();
         }
         
         protected override void OnDeactivated(object sender, EventArgs args)
         {
             base.OnDeactivated(sender, args);
+            if (NimbusRoot.appCanvas != null)
+                NimbusRoot.appCanvas.hideNotify();
         }
         
 
