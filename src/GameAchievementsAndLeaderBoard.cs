@@ -496,8 +496,9 @@ abstract class GameAchievementsAndLeaderBoard : GameModes
 	
 	public override void paintState_Achievements()
 	{
-		// The name is fetched again only when the selection changes.
-		if(ac_onScreen != UITextBox.selectedAboutView)
+		// The name is fetched again only when the selection changes, and only once the
+		// achievements have been read.
+		if(ac_onScreen != UITextBox.selectedAboutView && community_isAchievementsAvailable())
 		{
 			ac_onScreen = UITextBox.selectedAboutView;
 			ac_string = "\"" + getAchievementName(UITextBox.selectedAboutView) + "\"";

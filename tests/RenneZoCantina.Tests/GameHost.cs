@@ -75,6 +75,17 @@ public sealed class GameHost : IDisposable
 		run(() => game.Dispose());
 		work.CompleteAdding();
 	}
+
+	/// <summary>Presses and lets go of the phone's Back button: Escape in the key list the window fills.</summary>
+	public void back()
+	{
+		var keys = (System.Collections.Generic.List<Microsoft.Xna.Framework.Input.Keys>)typeof(Microsoft.Xna.Framework.Input.Keyboard)
+			.GetField("_keys", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+		run(() => keys.Add(Microsoft.Xna.Framework.Input.Keys.Escape));
+		frames(1);
+		run(() => keys.Remove(Microsoft.Xna.Framework.Input.Keys.Escape));
+		frames(3);
+	}
 }
 
 [CollectionDefinition("game")]
