@@ -137,6 +137,10 @@ internal abstract class LifetimeSupport : CustomSplashSupport
     {
         lock ( NimbusRoot.NIMBUS_LOCK )
         {
+            // The open keypad lies over the frame, so it takes a press on its keys before the
+            // frame's own elements can (the game's world acts on press); it is painted again on top.
+            if ( _pointerCheatState == 4 )
+                _paintPointerDebugEntryScreen( g );
             NimbusRoot.Instance._paintFrame( g, w, h );
 
             // While suspended (painting the frame can suspend the app too) the curtain is drawn

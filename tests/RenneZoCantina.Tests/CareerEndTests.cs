@@ -98,8 +98,7 @@ public class CareerEndTests
 		host.run(() => GameCheats.useCheats = true);
 		try
 		{
-			// *6666# as the hidden keypad types it (KeySupport._keyPressed with the key codes 42, 54, 35).
-			foreach (char c in "*6666#") host.run(() => KeySupport._keyPressed(c));
+			host.keypad("*6666#o");
 			go(host, ROW, 384, CStates.OPTIONS_MENU);
 			Assert.Equal(CCommands.JUMP_TO_CAREER_DAY_LIST_ITEM, host.run(() => StateMachineSupport.getListComponent().getCommand(5)));
 			// The sixth row is below the list's 380 px: drag the list up to its end, then tap the last row.

@@ -70,19 +70,40 @@ public sealed class GameHost : IDisposable
 		frames(2);
 	}
 
+	/// <summary>
+	/// Opens the hidden keypad as a tester does (top-left: press, hold 3 s, release, tap) and taps the keys of its
+	/// 3-column grid ('o' is its "ok", tapped at its left end).
+	/// </summary>
+	public void keypad(string keys)
+	{
+		run(() => NimbusRoot.appCanvas.pointerPressed(50, 30, 0));
+		frames(2);
+		Thread.Sleep(3100);
+		run(() => NimbusRoot.appCanvas.pointerReleased(50, 30, 0));
+		frames(2);
+		tap(50, 30);
+		foreach (char c in keys)
+		{
+			int k = "123456789*0#-o".IndexOf(c);
+			tap(212 + 187 * (k % 3) - (c == 'o' ? 60 : 0), 100 + 70 * (k / 3));
+		}
+	}
+
 	public void Dispose()
 	{
 		run(() => game.Dispose());
 		work.CompleteAdding();
 	}
 
-	/// <summary>Presses and lets go of the phone's Back button: Escape in the key list the window fills.</summary>
-	public void back()
+	public bool destroyed { get { return run(() => ((javax.microedition.midlet.MIDlet)NimbusRoot.Instance).isDestroyed); } }
+
+	/// <summary>Presses the phone's Back button (Escape in the key list the window fills), holds it for frames and lets go.</summary>
+	public void back(int held = 1)
 	{
 		var keys = (System.Collections.Generic.List<Microsoft.Xna.Framework.Input.Keys>)typeof(Microsoft.Xna.Framework.Input.Keyboard)
 			.GetField("_keys", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
 		run(() => keys.Add(Microsoft.Xna.Framework.Input.Keys.Escape));
-		frames(1);
+		frames(held);
 		run(() => keys.Remove(Microsoft.Xna.Framework.Input.Keys.Escape));
 		frames(3);
 	}

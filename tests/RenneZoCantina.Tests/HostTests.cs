@@ -120,6 +120,42 @@ public class HostTests
 	}
 
 	[Fact]
+	public void backHeldForSeveralFramesLeavesTheScreenOnceAndTheProgramRuns()
+	{
+		FlowTests.trial(host, false);
+		foreach (int[] row in new[] { new[] { 384, CStates.OPTIONS_MENU }, new[] { 168, CStates.MEET_THE_CAST_VIEW }, new[] { 240, CStates.ACHIEVEMENTS } })
+		{
+			FlowTests.go(host, FlowTests.ROW, row[0], row[1]);
+			host.back(6);
+			Assert.Equal(CStates.MAIN_MENU, host.state);
+			Assert.False(host.destroyed);
+		}
+		FlowTests.trial(host, true);
+	}
+
+	[Fact]
+	public void theHiddenKeypadTypesACheatInAShiftStaysThroughFocusLossAndOkClosesIt()
+	{
+		FlowTests.trial(host, true);
+		FlowTests.shift(host);
+		bool cheats = host.run(() => GameCheats.useCheats);
+		host.run(() => GameCheats.useCheats = true);
+		try
+		{
+			host.keypad("*3663#");
+			Assert.True(host.until(() => StateMachineSupport.getCurrentState() == CStates.LEVEL_RESULT_SCREEN_CAREER));
+			host.run(() => focus("OnDeactivated"));
+			host.run(() => focus("OnActivated"));
+			host.keypad("o");
+			Assert.Equal(0, host.run(() => typeof(LifetimeSupport).GetField("_pointerCheatState", ANY).GetValue(null)));
+		}
+		finally { host.run(() => GameCheats.useCheats = cheats); }
+		host.left();
+		host.reach(CStates.MAIN_MENU);
+		host.run(() => GameModes.resetCareer());
+	}
+
+	[Fact]
 	public void aFreshStartWaitsOnTheSplashAndBackOnTheMainMenuLeaves() { child("start"); }
 
 	[Fact]
@@ -155,8 +191,6 @@ public class ChildRun
 	readonly GameHost host;
 	public ChildRun(GameHost host) { this.host = host; }
 
-	bool destroyed { get { return host.run(() => ((javax.microedition.midlet.MIDlet)NimbusRoot.Instance).isDestroyed); } }
-
 	[Fact]
 	public void run()
 	{
@@ -179,7 +213,7 @@ public class ChildRun
 				Assert.Equal(CStates.SPLASH_SCREEN, host.state);
 				host.reach(CStates.MAIN_MENU);
 				host.back();
-				Assert.True(destroyed);
+				Assert.True(host.destroyed);
 				break;
 			case "nospace":
 				store.CreateDirectory("dashgd");
@@ -192,7 +226,7 @@ public class ChildRun
 				finally { File.Move(demo + ".away", demo); }
 				Assert.Equal(host.run(() => Main.initFailedMessage), FlowTests.shown(host));
 				host.tap(FlowTests.YES, FlowTests.KEYS);
-				Assert.True(destroyed);
+				Assert.True(host.destroyed);
 				break;
 			case "early":
 				GamerServicesComponent.updateRequired = true;

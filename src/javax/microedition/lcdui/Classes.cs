@@ -37,6 +37,7 @@ namespace javax.microedition.lcdui
         private Microsoft.Xna.Framework.Graphics.RasterizerState _scissorState = new Microsoft.Xna.Framework.Graphics.RasterizerState() { ScissorTestEnable = true, CullMode = Microsoft.Xna.Framework.Graphics.CullMode.None };
         private int _translateX;
         private int _translateY;
+        private Font _font;
 
         private PrimitiveBatch _primitiveBatch;
 
@@ -68,7 +69,17 @@ namespace javax.microedition.lcdui
         }
 
         public virtual void drawArc(int x, int y, int width, int height, int startAngle, int arcAngle) {}
-        public virtual void drawChar(int character, int x, int y, int anchor) {}
+        /// <summary>
+        /// Draws with the bitmap font that stands for the current font in the current colour,
+        /// through the canvas graphics bound to this device graphics. x is the glyph's left edge
+        /// and y its baseline, the only anchor its caller uses.
+        /// </summary>
+        public virtual void drawChar(int character, int x, int y, int anchor)
+        {
+            CharacterIterator ci = new CharacterIterator();
+            ci.initialize(0, x, y);
+            _font._bitmapFont(getColor())._processChar(NimbusRoot.appCanvas._graphics, character, ci, true, false, 0);
+        }
 
         public virtual void drawImage(Image img, int x, int y, int anchor)
         {
@@ -164,7 +175,7 @@ namespace javax.microedition.lcdui
             // differ from the values passed in.
             return color.R << 16 | color.G << 8 | color.B | color.A << 24;
         }
-        public virtual void setFont(Font font) {}
+        public virtual void setFont(Font font) { _font = font; }
 
         public virtual void drawRegion(Image src, int x_src, int y_src, int width, int height, int transform, int x_dest, int y_dest, int width_dest, int height_dest, int ox, int oy, int anchor, int scale_x, int scale_y, int rotation, int alpha)
         {

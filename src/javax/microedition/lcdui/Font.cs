@@ -1,9 +1,8 @@
 namespace javax.microedition.lcdui
 {
     /// <summary>
-    /// Dummy implementation for testing purposes on CLDC profile only.
-    /// You can use this to provoke exceptions when including API methods
-    /// from new profiles, like MIDP.
+    /// The system font. It has no glyphs of its own: it measures and draws with the game's small
+    /// bitmap font, in its dark or light shade (see Graphics.drawChar).
     /// </summary>
     public
     class Font
@@ -30,14 +29,26 @@ namespace javax.microedition.lcdui
             return 0;
         }
 
+        private static readonly Font _systemFont = new Font();
+
+        /// <summary>
+        /// The bitmap font that draws the system font in this colour: dark text with the dark
+        /// font, light text with the light one.
+        /// </summary>
+        internal FontData _bitmapFont( int rgb )
+        {
+            int brightness = ( ( rgb >> 16 ) & 0xFF ) + ( ( rgb >> 8 ) & 0xFF ) + ( rgb & 0xFF );
+            return FontSupport.getFont( brightness < 3 * 128 ? CFonts.SMALL_DARK : CFonts.SMALL_LIGHT );
+        }
+
         public virtual int charWidth( int ch )
         {
-            return 0;
+            return _bitmapFont( 0 ).charWidth( ch );
         }
 
         public virtual int getBaselinePosition()
         {
-            return 0;
+            return _bitmapFont( 0 ).getBaselineOffset();
         }
 
         /// <summary>
@@ -58,14 +69,17 @@ namespace javax.microedition.lcdui
             return null;
         }
 
+        /// <summary>
+        /// Every face, style and size gets the one system font.
+        /// </summary>
         public static Font getFont( int face, int style, int size )
         {
-            return null;
+            return _systemFont;
         }
 
         public virtual int getHeight()
         {
-            return 0;
+            return _bitmapFont( 0 ).getHeight();
         }
 
         public virtual int getSize()

@@ -121,32 +121,23 @@ namespace javax.microedition.lcdui
                     StateMachineSupport.trigger(61);
                     tombstoning = false;
                 }
+                // Back (Escape on the desktop) counts once per press, on the frame it goes down.
+                bool backDown = GamePad.GetState(PlayerIndex.One).Buttons.Back == ButtonState.Pressed || Keyboard.GetState().IsKeyDown(Keys.Escape);
+                bool backPressed = backDown && !wasBackDown;
+                wasBackDown = backDown;
                 // In states 53 and 39, and before the splash screens are done, the Back button
                 // exits directly and is not passed to the game.
                 if (NimbusRoot.Instance.hook_isPlatformInitializedAndSplashScreensShown() && StateMachineSupport.getCurrentState() != 53 && StateMachineSupport.getCurrentState() != 39)
                 {
-                    if (GamePad.GetState(PlayerIndex.One).Buttons.Back == ButtonState.Pressed || Keyboard.GetState().IsKeyDown(Keys.Escape))
-                    {
-                        // Press is reported only on the rising edge. Release is sent on every
-                        // frame while the button is up.
-                        if (!wasBackDown)
-                        {
-                            NimbusRoot.appCanvas.keyPressed(4);
-                        }
-                        wasBackDown = true;
-                    }
-                    else
-                    {
-                        wasBackDown = false;
+                    // Release is sent on every frame while the button is up.
+                    if (backPressed)
+                        NimbusRoot.appCanvas.keyPressed(4);
+                    else if (!backDown)
                         NimbusRoot.appCanvas.keyReleased(4);
-                    }
                 }
-                else
+                else if (backPressed)
                 {
-                    if (GamePad.GetState(PlayerIndex.One).Buttons.Back == ButtonState.Pressed || Keyboard.GetState().IsKeyDown(Keys.Escape))
-                    {
-                        NimbusMIDlet.exitGame();
-                    }
+                    NimbusMIDlet.exitGame();
                 }
 
                 UpdatePointer(gameTime);
