@@ -818,18 +818,6 @@ internal class Cantina
 			// Decrease customer group count in cantina
 			this.levelCustomerGroupsInCantina--;
 			
-			// On Hutt levels the seated Hutt group never leaves, so one remaining group counts as
-			// empty.
-			if (this.levelCustomerGroupsInCantina <= 0  ||  (this.levelCustomerGroupsInCantina == 1 && this.isHutLevel) )
-			{
-				//rest customers
-				if (this.levelTimeLeft() <= 0)
-				{
-					// End level if time is up and last group has left
-					this.endLevel();
-				}
-			}
-
 			// A mood above 0 counts as satisfied; the rest are recorded in statistic slot 3.
 			if (customerGroup.getMood() > 0)
 			{
@@ -843,6 +831,18 @@ internal class Cantina
 			else
 			{
 				GameModes.addToCareerModeDayStatistic(3, customerGroup.getCustomerCount());
+			}
+
+			// On Hutt levels the seated Hutt group never leaves, so one remaining group counts as
+			// empty.
+			if (this.levelCustomerGroupsInCantina <= 0  ||  (this.levelCustomerGroupsInCantina == 1 && this.isHutLevel) )
+			{
+				//rest customers
+				if (this.levelTimeLeft() <= 0)
+				{
+					// End level if time is up and last group has left
+					this.endLevel();
+				}
 			}
 		}
 		

@@ -83,6 +83,8 @@ public class CareerEndTests
 		host.reach(CStates.ENTER_CAREER_END_ANIMATION);
 		go(host, YES, KEYS, CStates.CAREER_END_ANIMATION);
 		host.reach(CStates.CAREER_END_STATISTICS);
+		// The career's statistics are the played day's, with the last group that left after closing.
+		Assert.Equal(host.run(() => GameModes.careerStatsForDay), host.run(() => GameModes.careerStats));
 		go(host, YES, KEYS, CStates.CAREER_RESULTS);
 		go(host, YES, KEYS, CStates.MAIN_MENU);
 		Assert.Equal(-1, host.run(() => GameModes.careerModeDay));
