@@ -108,6 +108,47 @@ public class MenuTests
 		Assert.Equal(CStates.MAIN_MENU, host.state);
 	}
 
+	/// <summary>
+	/// The section pages start their text below the section header (issue 12), and in every language
+	/// each list row's label, as it shows and upper-cased while pressed, fits its row on one line.
+	/// </summary>
+	[Fact]
+	public void sectionTextStaysBelowItsHeaderAndListRowsFitInEveryLanguage()
+	{
+		const long TITLE = 45036473046532180L; // UIElements.paintSectionHeader's title; the text box takes the same offsets
+		int[] rows = { CCommands.MEET_THE_CAST_LIST_ITEM, CCommands.ACHIEVEMENTS_LIST_ITEM, CCommands.LEADERBOARD_LIST_ITEM, CCommands.ABOUT_LIST_ITEM };
+		int[] pages = { CStates.MEET_THE_CAST_VIEW, CStates.ACHIEVEMENTS, CStates.LEADERBOARD, CStates.ABOUT_VIEW };
+		FlowTests.trial(host, false);
+		for (int i = 0; i < 4; i++)
+		{
+			if (i == 3) options();
+			tapRow(0, rows[i]);
+			host.reach(pages[i]);
+			Assert.True(host.run(() => LayoutSupport.elementY(ComponentSupport.getTextBoxComponent()._element) >= LayoutSupport.elementY(TITLE) + LayoutSupport.elementHeight(TITLE)), "state " + pages[i]);
+			backButton();
+		}
+		// Main menu (trial, full), mode, help, pause and options rows: string ids in row order. A row's room is its
+		// content element less the label's inset in UIList.paintListItemHighEnd: 48 px from the right in the main
+		// and mode lists, 24 px in help and pause, 96 px left of the middle onwards in the options; odd rows 12 px on.
+		int[][] lists = { new[] { 168, 169, 172, 174 }, new[] { 50, 169, 170, 171, 174 }, new[] { 101, 102, 103 }, new[] { 104, 105, 106, 107, 108 }, new[] { 53, 167, 173, 178 }, new[] { 167, 173, 175, 176, 177, 179 } };
+		for (int language = 4; language >= 0; language--)
+		{
+			tapRow(0, CCommands.LANGUAGE_LIST_ITEM);
+			tapRow(language);
+			host.reach(CStates.OPTIONS_MENU);
+			Assert.Empty(host.run(() =>
+				from l in Enumerable.Range(0, lists.Length) from r in Enumerable.Range(0, lists[l].Length) from pressed in new[] { false, true }
+				let type = l < 2 ? 0 : l == 2 ? 1 : 2
+				let w = LayoutSupport.elementWidth(UIList.getListElement_ItemContent(type, false, pressed))
+				let room = type < 2 ? w - 48 + r * 12 % 24 : l < 5 ? w - 24 - r * 12 % 24 : w - (w >> 1) + 96 - r * 12 % 24
+				let label = UIList.formatListLabelForPaint(lists[l][r] == 167 ? CCommands.SOUNDS_LIST_ITEM : CCommands.NONE, StringSupport.getString(lists[l][r]), pressed)
+				where FontSupport.stringWidth(0, label) > room
+				select label).ToList());
+		}
+		backButton();
+		FlowTests.trial(host, true);
+	}
+
 	[Fact]
 	public void firstRunLanguageChoiceIsStored()
 	{
