@@ -25,14 +25,14 @@ public class FlowTests
 		h.frames(40);
 	}
 
-	/// <summary>From the main menu through a new career to its first shift, opened.</summary>
-	internal static void shift(GameHost h)
+	/// <summary>From the main menu through the mode list (a new career by default) to its first shift, opened.</summary>
+	internal static void shift(GameHost h, int mode = GameModes.GAME_MODE_CAREER)
 	{
 		h.tap(ROW, Guide.IsTrialMode ? 132 : 96);
 		for (int i = 0; i < 200 && h.state != CStates.GAME; i++)
 			switch (h.state)
 			{
-				case CStates.GAME_MODE_MENU: h.tap(ROW, 170); break;
+				case CStates.GAME_MODE_MENU: h.tap(ROW, 170 + 72 * mode); break;
 				case CStates.START_TUTORIAL_QUERY: case CStates.CONTINUE_CAREER_QUERY: case CStates.SHOW_STORY: h.tap(NO, KEYS); break;
 				case CStates.REMOVE_SAVE_QUERY: case CStates.LEVEL_INTRO: case CStates.INTRODUCE_CUSTOMER_TYPE: h.tap(YES, KEYS); break;
 				default: h.frames(10); break;
@@ -46,6 +46,20 @@ public class FlowTests
 	{
 		return h.run(() => (string)typeof(TextBox).GetField("_text", BindingFlags.NonPublic | BindingFlags.Instance)
 			.GetValue(typeof(StateMachineSupport).GetField("_textBox", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)));
+	}
+
+	/// <summary>Play trial, then Career in the mode list: the trial always asks about the tutorial.</summary>
+	static void trialCareer(GameHost h)
+	{
+		go(h, ROW, 132, CStates.GAME_MODE_MENU);
+		go(h, ROW, 170, CStates.START_TUTORIAL_QUERY);
+	}
+
+	/// <summary>Runs the shift's clock to two ticks before its end.</summary>
+	static void almostOver(GameHost h)
+	{
+		h.run(() => typeof(Cantina).GetField("levelTimePassed", BindingFlags.NonPublic | BindingFlags.Instance)
+			.SetValue(Game.cantina, Game.cantina.getLevelTimeTotal() - 2));
 	}
 
 	/// <summary>Pause, Quit to menu, Yes.</summary>
@@ -88,7 +102,7 @@ public class FlowTests
 	{
 		trial(host, true);
 		host.run(() => GameModes.resetCareer());
-		go(host, ROW, 132, CStates.START_TUTORIAL_QUERY);
+		trialCareer(host);
 		go(host, NO, KEYS, CStates.SHOW_STORY);
 		while (!host.run(() => UIStoryScreens.storyContinueButtonVisible))
 			host.frames(5);
@@ -98,12 +112,12 @@ public class FlowTests
 		go(host, NO, KEYS, CStates.LEVEL_INTRO);
 		host.back();
 		host.reach(CStates.MAIN_MENU);
-		go(host, ROW, 132, CStates.START_TUTORIAL_QUERY);
+		trialCareer(host);
 		go(host, NO, KEYS, CStates.CONTINUE_CAREER_QUERY);
 		go(host, YES, KEYS, CStates.LEVEL_INTRO);
 		host.back();
 		host.reach(CStates.MAIN_MENU);
-		go(host, ROW, 132, CStates.START_TUTORIAL_QUERY);
+		trialCareer(host);
 		go(host, NO, KEYS, CStates.CONTINUE_CAREER_QUERY);
 		go(host, NO, KEYS, CStates.REMOVE_SAVE_QUERY);
 		go(host, YES, KEYS, CStates.SHOW_STORY);
@@ -163,14 +177,26 @@ public class FlowTests
 	{
 		trial(host, true);
 		shift(host);
-		host.run(() => typeof(Cantina).GetField("levelTimePassed", BindingFlags.NonPublic | BindingFlags.Instance)
-			.SetValue(Game.cantina, Game.cantina.getLevelTimeTotal() - 2));
+		almostOver(host);
 		host.reach(CStates.LEVEL_RESULT_SCREEN_DEMO);
 		go(host, YES, KEYS, CStates.DEMO_OVER);
 		go(host, YES, KEYS, CStates.MAIN_MENU);
 		host.run(() => { GameModes.careerModeDay = 2; GameModes.careerInBetweenDays = true; });
-		go(host, ROW, 132, CStates.START_TUTORIAL_QUERY);
+		trialCareer(host);
 		go(host, NO, KEYS, CStates.CONTINUE_CAREER_QUERY);
+		go(host, YES, KEYS, CStates.DEMO_OVER);
+		go(host, YES, KEYS, CStates.MAIN_MENU);
+	}
+
+	[Fact]
+	public void theTrialsEndlessShiftStopsAtFiveMinutesAndGoesThroughTheDemoScreensToTheMenu()
+	{
+		trial(host, true);
+		shift(host, GameModes.GAME_MODE_ENDLESS_SHIFT);
+		Assert.True(host.run(() => GameModes.isEndlessShift()));
+		Assert.Equal(DemoModeBase.DEMO_ENDLESSSHIFT_TIMELIMIT_SECONDS * 30, host.run(() => Game.cantina.getLevelTimeTotal()));
+		almostOver(host);
+		host.reach(CStates.LEVEL_RESULT_SCREEN_DEMO);
 		go(host, YES, KEYS, CStates.DEMO_OVER);
 		go(host, YES, KEYS, CStates.MAIN_MENU);
 	}
@@ -180,7 +206,7 @@ public class FlowTests
 	{
 		trial(host, true);
 		host.run(() => GameModes.resetCareer());
-		go(host, ROW, 132, CStates.START_TUTORIAL_QUERY);
+		trialCareer(host);
 		host.run(() => ResourceSupport.saveFailed = true);
 		go(host, NO, KEYS, CStates.SAVE_AND_LOAD_PROLOGUE_FAILED);
 		go(host, YES, KEYS, CStates.SHOW_STORY);

@@ -18,12 +18,13 @@ static class Play
 		return h.run(done);
 	}
 
-	/// <summary>From the main menu through the mode list (full game) or "Play trial" to a shift that waits for its start tap.</summary>
+	/// <summary>From the main menu through "Play" (or "Play trial") and the mode list to a shift that waits for its start tap.</summary>
 	internal static void start(this GameHost h, int mode, bool newCareer = true)
 	{
 		h.reach(CStates.MAIN_MENU);
-		if (h.run(() => XnaGame.instance.xnaLive.isTrialMode)) h.tap(660, 132);
-		else { h.tap(690, 96); h.frames(20); h.tap(660, 170 + 72 * mode); }
+		h.tap(660, h.run(() => XnaGame.instance.xnaLive.isTrialMode) ? 132 : 96);
+		h.frames(20);
+		h.tap(660, 170 + 72 * mode);
 		for (int i = 0; i < 200 && h.state != CStates.GAME && h.state != CStates.UPGRADE_MENU; i++)
 		{
 			int s = h.state;
