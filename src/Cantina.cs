@@ -1114,11 +1114,11 @@ internal class Cantina
 				// and then trigger the level end event or AI user's end level command.
 				if (Viewport.isScrollerTextAtTarget())
 				{
-					// Demo endless shift restarts the end sequence by calling endLevel again
-					// instead of the end-level trigger.
+					// The demo endless shift ends as the demo's time limit ends it (event 71, its
+					// result and demo-over screens) instead of with the end-level trigger.
 					if (DemoModeBase.isDemoModeEnabled() && GameModes.isEndlessShift())
 					{
-						Game.cantina.endLevel();
+						StateMachineSupport.trigger(71);
 					}
 					else
 					{

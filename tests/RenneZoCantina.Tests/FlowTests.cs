@@ -189,13 +189,22 @@ public class FlowTests
 	}
 
 	[Fact]
-	public void theTrialsEndlessShiftStopsAtFiveMinutesAndGoesThroughTheDemoScreensToTheMenu()
+	public void theTrialsEndlessShiftStopsAtFiveMinutesOrTheFifthAngryGroupAndGoesThroughTheDemoScreensToTheMenu()
 	{
 		trial(host, true);
 		shift(host, GameModes.GAME_MODE_ENDLESS_SHIFT);
 		Assert.True(host.run(() => GameModes.isEndlessShift()));
 		Assert.Equal(DemoModeBase.DEMO_ENDLESSSHIFT_TIMELIMIT_SECONDS * 30, host.run(() => Game.cantina.getLevelTimeTotal()));
 		almostOver(host);
+		host.reach(CStates.LEVEL_RESULT_SCREEN_DEMO);
+		go(host, YES, KEYS, CStates.DEMO_OVER);
+		go(host, YES, KEYS, CStates.MAIN_MENU);
+		shift(host, GameModes.GAME_MODE_ENDLESS_SHIFT);
+		// Four groups have left angry; the patience the fifth runs out of while it waits first in the queue, run ahead.
+		host.run(() => typeof(Cantina).GetField("levelCustomerGroupsExitedAsUnsatisfied", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Game.cantina, 4));
+		Func<CustomerGroup> first = () => Game.cantina.getQueueOfCustomers().getFirstCustomerGroup();
+		Assert.True(host.until(() => first() != null && first().isWaitingInQueue()));
+		host.run(() => { for (CustomerGroup g = first(); !g.isState(CustomerGroup.STATE_REMOVED); ) g.tickMood(); });
 		host.reach(CStates.LEVEL_RESULT_SCREEN_DEMO);
 		go(host, YES, KEYS, CStates.DEMO_OVER);
 		go(host, YES, KEYS, CStates.MAIN_MENU);
