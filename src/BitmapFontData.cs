@@ -112,14 +112,14 @@ internal sealed class BitmapFontData : FontData
                     // Glyphs are placed from the top of the cell, so the baseline offset is
                     // subtracted from the iterator's y.
                     y = ci.y - _baselineOffset;
-                    // _getCharacterData returns 255 for a missing glyph, so this value is never
-                    // negative and the fill branches below are not reached.
+                    // _getCharacterData returns 255 for a missing glyph, which selects the fill
+                    // branches below.
                     fontCharGlyph = _getCharacterData(_fontCharGlyphs, c);
                     // The glyph is drawn before the accent when accents sit on top of characters,
                     // and after it otherwise, so the flag only changes the overlap order.
                     if (_drawAccentsOnCharacters)
                     {
-                        if (fontCharGlyph >= 0)
+                        if (fontCharGlyph != _FONTS_NO_VALUE)
                         {
                             _fontOutfit._draw(g, x, y, fontCharGlyph);
                         }
@@ -146,7 +146,7 @@ internal sealed class BitmapFontData : FontData
                     }
                     if (!_drawAccentsOnCharacters)
                     {
-                        if (fontCharGlyph >= 0)
+                        if (fontCharGlyph != _FONTS_NO_VALUE)
                         {
                             _fontOutfit._draw(g, x, y, fontCharGlyph);
                         }
