@@ -958,9 +958,9 @@ internal class Cantina
 		int r = GamePrimitives.getRandomPercentage();
 		int total = 0;
 
-		// Properties 7..13 are cumulative percentages for the 7 customer types; if they sum below
+		// Properties 7..12 are cumulative percentages for the 6 customer types; if they sum below
 		// the roll, type 0 is returned.
-		for (int c = 0; c < 7; ++c)
+		for (int c = 0; c < 6; ++c)
 		{
 			total += getCurrentLevelProperty(7 + c);
 			
