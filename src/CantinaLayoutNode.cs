@@ -139,9 +139,9 @@ internal class CantinaLayoutNode
 		{
 			for (int j = 0; j < size - i; j++)
 			{
-				// These y values are read by list position, not through the current paint order.
-				int j1 = getRelatedObjectY(j);
-				int j2 = getRelatedObjectY(j + 1);
+				// These y values are read through the current paint order.
+				int j1 = getRelatedObjectY(relatedObjectsPaintOrder[j]);
+				int j2 = getRelatedObjectY(relatedObjectsPaintOrder[j + 1]);
 
 				if (j1 > j2)
 				{
