@@ -26,7 +26,7 @@ internal abstract class DatabaseSupport : StringSupport {
     int res = 0;
     for (int i = 0; i < length; i++) {
       res <<= 8;
-      int value = tableData[offset + i];
+      int value = (sbyte) tableData[offset + i];
       if (i > 0) {
         value &= 0xFF;
       }
@@ -106,7 +106,7 @@ internal abstract class DatabaseSupport : StringSupport {
     int offset = 4, i, j;
     for (i = 0; i < count; i++) {
       // Group 0 marks a table that is always loaded.
-      bool loadTable = _dbResourceGroups[i] == 0 || ResourceSupport.haveSameGroups(_dbResourceGroups[i], groups);
+      bool loadTable = _dbResourceGroups[firstTable + i] == 0 || ResourceSupport.haveSameGroups(_dbResourceGroups[firstTable + i], groups);
       if (_dbTables[firstTable + i] == null && loadTable != false) {
         // The file is read only when a table is actually needed. The earlier length-prefixed
         // blocks are then skipped to line offset up with table i.

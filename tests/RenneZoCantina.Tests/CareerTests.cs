@@ -154,6 +154,8 @@ public class CareerTests
 	{
 		host.rules(GameModes.GAME_MODE_CAREER, 3, () =>
 		{
+			// Days last 90 to 180 seconds (table 12, field 13), past what one signed byte holds.
+			for (int day = 0; day < GameModes.CAREER_NUM_DAYS; day++) Assert.InRange(Game.cantina.getLevelProperty(day, 13), 90, 180);
 			int goal = Game.cantina.getCurrentLevelProperty(3), total = GameModes.careerModeTotalScore;
 			Game.cantina.addToLevelScore(goal - 1);
 			Game.cantina.endLevel();
