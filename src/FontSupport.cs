@@ -297,6 +297,8 @@ abstract class FontSupport : KeySupport, IFontSupport
 			// Advance at the same time as rendering the character again.
 			font._processChar(g, c, ci, false, true, layer);
 		}
+		else
+			font._processChar(g, c, ci, false, true, layer);
 
 		return true;
 	}
@@ -464,8 +466,8 @@ abstract class FontSupport : KeySupport, IFontSupport
 				javax.microedition.lcdui.Font.getFont(0, 0, 0);
 
 		_fonts[6] = SystemFontData._createSystemFont(6, original_system_font, 0);
-		// Both system slots get id 6 and differ only in colour, black for 6 and white for 7.
-		_fonts[7] = SystemFontData._createSystemFont(6, original_system_font, 0xffffff);
+		// Both system slots get their own slot id and differ only in colour, black for 6 and white for 7.
+		_fonts[7] = SystemFontData._createSystemFont(7, original_system_font, 0xffffff);
 	}
 
 	internal static void _paintFontCheckResults(NimbusGraphics g, int w, int h)
