@@ -281,8 +281,7 @@ internal class FormattedString
          {
             maxLines = _enlargeLineDataStructures(maxLines);
          }
-         int horizontalPadding = _getCurrentLeftPadding() + _getCurrentRightPadding();
-         nextIndex = _resolveNextLine(width - horizontalPadding, height, heightUsed, line, startIndex, length, currentFont);
+         nextIndex = _resolveNextLine(width, height, heightUsed, line, startIndex, length, currentFont);
          currentFont = _getCurrentFont();
          if (nextIndex >= 0)
          {
@@ -446,6 +445,13 @@ internal class FormattedString
             lineWidth = lastBreakWidth;
          }
       }
+      // A line always takes at least one char, so layout advances even when a glyph is wider
+      // than the line.
+      if (index == startIndex && index < length)
+      {
+         index++;
+         lineWidth = iterator.totalX;
+      }
       _lineEndIndices[line] = (short)index;
       int baselineY = heightUsed + baselineOffset + verticalPadding + lineSpacing;
       // When the previous line ended with RIGHT_ALIGN and both lines fit side by side, this line
@@ -606,7 +612,7 @@ internal class FormattedString
       {
          // In text box mode the vertical alignment bits are dropped so the box places the text
          // itself; in both branches bit 64 is forced on.
-         alignment = (alignment & ~18) | 64;
+         alignment = (alignment & ~50) | 64;
       }
       else
       {
