@@ -114,7 +114,7 @@ abstract class GameAchievementsAndLeaderBoard : GameModes
 
 	/// <summary>
 	/// Leaderboard 0 reads the first entry list, any other value reads the second. The count can
-	/// change as soon as the lock is released, so callers may index past a shrunk list.
+	/// change as soon as the lock is released, so a caller that indexes the list holds the lock.
 	/// </summary>
 	internal static int community_getLeaderBoardEntryCount(Int32 gameMode)
 	{
@@ -478,6 +478,8 @@ abstract class GameAchievementsAndLeaderBoard : GameModes
 	{
 		StringPrimitives.sb2.Length = 0;
 		var leaderBoardIndex = UITextBox.selectedAboutView;
+		lock (((XnaGame)XnaGame.instance).xnaLive.leaderboardLockObject)
+		{
 		var count = community_getLeaderBoardEntryCount(leaderBoardIndex);
 		if(count == 0)
 		    return StringSupport.getString(11);
@@ -491,6 +493,7 @@ abstract class GameAchievementsAndLeaderBoard : GameModes
 			    community_getLeaderBoardScoreLong(leaderBoardIndex, i) + "", null, null, null, null, null));
 		    StringPrimitives.sb2.Append('\uF004');
         }
+		}
         return StringPrimitives.sb2.ToString();
 	}
 	
