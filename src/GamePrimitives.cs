@@ -214,7 +214,7 @@ abstract class GamePrimitives : Tutorial
 		int j = array.Length;
 		while ((--j) >= 0)
 		{
-			n += countBits(array[j]);
+			n += countBits(array[j] & 0xFFFFFFFFL);
 		}
 		return n;
 	}
