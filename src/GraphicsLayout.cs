@@ -304,10 +304,10 @@ internal abstract class GraphicsLayout : NimbusOpenGLGraphics
         }
         else
         {
+            w = MathFunctions.min(x + w, getWidth()) - MathFunctions.max(0, x);
+            h = MathFunctions.min(y + h, getHeight()) - MathFunctions.max(0, y);
             x = MathFunctions.max(0, x);
             y = MathFunctions.max(0, y);
-            w = MathFunctions.min(w, getWidth() - x);
-            h = MathFunctions.min(h, getHeight() - y);
         }
         g.setClip(x, y, w, h);
         g.translate(da.getAreaX() + da.getTranslateX(), da.getAreaY() + da.getTranslateY());
@@ -317,7 +317,7 @@ internal abstract class GraphicsLayout : NimbusOpenGLGraphics
     {
         GraphicBoundary da = LayoutStack._getStackTop();
         setColor(color);
-        fillRect(da.getClipX() - da.getAreaX(), da.getClipY() - da.getAreaY(), da.getClipWidth(), da.getClipHeight());
+        fillRect(da.getClipX() - da.getAreaX() - da.getTranslateX(), da.getClipY() - da.getAreaY() - da.getTranslateY(), da.getClipWidth(), da.getClipHeight());
     }
 
     sealed override public void fillElement(int color)
