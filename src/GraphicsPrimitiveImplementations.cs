@@ -787,6 +787,11 @@ internal abstract class GraphicsPrimitiveImplementations : GraphicsFunctions
 
 	protected virtual void _drawArc(int x, int y, int width, int height, int startAngle, int degrees)
 	{
+		if (degrees > -360 && degrees < 360)
+		{
+			_drawPrimitiveArc(x, y, width, height, startAngle, degrees, false);
+			return;
+		}
 		_arcTransX = 0;
 		_arcTransY = 0;
 		_arc(x, y, width, height, startAngle, degrees, false, false);
@@ -794,6 +799,11 @@ internal abstract class GraphicsPrimitiveImplementations : GraphicsFunctions
 
 	protected virtual void _fillArc(int x, int y, int width, int height, int startAngle, int degrees)
 	{
+		if (degrees > -360 && degrees < 360)
+		{
+			_drawPrimitiveArc(x, y, width, height, startAngle, degrees, true);
+			return;
+		}
 		_arcTransX = 0;
 		_arcTransY = 0;
 		// The arc is drawn relative to the clip top while translated by the same amount, so
