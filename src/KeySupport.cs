@@ -487,9 +487,10 @@ abstract class KeySupport : CommandSupport {
                     PointerSupport.px >= (x) && PointerSupport.px <= (x + keyWidth) &&
                     PointerSupport.py >= (y) && PointerSupport.py <= (y + keyHeight))
                 {
-                    // Every frame with a held touch inside the key sends another press, not only
-                    // the first one.
-                    _keyPressed(_virtualCharCodes[actualId]);
+                    // Only the first frame of a held touch inside the key sends a press.
+                    if (!newPress) {
+                        _keyPressed(_virtualCharCodes[actualId]);
+                    }
                     pressed = true;
                 }
                 if (!pressed)
@@ -516,11 +517,11 @@ abstract class KeySupport : CommandSupport {
 
                 g.drawString(font, ""+_virtualChars[actualId], x+(keyWidth/2), y+(keyHeight/2)-(fontHeight/2), 17);
 
-                // The release is sent only when the pointer lifts inside this key; lifting
-                // elsewhere leaves the key bit set.
-                if (PointerSupport.isPointerReleased() &&
-                    PointerSupport.px >= (x) && PointerSupport.px <= (x + keyWidth) &&
-                    PointerSupport.py >= (y) && PointerSupport.py <= (y + keyHeight)) {
+                // The release is sent when the pointer lifts inside this key, or anywhere once
+                // this key was shown as pressed.
+                if (PointerSupport.isPointerReleased() && (newPress ||
+                    (PointerSupport.px >= (x) && PointerSupport.px <= (x + keyWidth) &&
+                    PointerSupport.py >= (y) && PointerSupport.py <= (y + keyHeight)))) {
 
                     _keyReleased(_virtualCharCodes[actualId]);
                     _pressedVirtualButtons[actualId] = false;
