@@ -314,8 +314,8 @@ internal class List : Scrollable
 		// positions are computed from getScrollOffset.
 		handlePixelScroll();
 
-		bool canScrollBackward = false;
-		bool canScrollForward = false;
+		bool canScrollBackward = getScrollOffset() > 0;
+		bool canScrollForward = getScrollOffset() < getTotalPixels() - getHeight();
 
 		int listX = LayoutSupport.elementX(_element);
 		int listY = LayoutSupport.elementY(_element);
@@ -419,8 +419,7 @@ internal class List : Scrollable
 
 		g.exitElement();
 
-		// Both flags are always written false here, so the arrow code sees no scrollable
-		// direction.
+		// The flags tell the arrow code which directions can still scroll.
 		_canScrollBackward = canScrollBackward;
 		_canScrollForward = canScrollForward;
 
@@ -496,6 +495,7 @@ internal class List : Scrollable
 		{		
 			int selectedItem = getSelectedItem();
 			int itemCount = getItemCount();
+			int tries = 0;
 			
 			while (true)
 			{
@@ -517,9 +517,9 @@ internal class List : Scrollable
 				}
 				
 				// Stops the loop when the search comes back to the start, e.g. when every other
-				// item is hidden. Without a selection the start is -1, so the loop ends only after
-				// it finds a visible item.
-				if (newItemIndex == selectedItem)
+				// item is hidden. Without a selection the start is -1, so the loop also ends after
+				// every index has been tried once.
+				if (newItemIndex == selectedItem || ++tries > itemCount)
 				{
 					// No need to select anything.
 					return;
