@@ -106,7 +106,7 @@ abstract class MathFunctions : StreamFunctions
 		for (int i = 0; i < 32; i++)
 		{
 			root <<= 1;
-			remainder = (remainder << 2) + (a >> 30);
+			remainder = (remainder << 2) + ((a >> 62) & 3L);
 			a <<= 2;
 			trial = (root << 1) + 1L;
 			if (trial <= remainder)
