@@ -25,9 +25,9 @@ internal sealed class NimbusGraphics : GraphicsSupport
 
     sealed override public void setColor(int color)
     {
-        // The ARGB colour receives the bitwise complement of color, while the device Graphics
+        // The ARGB colour receives color as fully opaque, while the device Graphics
         // receives color unchanged.
-        this.setARGBColor(~color);
+        this.setARGBColor(color | unchecked((int) 0xff000000));
         g.setColor(color);
     }
 
