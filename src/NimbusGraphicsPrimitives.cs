@@ -39,8 +39,8 @@ internal abstract class NimbusGraphicsPrimitives : NimbusGraphicsPixelDrawing
 
         int left = getClipX();
         int top  = getClipY();
-        int scrright = getElementWidth();
-        int scrbottom = getElementHeight();
+        int scrright = getClipWidth();
+        int scrbottom = getClipHeight();
         int right = scrright + left;
         int bottom = scrbottom + top;
         int x1 = x + width;
