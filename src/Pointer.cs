@@ -38,6 +38,7 @@ internal abstract class Pointer : Game {
             pointerDownX = -1;
             pointerDownY = -1;
             pointerPressedOnArrowElement = -1;
+            pointerPressedInsideElement = -1;
         }
     }
 
