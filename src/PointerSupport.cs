@@ -306,7 +306,7 @@ internal abstract class PointerSupport : ThreadSupport
 
                 NimbusRoot.appCanvas._repaintGraphics();
                 pointerData[POINTER_DATA_HISTORY_SIZE] = 1;
-                pointerData[POINTER_DATA_HISTORY_POS] = 0;
+                pointerData[POINTER_DATA_HISTORY_POS] = 1;
                 pointerData[POINTER_DATA_DOWN_X] = x;
                 pointerData[POINTER_DATA_DOWN_Y] = y;
                 pointerData[POINTER_DATA_FIRST_X] = x;
