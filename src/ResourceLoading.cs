@@ -210,9 +210,9 @@ internal abstract class ResourceLoading : CustomResourceLoading {
 				// removed by Trim.
 				offset += val355 + 1;
 			} while (offset < textLength && !endOfLine);
-			// The count is one more than the number of pairs read, so lookups also check the next
-			// slot, which may still hold a pair from an earlier file.
-			ResourceLoading.propertiesCount = valueCount + 1;
+			// The count is the number of pairs read, so lookups check only the pairs from this
+			// file.
+			ResourceLoading.propertiesCount = valueCount;
 		}
 		catch (System.IO.IOException) {
 			if (stream != null) {

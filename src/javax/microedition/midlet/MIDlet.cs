@@ -119,9 +119,8 @@ namespace javax.microedition.midlet
 				lineStart += lineLength + 1;
 			}
 			while (lineStart < length && !lastLine);
-			// The count includes one slot past the last entry; that slot holds a null name and
-			// never matches.
-			MIDlet.propertiesCountInCfg = count + 1;
+			// The count is the number of pairs read, so lookups check only the pairs from this file.
+			MIDlet.propertiesCountInCfg = count;
 			return true;
 		}
 
