@@ -509,7 +509,7 @@ internal abstract class ResourceSupport : LayoutSupport
         bool noMoreResourceToLoad;
         // A high-priority pass is done once the iterator reaches the last type, even if some types
         // still need low-priority loading.
-        if (highPriority && _customResourceIterator == ((int)CustomResourceType.CUSTOM_RESOURCE_TYPE_END - 1))
+        if (highPriority && _customResourceIterator >= ((int)CustomResourceType.CUSTOM_RESOURCE_TYPE_END - 1))
         {
             noMoreResourceToLoad = true;
         }
