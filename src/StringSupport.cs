@@ -230,9 +230,12 @@ internal abstract class StringSupport : StringCheckSupport {
     Stream dataStream = ResourceStreamSupport.getResourceStream(_STRING_CHECK_RESOURCE_NAME);
     BinaryReader dataReader = new BinaryReader(dataStream);
     int sid = ResourceSupport.readUnsignedShort(dataReader);
-    // The data ends at an id of 0xFFFF; readUnsignedShort is expected to give -1 there.
-    while (sid != -1) {
+    // The data ends at an id of 0xFFFF, which readUnsignedShort gives as 65535.
+    while (sid != 0xFFFF) {
       int length = dataReader.ReadByte();
+      // This reset happens once per string, before the loop over elements, so every element's
+      // error is still present when the buffer is read after the loop.
+      elementErrors.Length = 0;
       for (int i = 0; i < length; i++) {
         // Each entry is three bytes: a type (0 single line, 1 multi line, 2 text box), an element
         // id and a font id, where -1 means the default font.
@@ -240,9 +243,6 @@ internal abstract class StringSupport : StringCheckSupport {
         int element = dataReader.ReadByte();
         int font = dataReader.ReadSByte();
         String text = getString(sid);
-        // This reset happens inside the loop over elements, so only the last element's error can
-        // still be present when the buffer is read after the loop.
-        elementErrors.Length = 0;
         if (text != null) {
           int error = _validateString(text, font, element, type != _STRING_CHECK_TYPE_SINGLE_LINE, type == _STRING_CHECK_TYPE_TEXT_BOX);
           if (error != _STRING_CHECK_OK) {
