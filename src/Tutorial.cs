@@ -221,8 +221,7 @@ abstract class Tutorial : Options
 
 	/// <summary>
 	/// Each event only moves the phase forward from the phases that expect it. An event that comes
-	/// in the wrong phase is ignored, except EVENT_DISH_PICKED_UP, which always jumps to the next
-	/// phase.
+	/// in the wrong phase is ignored.
 	/// </summary>
 	internal static void tutorialEvent(int @event)
 	{
@@ -384,7 +383,10 @@ abstract class Tutorial : Options
 			}
 			case EVENT_DISH_PICKED_UP:
 			{
-				tutorialPhase = PHASE_MOVE_UP_WITH_DISH;
+				if (tutorialPhase == PHASE_GET_DISH)
+				{
+					tutorialPhase = PHASE_MOVE_UP_WITH_DISH;
+				}
 				break;
 			}
 			case EVENT_MOVED_TO_DISHWASHER:
@@ -682,7 +684,7 @@ abstract class Tutorial : Options
 			}
 			case PHASE_TEXTBOX_ANGRY:
 			{
-				tutorialPhase = PHASE_MOVE_DOWN_TO_JAWAS;
+				tutorialPhase = PHASE_MOVE_FROM_DISHWASHER_TO_COUNTER;
 				break;
 			}
 			case PHASE_TEXTBOX_THROW_USELESS_DRINKS_AWAY:

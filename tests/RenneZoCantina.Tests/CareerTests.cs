@@ -117,12 +117,15 @@ public class CareerTests
 		{
 			host.start(GameModes.GAME_MODE_TUTORIAL);
 			host.open();
+			var phases = new System.Collections.Generic.HashSet<int>();
 			for (int i = 0; i < 500 && host.state != CStates.LEVEL_RESULT_SCREEN_TUTORIAL; i++)
 			{
 				if (host.state == CStates.TUTORIAL_MESSAGE) { host.right(); continue; }
 				bool ready = host.game(c => c.getBeverageDispenser().hasReadyDrinks());
 				int t = host.game(c => c.getTable(1).hasCustomerGroup() ? 1 : 0);
-				switch (host.run(() => Tutorial.tutorialPhase))
+				int phase = host.run(() => Tutorial.tutorialPhase);
+				phases.Add(phase);
+				switch (phase)
 				{
 					case Tutorial.PHASE_SHOW_GROUP_TO_TABLE: host.queue(); break;
 					case Tutorial.PHASE_MOVE_DOWN_TO_TABLE_AREA: case Tutorial.PHASE_MOVE_DOWN_TO_SERVE_DRINKS: case Tutorial.PHASE_MOVE_DOWN_TO_JAWAS: host.floor(true); break;
@@ -130,7 +133,7 @@ public class CareerTests
 					case Tutorial.PHASE_GET_ORDER: case Tutorial.PHASE_SERVE_DRINKS1: case Tutorial.PHASE_SERVE_DRINKS2: case Tutorial.PHASE_GET_MONEY: case Tutorial.PHASE_GET_DISH:
 					case Tutorial.PHASE_GET_ORDER_FROM_JAWAS: case Tutorial.PHASE_SERVE_FINAL_DRINK: case Tutorial.PHASE_SERVE_FINAL_DRINK_2: host.table(t); break;
 					case Tutorial.PHASE_MOVE_TO_SINK: case Tutorial.PHASE_THROW_DISH_TO_SINK: case Tutorial.PHASE_MOVE_BACK_TO_SINK: case Tutorial.PHASE_THROW_DRINKS_TO_SINK: case Tutorial.PHASE_THROW_DRINKS_TO_SINK_2: host.washer(); break;
-					case Tutorial.PHASE_MOVE_TO_MIDDLE_FOR_SYRUP: host.dispenser(); break;
+					case Tutorial.PHASE_MOVE_FROM_DISHWASHER_TO_COUNTER: case Tutorial.PHASE_MOVE_TO_MIDDLE_FOR_SYRUP: host.dispenser(); break;
 					case Tutorial.PHASE_USE_SYRUP: host.tap(750, 60); break;
 					case Tutorial.PHASE_GET_FIRST_DRINK: case Tutorial.PHASE_GET_SECOND_DRINK: case Tutorial.PHASE_GET_JAWA_DRINK_1: case Tutorial.PHASE_GET_JAWA_DRINK_2: case Tutorial.PHASE_PLAYER_PICK_FINAL_DRINK:
 						if (ready) host.dispenser(); else host.frames(10);
@@ -144,6 +147,8 @@ public class CareerTests
 				}
 			}
 			result(CStates.LEVEL_RESULT_SCREEN_TUTORIAL);
+			// After the angry jawas' message the waitress goes from the dishwasher back to the counter first.
+			Assert.Contains(Tutorial.PHASE_MOVE_FROM_DISHWASHER_TO_COUNTER, phases);
 			host.right();
 			host.reach(CStates.MAIN_MENU);
 		});
