@@ -269,7 +269,7 @@ internal abstract class UIStoryScreens : HighEndMenu
                 type = getTypeFromInfo(infoTemp);
                 if (type == TYPE_OUTFIT)
                 {
-                    resource = getResourceFromInfo(infoTemp);
+                    if (i <= 0 || resource == -1) resource = getResourceFromInfo(infoTemp);
                     if (i > 0) break;
                 }
             }
