@@ -282,7 +282,7 @@ internal abstract class VectorFunctions : FixedPointFunctions
 	
 	internal static long projection(long v, long a)
 	{
-		return multiplyI(a, divide(dotProduct(a,v), dotProduct(a,a)));
+		return multiplyF(a, divide(dotProduct(a,v), dotProduct(a,a)));
 	}
 	
 	internal static bool isClockwiseI(int startX, int startY, int endX, int endY, int pointX, int pointY)
@@ -319,11 +319,15 @@ internal abstract class VectorFunctions : FixedPointFunctions
 		
 		if (line1EndX-line1StartX!=0)
 			by = ((line1EndY-line1StartY)<<8)/(line1EndX-line1StartX);
+		else if (line2EndX-line2StartX!=0)
+			return VectorFunctions.vector(line1StartX<<12, (line2StartY<<12) + ((((line2EndY-line2StartY)<<8)/(line2EndX-line2StartX)*(line1StartX-line2StartX))<<4));
 		else
 			by = 0;
 		
 		if (line2EndX-line2StartX!=0)
 			ay = ((line2EndY-line2StartY)<<8)/(line2EndX-line2StartX);
+		else if (line1EndX-line1StartX!=0)
+			return VectorFunctions.vector(line2StartX<<12, (line1StartY<<12) + ((by*(line2StartX-line1StartX))<<4));
 		else
 			ay = 0;
 		
