@@ -180,6 +180,7 @@ namespace javax.microedition.lcdui
         public virtual void drawRegion(Image src, int x_src, int y_src, int width, int height, int transform, int x_dest, int y_dest, int width_dest, int height_dest, int ox, int oy, int anchor, int scale_x, int scale_y, int rotation, int alpha)
         {
             _spriteColor.A = (byte) alpha;
+            _spriteColor.R = _spriteColor.G = _spriteColor.B = (byte) alpha;
 
             var e = Microsoft.Xna.Framework.Graphics.SpriteEffects.None;
             // Rotation arrives in fixed-point units where 512 make a full turn; 2*pi/512 is
