@@ -802,8 +802,8 @@ abstract class StateMachineSupport : FunctionSupport, IStateMachineHooks, ICusto
     /// </summary>
     private static void enterSelect()
     {
-        int scu = _list.getSelectedItem();
-        int cmd = _list.getCommand(scu);
+        int selectedItem = _list.getSelectedItem();
+        int cmd = _list.getCommand(selectedItem);
         _triggerNow(cmd);
     }
 
@@ -1089,8 +1089,8 @@ abstract class StateMachineSupport : FunctionSupport, IStateMachineHooks, ICusto
         // Column 0 of the state's row in table 0 packs four operations. Bits 0-7 hold the tick
         // operation, 8-15 the exit operation, 16-23 the entry operation and 24-31 the operation
         // run once after the first paint.
-        int transitionData = DatabaseSupport.readDatabase(0, _currentState, 0);
-        performOperation(transitionData & 0xFF);
+        int operations = DatabaseSupport.readDatabase(0, _currentState, 0);
+        performOperation(operations & 0xFF);
 
         // With _PAINTS_FOR_TICK at 1, the one-off work waits until the state has been shown at
         // least once.
@@ -1100,7 +1100,7 @@ abstract class StateMachineSupport : FunctionSupport, IStateMachineHooks, ICusto
             if (!_stateSpecificOperationAlreadyPerformed)
             {
                 _stateSpecificOperationAlreadyPerformed = true;
-                performOperation(transitionData >> 24);
+                performOperation(operations >> 24);
             }
             // do something after first paint
             if (!_stateSpecificThreadAlreadyStarted)
@@ -1303,13 +1303,13 @@ abstract class StateMachineSupport : FunctionSupport, IStateMachineHooks, ICusto
      */
     private static void exitCurrentState()
     {
-        int td = DatabaseSupport.readDatabase(0, _currentState, 0);
+        int operations = DatabaseSupport.readDatabase(0, _currentState, 0);
         if (!_stateSpecificOperationAlreadyPerformed)
         {
-            performOperation(td >> 24);
+            performOperation(operations >> 24);
             _stateSpecificOperationAlreadyPerformed = true;
         }
-        performOperation(td >> 8 & 0xFF);
+        performOperation(operations >> 8 & 0xFF);
         
         if (_textBox != null)
         {
@@ -1450,16 +1450,16 @@ abstract class StateMachineSupport : FunctionSupport, IStateMachineHooks, ICusto
             {
                 if ((bits & (1 << j)) != 0)
                 {
-                    int row = DatabaseSupport.readDatabase(1, cmd, 0);
-                    if (row < COMMAND_LISTITEM && invokePredicate(getTransitionData(cmd) & 0xFF))
+                    int commandType = DatabaseSupport.readDatabase(1, cmd, 0);
+                    if (commandType < COMMAND_LISTITEM && invokePredicate(getTransitionData(cmd) & 0xFF))
                     {
-                        _currentCommands[row] = cmd;
+                        _currentCommands[commandType] = cmd;
 
                         if (_list != null)
                         {
                             // A list's select action is the same command as the primary or default
                             // soft key.
-                            if (row == COMMAND_PRIMARY || row == COMMAND_DEFAULT)
+                            if (commandType == COMMAND_PRIMARY || commandType == COMMAND_DEFAULT)
                             {
                                 _list._setSelectCommand(cmd);
                             }
@@ -1474,8 +1474,8 @@ abstract class StateMachineSupport : FunctionSupport, IStateMachineHooks, ICusto
     /// <summary>
     /// Rebuilds the list rows from the state's command bits while keeping the current selection. A
     /// command whose guard passes is shown as a normal row (style 0). A failing command is still
-    /// shown if its row is above COMMAND_LISTITEM, with style row - 5: 1 heading, 2 disabled, 3
-    /// hidden. A failing plain list item is left out.
+    /// shown if its commandType is above COMMAND_LISTITEM, with style commandType - 5: 1 heading,
+    /// 2 disabled, 3 hidden. A failing plain list item is left out.
     /// </summary>
     internal static void resetListItemsForCurrentState()
     {
@@ -1487,7 +1487,7 @@ abstract class StateMachineSupport : FunctionSupport, IStateMachineHooks, ICusto
         _list.clearButKeepSelection();
 
         // Row indices follow command id order, counting only the rows that were added.
-        int scu = 0;
+        int itemId = 0;
 
         byte[] cmds = _stateCommands[_currentState];
         for (int i = 0; i < 9; i++)
@@ -1498,16 +1498,16 @@ abstract class StateMachineSupport : FunctionSupport, IStateMachineHooks, ICusto
             {
                 if ((bits & (1 << j)) != 0)
                 {
-                    int row = DatabaseSupport.readDatabase(1, cmd, 0);
-                    if (row >= COMMAND_LISTITEM)
+                    int commandType = DatabaseSupport.readDatabase(1, cmd, 0);
+                    if (commandType >= COMMAND_LISTITEM)
                     {
                         if (invokePredicate(getTransitionData(cmd) & 0xFF))
                         {
-                            _list.addItem(scu++, 0, cmd, StringSupport.getCommandLabel(cmd));
+                            _list.addItem(itemId++, 0, cmd, StringSupport.getCommandLabel(cmd));
                         }
-                        else if (row > COMMAND_LISTITEM)
+                        else if (commandType > COMMAND_LISTITEM)
                         {
-                            _list.addItem(scu++, row - COMMAND_LISTITEM, cmd, StringSupport.getCommandLabel(cmd));
+                            _list.addItem(itemId++, commandType - COMMAND_LISTITEM, cmd, StringSupport.getCommandLabel(cmd));
                         }
                     }
                 }
@@ -1521,8 +1521,8 @@ abstract class StateMachineSupport : FunctionSupport, IStateMachineHooks, ICusto
         {
             return;
         }
-        int row = DatabaseSupport.readDatabase(1, cmd, 0);
-        _currentCommands[row] = -128;
+        int commandType = DatabaseSupport.readDatabase(1, cmd, 0);
+        _currentCommands[commandType] = -128;
     }
 
     /// <summary>
@@ -1567,13 +1567,13 @@ abstract class StateMachineSupport : FunctionSupport, IStateMachineHooks, ICusto
     /// </summary>
     private static bool isCommandAdded(int cmd)
     {
-        int row = DatabaseSupport.readDatabase(1, cmd, 0);
-        if (row >= COMMAND_LISTITEM)
+        int commandType = DatabaseSupport.readDatabase(1, cmd, 0);
+        if (commandType >= COMMAND_LISTITEM)
         {
             return _list._containsCommand(cmd);
         }
 
-        if (_currentCommands[row] == cmd)
+        if (_currentCommands[commandType] == cmd)
         {
             return true;
         }
