@@ -505,12 +505,12 @@ abstract class StateMachineSupport : FunctionSupport, IStateMachineHooks, ICusto
     /// </summary>
     internal static int getNoSoftkeysLayout()
     {
-        return (int)((DatabaseSupport.readDatabase(0, getCurrentState(), 2) >> 24) & 0xFFu);
+        return (int)((DatabaseSupport.readDatabase(CTables.STATE, getCurrentState(), CStates.FIELD_COMPONENT) >> 24) & 0xFFu);
     }
 
     internal static int getNoSoftkeysLayoutForState(int state)
     {
-        return (int)((DatabaseSupport.readDatabase(0, state, 2) >> 24) & 0xFFu);
+        return (int)((DatabaseSupport.readDatabase(CTables.STATE, state, CStates.FIELD_COMPONENT) >> 24) & 0xFFu);
     }
 
     /// <summary>
@@ -869,11 +869,11 @@ abstract class StateMachineSupport : FunctionSupport, IStateMachineHooks, ICusto
     /// </summary>
     private static void enterJunction(int junction)
     {
-        int startRow = DatabaseSupport.readDatabase(2, junction - 89, 0);
+        int startRow = DatabaseSupport.readDatabase(CTables.JUNCTION, junction - CStates.COUNT, CJunctions.FIELD_FIRST_CASE);
         int row = startRow;
         while (true)
         {
-            int transitionData = DatabaseSupport.readDatabase(3, row, 0);
+            int transitionData = DatabaseSupport.readDatabase(CTables.JUNCTION_CASES, row, CJunctionCases.FIELD_CASE);
             if (invokePredicate(transitionData & 0xFF))
             {
                 performOperation(transitionData >> 8 & 0xFF);
@@ -1089,7 +1089,7 @@ abstract class StateMachineSupport : FunctionSupport, IStateMachineHooks, ICusto
         // Column 0 of the state's row in table 0 packs four operations. Bits 0-7 hold the tick
         // operation, 8-15 the exit operation, 16-23 the entry operation and 24-31 the operation
         // run once after the first paint.
-        int operations = DatabaseSupport.readDatabase(0, _currentState, 0);
+        int operations = DatabaseSupport.readDatabase(CTables.STATE, _currentState, CStates.FIELD_OPERATIONS);
         performOperation(operations & 0xFF);
 
         // With _PAINTS_FOR_TICK at 1, the one-off work waits until the state has been shown at
@@ -1107,12 +1107,12 @@ abstract class StateMachineSupport : FunctionSupport, IStateMachineHooks, ICusto
             {
                 _stateSpecificThreadAlreadyStarted = true;
                 // Column 1 holds the thread id in bits 8-15 and the timeout in bits 16 and up.
-                performThreadStart(DatabaseSupport.readDatabase(0, _currentState, 1) >> 8 & 0xFF);
+                performThreadStart(DatabaseSupport.readDatabase(CTables.STATE, _currentState, CStates.FIELD_OPTIONS) >> 8 & 0xFF);
             }
         }
 
         // resources
-        int componentTypeAndEventCode = DatabaseSupport.readDatabase(0, _currentState, 2);
+        int componentTypeAndEventCode = DatabaseSupport.readDatabase(CTables.STATE, _currentState, CStates.FIELD_COMPONENT);
         // Loader states tick resource loading every frame. callbackGroups can replace the resource
         // groups read from the table for certain states.
         if ((componentTypeAndEventCode & 0xFF) == COMPONENT_TYPE_LOADER)
@@ -1223,7 +1223,7 @@ abstract class StateMachineSupport : FunctionSupport, IStateMachineHooks, ICusto
                     _lastComponentPrimaryCommand = primaryCommand;
                     // Table 1 maps a command id to its slot, so the command goes into whichever
                     // slot it is defined for.
-                    _currentCommands[DatabaseSupport.readDatabase(1, primaryCommand, 0)] = primaryCommand;
+                    _currentCommands[DatabaseSupport.readDatabase(CTables.COMMAND, primaryCommand, CCommands.FIELD_TYPE)] = primaryCommand;
                 }
                 else
                 {
@@ -1278,7 +1278,7 @@ abstract class StateMachineSupport : FunctionSupport, IStateMachineHooks, ICusto
         _paintsInCurrentState = 0;
         _stateSpecificThreadAlreadyStarted = false;
 
-        int componentType = (DatabaseSupport.readDatabase(0, _currentState, 2) & 0xFF);
+        int componentType = (DatabaseSupport.readDatabase(CTables.STATE, _currentState, CStates.FIELD_COMPONENT) & 0xFF);
         if (componentType == COMPONENT_TYPE_TEXT_BOX)
         {
             ComponentSupport._setUpTextBoxForCurrentState();
@@ -1288,7 +1288,7 @@ abstract class StateMachineSupport : FunctionSupport, IStateMachineHooks, ICusto
             ComponentSupport._setUpListForCurrentState();
         }
 
-        performOperation(DatabaseSupport.readDatabase(0, _currentState, 0) >> 16 & 0xFF);
+        performOperation(DatabaseSupport.readDatabase(CTables.STATE, _currentState, CStates.FIELD_OPERATIONS) >> 16 & 0xFF);
 
         addNonListCommandsForCurrentState();
 
@@ -1303,7 +1303,7 @@ abstract class StateMachineSupport : FunctionSupport, IStateMachineHooks, ICusto
      */
     private static void exitCurrentState()
     {
-        int operations = DatabaseSupport.readDatabase(0, _currentState, 0);
+        int operations = DatabaseSupport.readDatabase(CTables.STATE, _currentState, CStates.FIELD_OPERATIONS);
         if (!_stateSpecificOperationAlreadyPerformed)
         {
             performOperation(operations >> 24);
@@ -1338,10 +1338,10 @@ abstract class StateMachineSupport : FunctionSupport, IStateMachineHooks, ICusto
         // upper bits with ones but still keeps the key unique as long as the table stores it the
         // same way.
         int select = _currentState | eventType << 16;
-        int rowCount = DatabaseSupport._getRowCount(4);
+        int rowCount = DatabaseSupport._getRowCount(CTables.TRANSITION);
         for (int i = 0; i < rowCount; i++)
         {
-            if (DatabaseSupport.readDatabase(4, i, 0) == select)
+            if (DatabaseSupport.readDatabase(CTables.TRANSITION, i, CTransitions.FIELD_CONTEXT) == select)
             {
                 return i;
             }
@@ -1359,7 +1359,7 @@ abstract class StateMachineSupport : FunctionSupport, IStateMachineHooks, ICusto
         {
             return 0;
         }
-        return DatabaseSupport.readDatabase(4, rowIx, 1);
+        return DatabaseSupport.readDatabase(CTables.TRANSITION, rowIx, CTransitions.FIELD_DATA);
     }
 
     /// <summary>
@@ -1450,7 +1450,7 @@ abstract class StateMachineSupport : FunctionSupport, IStateMachineHooks, ICusto
             {
                 if ((bits & (1 << j)) != 0)
                 {
-                    int commandType = DatabaseSupport.readDatabase(1, cmd, 0);
+                    int commandType = DatabaseSupport.readDatabase(CTables.COMMAND, cmd, CCommands.FIELD_TYPE);
                     if (commandType < COMMAND_LISTITEM && invokePredicate(getTransitionData(cmd) & 0xFF))
                     {
                         _currentCommands[commandType] = cmd;
@@ -1498,7 +1498,7 @@ abstract class StateMachineSupport : FunctionSupport, IStateMachineHooks, ICusto
             {
                 if ((bits & (1 << j)) != 0)
                 {
-                    int commandType = DatabaseSupport.readDatabase(1, cmd, 0);
+                    int commandType = DatabaseSupport.readDatabase(CTables.COMMAND, cmd, CCommands.FIELD_TYPE);
                     if (commandType >= COMMAND_LISTITEM)
                     {
                         if (invokePredicate(getTransitionData(cmd) & 0xFF))
@@ -1521,7 +1521,7 @@ abstract class StateMachineSupport : FunctionSupport, IStateMachineHooks, ICusto
         {
             return;
         }
-        int commandType = DatabaseSupport.readDatabase(1, cmd, 0);
+        int commandType = DatabaseSupport.readDatabase(CTables.COMMAND, cmd, CCommands.FIELD_TYPE);
         _currentCommands[commandType] = -128;
     }
 
@@ -1567,7 +1567,7 @@ abstract class StateMachineSupport : FunctionSupport, IStateMachineHooks, ICusto
     /// </summary>
     private static bool isCommandAdded(int cmd)
     {
-        int commandType = DatabaseSupport.readDatabase(1, cmd, 0);
+        int commandType = DatabaseSupport.readDatabase(CTables.COMMAND, cmd, CCommands.FIELD_TYPE);
         if (commandType >= COMMAND_LISTITEM)
         {
             return _list._containsCommand(cmd);
@@ -1591,7 +1591,7 @@ abstract class StateMachineSupport : FunctionSupport, IStateMachineHooks, ICusto
         _entryTime = getGlobalTime();
         if (invokePredicate(getTransitionData(OPERATION_UNLOAD_SPLASH_SCREEN) & 0xFF))
         {
-            int wait = DatabaseSupport.readDatabase(0, _currentState, 1) >> 16;
+            int wait = DatabaseSupport.readDatabase(CTables.STATE, _currentState, CStates.FIELD_OPTIONS) >> 16;
             if (wait > 0)
             {
                 _timeout = _entryTime + wait;
