@@ -839,7 +839,7 @@ abstract class StateMachineSupport : FunctionSupport, IStateMachineHooks, ICusto
             // and state 0 is entered.
             enterState(_lastState[_currentState], back: true);
         }
-        else if (target >= 89)
+        else if (target >= CStates.COUNT)
         {
             enterJunction(target);
         }
@@ -1442,7 +1442,7 @@ abstract class StateMachineSupport : FunctionSupport, IStateMachineHooks, ICusto
     private static void addNonListCommandsForCurrentState()
     {
         byte[] cmds = _stateCommands[_currentState];
-        for (int i = 0; i < 9; i++)
+        for (int i = 0; i < COMMAND_ARRAY_SIZE; i++)
         {
             byte bits = cmds[i];
             int cmd = i << 3;
@@ -1490,7 +1490,7 @@ abstract class StateMachineSupport : FunctionSupport, IStateMachineHooks, ICusto
         int itemId = 0;
 
         byte[] cmds = _stateCommands[_currentState];
-        for (int i = 0; i < 9; i++)
+        for (int i = 0; i < COMMAND_ARRAY_SIZE; i++)
         {
             byte bits = cmds[i];
             int cmd = i << 3;
@@ -1532,7 +1532,7 @@ abstract class StateMachineSupport : FunctionSupport, IStateMachineHooks, ICusto
     private static bool areCommandsChanged()
     {
         byte[] cmds = _stateCommands[_currentState];
-        for (int i = 0; i < 9; i++)
+        for (int i = 0; i < COMMAND_ARRAY_SIZE; i++)
         {
             byte bits = cmds[i];
             int cmd = i << 3;
@@ -1617,15 +1617,15 @@ abstract class StateMachineSupport : FunctionSupport, IStateMachineHooks, ICusto
     /// One 9-byte command bitmap for each of the 89 states, indexed by state id.
     /// </summary>
     private static byte[][] _stateCommands = new byte[][]{
-        new byte[9], new byte[9], new byte[9], new byte[9], new byte[9], new byte[9], new byte[9], new byte[9], new byte[9], new byte[9],
-        new byte[9], new byte[9], new byte[9], new byte[9], new byte[9], new byte[9], new byte[9], new byte[9], new byte[9], new byte[9],
-        new byte[9], new byte[9], new byte[9], new byte[9], new byte[9], new byte[9], new byte[9], new byte[9], new byte[9], new byte[9],
-        new byte[9], new byte[9], new byte[9], new byte[9], new byte[9], new byte[9], new byte[9], new byte[9], new byte[9], new byte[9],
-        new byte[9], new byte[9], new byte[9], new byte[9], new byte[9], new byte[9], new byte[9], new byte[9], new byte[9], new byte[9],
-        new byte[9], new byte[9], new byte[9], new byte[9], new byte[9], new byte[9], new byte[9], new byte[9], new byte[9], new byte[9],
-        new byte[9], new byte[9], new byte[9], new byte[9], new byte[9], new byte[9], new byte[9], new byte[9], new byte[9], new byte[9],
-        new byte[9], new byte[9], new byte[9], new byte[9], new byte[9], new byte[9], new byte[9], new byte[9], new byte[9], new byte[9],
-        new byte[9], new byte[9], new byte[9], new byte[9], new byte[9], new byte[9], new byte[9], new byte[9], new byte[9],
+        new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE],
+        new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE],
+        new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE],
+        new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE],
+        new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE],
+        new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE],
+        new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE],
+        new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE],
+        new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE], new byte[COMMAND_ARRAY_SIZE],
     };
     private static readonly Clock _clock = new Clock(null);
     private static int _currentState = CStates.NONE;
@@ -1634,7 +1634,7 @@ abstract class StateMachineSupport : FunctionSupport, IStateMachineHooks, ICusto
     /// One slot for each of COMMAND_TYPE_COUNT kinds, indexed from COMMAND_PRIMARY to
     /// COMMAND_LISTITEM. -128 means empty.
     /// </summary>
-    private static int[] _currentCommands = new int[6];
+    private static int[] _currentCommands = new int[COMMAND_TYPE_COUNT];
     private static int _timeout = int.MaxValue;
     private static int _entryTime;
     private static int _lastPaintTime;
@@ -1648,7 +1648,7 @@ abstract class StateMachineSupport : FunctionSupport, IStateMachineHooks, ICusto
     /// <summary>
     /// The back-chain, indexed by state id. 0 means no predecessor is recorded.
     /// </summary>
-    private static int[] _lastState = new int[89];
+    private static int[] _lastState = new int[CStates.COUNT];
     private static bool _stateSpecificOperationAlreadyPerformed;
     private static bool _stateSpecificThreadAlreadyStarted;
 }
