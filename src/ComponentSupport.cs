@@ -132,39 +132,39 @@ internal abstract class CustomComponentSupport : SoundSupport, _ITextBoxSupport,
         int currentState = StateMachineSupport.getCurrentState();
         switch (currentState)
         {
-            case 1:
+            case CStates.ABOUT_VIEW:
                 return this.getTextForState_AboutView();
-            case 3:
+            case CStates.ACHIEVEMENTS:
                 return this.getTextForState_Achievements();
-            case 9:
+            case CStates.OPEN_BROWSER_CONFIRM:
                 return this.getTextForState_OpenBrowserConfirm();
-            case 10:
+            case CStates.BROWSER_MESSAGE:
                 return this.getTextForState_BrowserMessage();
-            case 11:
+            case CStates.EXIT_TO_OPEN_BROWSER_CONFIRM:
                 return this.getTextForState_ExitToOpenBrowserConfirm();
-            case 12:
+            case CStates.INTRODUCE_CUSTOMER_TYPE:
                 return this.getTextForState_IntroduceCustomerType();
-            case 19:
+            case CStates.STORY_FADE:
                 return this.getTextForState_StoryFade();
-            case 20:
+            case CStates.SHOW_STORY:
                 return this.getTextForState_ShowStory();
-            case 23:
+            case CStates.UPGRADE_MENU_TUTORIAL:
                 return this.getTextForState_UpgradeMenuTutorial();
-            case 25:
+            case CStates.UPGRADE_INFO:
                 return this.getTextForState_UpgradeInfo();
-            case 26:
+            case CStates.UPGRADE_MENU_GOT_ALL:
                 return this.getTextForState_UpgradeMenuGotAll();
             case 43:
                 return this.getTextForState_DemoOver();
-            case 50:
+            case CStates.HELP_VIEW:
                 return this.getTextForState_HelpView();
-            case 56:
+            case CStates.INITIALIZATION_FAILED:
                 return this.getTextForState_InitializationFailed();
-            case 60:
+            case CStates.LEADERBOARD:
                 return this.getTextForState_Leaderboard();
-            case 62:
+            case CStates.MEET_THE_CAST_VIEW:
                 return this.getTextForState_MeetTheCastView();
-            case 84:
+            case CStates.TUTORIAL_MESSAGE:
                 return this.getTextForState_TutorialMessage();
         }
         return null;
@@ -177,19 +177,19 @@ internal abstract class CustomComponentSupport : SoundSupport, _ITextBoxSupport,
         int currentState = StateMachineSupport.getCurrentState();
         switch (currentState)
         {
-            case 38:
+            case CStates.JUMP_TO_CAREER_DAY:
                 this.populateListForState_JumpToCareerDay();
                 break;
-            case 45:
+            case CStates.GAME_MODE_MENU:
                 this.populateListForState_GameModeMenu();
                 break;
-            case 49:
+            case CStates.HELP_MENU:
                 this.populateListForState_HelpMenu();
                 break;
-            case 57:
+            case CStates.LANGUAGE_MENU:
                 this.populateListForState_LanguageMenu();
                 break;
-            case 87:
+            case CStates.LANGUAGE_SELECTION:
                 this.populateListForState_LanguageSelection();
                 break;
             default:
@@ -205,37 +205,37 @@ internal abstract class CustomComponentSupport : SoundSupport, _ITextBoxSupport,
         int currentState = StateMachineSupport.getCurrentState();
         switch (currentState)
         {
-            case 4:
+            case CStates.OPTIONS_MENU:
                 this.paintListItem_OptionsList(g, id, type, cmd, data, selected);
                 break;
-            case 5:
+            case CStates.VOLUME_CHANGE:
                 this.paintListItem_OptionsList(g, id, type, cmd, data, selected);
                 break;
-            case 6:
+            case CStates.VOLUME_CHANGE_LONG:
                 this.paintListItem_OptionsList(g, id, type, cmd, data, selected);
                 break;
-            case 7:
+            case CStates.PAUSE_MENU:
                 this.paintListItem_PauseList(g, id, type, cmd, data, selected);
                 break;
-            case 8:
+            case CStates.VOLUME_CHANGE_PAUSE:
                 this.paintListItem_PauseList(g, id, type, cmd, data, selected);
                 break;
-            case 38:
+            case CStates.JUMP_TO_CAREER_DAY:
                 this.paintListItem_JumpToCareerDayList(g, id, type, cmd, data, selected);
                 break;
-            case 39:
+            case CStates.MAIN_MENU:
                 this.paintListItem_MainMenuList(g, id, type, cmd, data, selected);
                 break;
-            case 45:
+            case CStates.GAME_MODE_MENU:
                 this.paintListItem_GameModeList(g, id, type, cmd, data, selected);
                 break;
-            case 49:
+            case CStates.HELP_MENU:
                 this.paintListItem_HelpList(g, id, type, cmd, data, selected);
                 break;
-            case 57:
+            case CStates.LANGUAGE_MENU:
                 this.paintListItem_LanguageList(g, id, type, cmd, data, selected);
                 break;
-            case 87:
+            case CStates.LANGUAGE_SELECTION:
                 this.paintListItem_PlatformLanguage(g, id, type, cmd, data, selected);
                 break;
         }
@@ -246,27 +246,27 @@ internal abstract class CustomComponentSupport : SoundSupport, _ITextBoxSupport,
         int currentState = StateMachineSupport.getCurrentState();
         switch (currentState)
         {
-            case 4:
+            case CStates.OPTIONS_MENU:
                 return this.getListItemHeight_OptionsList(id, type, cmd, data, selected);
-            case 5:
+            case CStates.VOLUME_CHANGE:
                 return this.getListItemHeight_OptionsList(id, type, cmd, data, selected);
-            case 6:
+            case CStates.VOLUME_CHANGE_LONG:
                 return this.getListItemHeight_OptionsList(id, type, cmd, data, selected);
-            case 7:
+            case CStates.PAUSE_MENU:
                 return this.getListItemHeight_PauseList(id, type, cmd, data, selected);
-            case 8:
+            case CStates.VOLUME_CHANGE_PAUSE:
                 return this.getListItemHeight_PauseList(id, type, cmd, data, selected);
-            case 38:
+            case CStates.JUMP_TO_CAREER_DAY:
                 return this.getListItemHeight_JumpToCareerDayList(id, type, cmd, data, selected);
-            case 39:
+            case CStates.MAIN_MENU:
                 return this.getListItemHeight_MainMenuList(id, type, cmd, data, selected);
-            case 45:
+            case CStates.GAME_MODE_MENU:
                 return this.getListItemHeight_GameModeList(id, type, cmd, data, selected);
-            case 49:
+            case CStates.HELP_MENU:
                 return this.getListItemHeight_HelpList(id, type, cmd, data, selected);
-            case 57:
+            case CStates.LANGUAGE_MENU:
                 return this.getListItemHeight_LanguageList(id, type, cmd, data, selected);
-            case 87:
+            case CStates.LANGUAGE_SELECTION:
                 return this.getListItemHeight_PlatformLanguage(id, type, cmd, data, selected);
         }
         // Unlisted states report a height of 0, so a list shown in a state missing from this
@@ -281,37 +281,37 @@ internal abstract class CustomComponentSupport : SoundSupport, _ITextBoxSupport,
         int currentState = StateMachineSupport.getCurrentState();
         switch (currentState)
         {
-            case 4:
+            case CStates.OPTIONS_MENU:
                 this.paintListForwardArrow_OptionsList(g, active, disabled);
                 break;
-            case 5:
+            case CStates.VOLUME_CHANGE:
                 this.paintListForwardArrow_OptionsList(g, active, disabled);
                 break;
-            case 6:
+            case CStates.VOLUME_CHANGE_LONG:
                 this.paintListForwardArrow_OptionsList(g, active, disabled);
                 break;
-            case 7:
+            case CStates.PAUSE_MENU:
                 this.paintListForwardArrow_PauseList(g, active, disabled);
                 break;
-            case 8:
+            case CStates.VOLUME_CHANGE_PAUSE:
                 this.paintListForwardArrow_PauseList(g, active, disabled);
                 break;
-            case 38:
+            case CStates.JUMP_TO_CAREER_DAY:
                 this.paintListForwardArrow_JumpToCareerDayList(g, active, disabled);
                 break;
-            case 39:
+            case CStates.MAIN_MENU:
                 this.paintListForwardArrow_MainMenuList(g, active, disabled);
                 break;
-            case 45:
+            case CStates.GAME_MODE_MENU:
                 this.paintListForwardArrow_GameModeList(g, active, disabled);
                 break;
-            case 49:
+            case CStates.HELP_MENU:
                 this.paintListForwardArrow_HelpList(g, active, disabled);
                 break;
-            case 57:
+            case CStates.LANGUAGE_MENU:
                 this.paintListForwardArrow_LanguageList(g, active, disabled);
                 break;
-            case 87:
+            case CStates.LANGUAGE_SELECTION:
                 this.paintListForwardArrow_PlatformLanguage(g, active, disabled);
                 break;
         }
@@ -322,37 +322,37 @@ internal abstract class CustomComponentSupport : SoundSupport, _ITextBoxSupport,
         int currentState = StateMachineSupport.getCurrentState();
         switch (currentState)
         {
-            case 4:
+            case CStates.OPTIONS_MENU:
                 this.paintListBackwardArrow_OptionsList(g, active, disabled);
                 break;
-            case 5:
+            case CStates.VOLUME_CHANGE:
                 this.paintListBackwardArrow_OptionsList(g, active, disabled);
                 break;
-            case 6:
+            case CStates.VOLUME_CHANGE_LONG:
                 this.paintListBackwardArrow_OptionsList(g, active, disabled);
                 break;
-            case 7:
+            case CStates.PAUSE_MENU:
                 this.paintListBackwardArrow_PauseList(g, active, disabled);
                 break;
-            case 8:
+            case CStates.VOLUME_CHANGE_PAUSE:
                 this.paintListBackwardArrow_PauseList(g, active, disabled);
                 break;
-            case 38:
+            case CStates.JUMP_TO_CAREER_DAY:
                 this.paintListBackwardArrow_JumpToCareerDayList(g, active, disabled);
                 break;
-            case 39:
+            case CStates.MAIN_MENU:
                 this.paintListBackwardArrow_MainMenuList(g, active, disabled);
                 break;
-            case 45:
+            case CStates.GAME_MODE_MENU:
                 this.paintListBackwardArrow_GameModeList(g, active, disabled);
                 break;
-            case 49:
+            case CStates.HELP_MENU:
                 this.paintListBackwardArrow_HelpList(g, active, disabled);
                 break;
-            case 57:
+            case CStates.LANGUAGE_MENU:
                 this.paintListBackwardArrow_LanguageList(g, active, disabled);
                 break;
-            case 87:
+            case CStates.LANGUAGE_SELECTION:
                 this.paintListBackwardArrow_PlatformLanguage(g, active, disabled);
                 break;
         }
@@ -365,97 +365,97 @@ internal abstract class CustomComponentSupport : SoundSupport, _ITextBoxSupport,
         int currentState = StateMachineSupport.getCurrentState();
         switch (currentState)
         {
-            case 1:
+            case CStates.ABOUT_VIEW:
                 NimbusRoot.Instance.paintTextBoxForwardArrow_Section(g, active, disabled);
                 break;
-            case 3:
+            case CStates.ACHIEVEMENTS:
                 NimbusRoot.Instance.paintTextBoxForwardArrow_Section(g, active, disabled);
                 break;
-            case 9:
+            case CStates.OPEN_BROWSER_CONFIRM:
                 NimbusRoot.Instance.paintTextBoxForwardArrow_MessageBox(g, active, disabled);
                 break;
-            case 10:
+            case CStates.BROWSER_MESSAGE:
                 NimbusRoot.Instance.paintTextBoxForwardArrow_MessageBox(g, active, disabled);
                 break;
-            case 11:
+            case CStates.EXIT_TO_OPEN_BROWSER_CONFIRM:
                 NimbusRoot.Instance.paintTextBoxForwardArrow_MessageBox(g, active, disabled);
                 break;
-            case 12:
+            case CStates.INTRODUCE_CUSTOMER_TYPE:
                 NimbusRoot.Instance.paintTextBoxForwardArrow_TextBox(g, active, disabled);
                 break;
-            case 13:
+            case CStates.CONTINUE_CAREER_QUERY:
                 NimbusRoot.Instance.paintTextBoxForwardArrow_MessageBox(g, active, disabled);
                 break;
-            case 14:
+            case CStates.REMOVE_SAVE_QUERY:
                 NimbusRoot.Instance.paintTextBoxForwardArrow_MessageBox(g, active, disabled);
                 break;
-            case 16:
+            case CStates.SAVE_AND_LOAD_PROLOGUE_FAILED:
                 NimbusRoot.Instance.paintTextBoxForwardArrow_MessageBox(g, active, disabled);
                 break;
-            case 19:
+            case CStates.STORY_FADE:
                 NimbusRoot.Instance.paintTextBoxForwardArrow_TextBoxStory(g, active, disabled);
                 break;
-            case 20:
+            case CStates.SHOW_STORY:
                 NimbusRoot.Instance.paintTextBoxForwardArrow_TextBoxStory(g, active, disabled);
                 break;
-            case 22:
+            case CStates.SAVE_AND_LOAD_EPILOGUE_FAILED:
                 NimbusRoot.Instance.paintTextBoxForwardArrow_MessageBox(g, active, disabled);
                 break;
-            case 23:
+            case CStates.UPGRADE_MENU_TUTORIAL:
                 NimbusRoot.Instance.paintTextBoxForwardArrow_TextBox(g, active, disabled);
                 break;
-            case 25:
+            case CStates.UPGRADE_INFO:
                 NimbusRoot.Instance.paintTextBoxForwardArrow_TextBox(g, active, disabled);
                 break;
-            case 26:
+            case CStates.UPGRADE_MENU_GOT_ALL:
                 NimbusRoot.Instance.paintTextBoxForwardArrow_TextBox(g, active, disabled);
                 break;
-            case 33:
+            case CStates.LOAD_SUMMARY_RESOURCES_FAILED:
                 NimbusRoot.Instance.paintTextBoxForwardArrow_MessageBox(g, active, disabled);
                 break;
-            case 36:
+            case CStates.LOAD_LEVEL_INTRO_FAILED:
                 NimbusRoot.Instance.paintTextBoxForwardArrow_MessageBox(g, active, disabled);
                 break;
             case 43:
                 NimbusRoot.Instance.paintTextBoxForwardArrow_MessageBox(g, active, disabled);
                 break;
-            case 50:
+            case CStates.HELP_VIEW:
                 NimbusRoot.Instance.paintTextBoxForwardArrow_TextBox(g, active, disabled);
                 break;
-            case 60:
+            case CStates.LEADERBOARD:
                 NimbusRoot.Instance.paintTextBoxForwardArrow_Section(g, active, disabled);
                 break;
-            case 62:
+            case CStates.MEET_THE_CAST_VIEW:
                 NimbusRoot.Instance.paintTextBoxForwardArrow_Section(g, active, disabled);
                 break;
-            case 64:
+            case CStates.MANDATORY_UPDATE:
                 NimbusRoot.Instance.paintTextBoxForwardArrow_MessageBox(g, active, disabled);
                 break;
-            case 65:
+            case CStates.RESET_GAME_CONFIRM:
                 NimbusRoot.Instance.paintTextBoxForwardArrow_MessageBox(g, active, disabled);
                 break;
-            case 68:
+            case CStates.RESTART_CONFIRM:
                 NimbusRoot.Instance.paintTextBoxForwardArrow_MessageBox(g, active, disabled);
                 break;
-            case 69:
+            case CStates.QUIT_CONFIRM:
                 NimbusRoot.Instance.paintTextBoxForwardArrow_MessageBox(g, active, disabled);
                 break;
-            case 71:
+            case CStates.SAVING_NOT_POSSIBLE_ALERT:
                 NimbusRoot.Instance.paintTextBoxForwardArrow_MessageBox(g, active, disabled);
                 break;
-            case 78:
+            case CStates.SAVE_OPTIONS_FAILED:
                 NimbusRoot.Instance.paintTextBoxForwardArrow_MessageBox(g, active, disabled);
                 break;
-            case 80:
+            case CStates.QUIT_TO_MENU_SAVE_FAILED:
                 NimbusRoot.Instance.paintTextBoxForwardArrow_MessageBox(g, active, disabled);
                 break;
-            case 82:
+            case CStates.RESET_GAME_FAILED:
                 NimbusRoot.Instance.paintTextBoxForwardArrow_MessageBox(g, active, disabled);
                 break;
-            case 83:
+            case CStates.START_TUTORIAL_QUERY:
                 NimbusRoot.Instance.paintTextBoxForwardArrow_MessageBox(g, active, disabled);
                 break;
-            case 84:
+            case CStates.TUTORIAL_MESSAGE:
                 NimbusRoot.Instance.paintTextBoxForwardArrow_TextBox(g, active, disabled);
                 break;
             default:
@@ -470,97 +470,97 @@ internal abstract class CustomComponentSupport : SoundSupport, _ITextBoxSupport,
         int currentState = StateMachineSupport.getCurrentState();
         switch (currentState)
         {
-            case 1:
+            case CStates.ABOUT_VIEW:
                 NimbusRoot.Instance.paintTextBoxBackwardArrow_Section(g, active, disabled);
                 break;
-            case 3:
+            case CStates.ACHIEVEMENTS:
                 NimbusRoot.Instance.paintTextBoxBackwardArrow_Section(g, active, disabled);
                 break;
-            case 9:
+            case CStates.OPEN_BROWSER_CONFIRM:
                 NimbusRoot.Instance.paintTextBoxBackwardArrow_MessageBox(g, active, disabled);
                 break;
-            case 10:
+            case CStates.BROWSER_MESSAGE:
                 NimbusRoot.Instance.paintTextBoxBackwardArrow_MessageBox(g, active, disabled);
                 break;
-            case 11:
+            case CStates.EXIT_TO_OPEN_BROWSER_CONFIRM:
                 NimbusRoot.Instance.paintTextBoxBackwardArrow_MessageBox(g, active, disabled);
                 break;
-            case 12:
+            case CStates.INTRODUCE_CUSTOMER_TYPE:
                 NimbusRoot.Instance.paintTextBoxBackwardArrow_TextBox(g, active, disabled);
                 break;
-            case 13:
+            case CStates.CONTINUE_CAREER_QUERY:
                 NimbusRoot.Instance.paintTextBoxBackwardArrow_MessageBox(g, active, disabled);
                 break;
-            case 14:
+            case CStates.REMOVE_SAVE_QUERY:
                 NimbusRoot.Instance.paintTextBoxBackwardArrow_MessageBox(g, active, disabled);
                 break;
-            case 16:
+            case CStates.SAVE_AND_LOAD_PROLOGUE_FAILED:
                 NimbusRoot.Instance.paintTextBoxBackwardArrow_MessageBox(g, active, disabled);
                 break;
-            case 19:
+            case CStates.STORY_FADE:
                 NimbusRoot.Instance.paintTextBoxBackwardArrow_TextBoxStory(g, active, disabled);
                 break;
-            case 20:
+            case CStates.SHOW_STORY:
                 NimbusRoot.Instance.paintTextBoxBackwardArrow_TextBoxStory(g, active, disabled);
                 break;
-            case 22:
+            case CStates.SAVE_AND_LOAD_EPILOGUE_FAILED:
                 NimbusRoot.Instance.paintTextBoxBackwardArrow_MessageBox(g, active, disabled);
                 break;
-            case 23:
+            case CStates.UPGRADE_MENU_TUTORIAL:
                 NimbusRoot.Instance.paintTextBoxBackwardArrow_TextBox(g, active, disabled);
                 break;
-            case 25:
+            case CStates.UPGRADE_INFO:
                 NimbusRoot.Instance.paintTextBoxBackwardArrow_TextBox(g, active, disabled);
                 break;
-            case 26:
+            case CStates.UPGRADE_MENU_GOT_ALL:
                 NimbusRoot.Instance.paintTextBoxBackwardArrow_TextBox(g, active, disabled);
                 break;
-            case 33:
+            case CStates.LOAD_SUMMARY_RESOURCES_FAILED:
                 NimbusRoot.Instance.paintTextBoxBackwardArrow_MessageBox(g, active, disabled);
                 break;
-            case 36:
+            case CStates.LOAD_LEVEL_INTRO_FAILED:
                 NimbusRoot.Instance.paintTextBoxBackwardArrow_MessageBox(g, active, disabled);
                 break;
             case 43:
                 NimbusRoot.Instance.paintTextBoxBackwardArrow_MessageBox(g, active, disabled);
                 break;
-            case 50:
+            case CStates.HELP_VIEW:
                 NimbusRoot.Instance.paintTextBoxBackwardArrow_TextBox(g, active, disabled);
                 break;
-            case 60:
+            case CStates.LEADERBOARD:
                 NimbusRoot.Instance.paintTextBoxBackwardArrow_Section(g, active, disabled);
                 break;
-            case 62:
+            case CStates.MEET_THE_CAST_VIEW:
                 NimbusRoot.Instance.paintTextBoxBackwardArrow_Section(g, active, disabled);
                 break;
-            case 64:
+            case CStates.MANDATORY_UPDATE:
                 NimbusRoot.Instance.paintTextBoxBackwardArrow_MessageBox(g, active, disabled);
                 break;
-            case 65:
+            case CStates.RESET_GAME_CONFIRM:
                 NimbusRoot.Instance.paintTextBoxBackwardArrow_MessageBox(g, active, disabled);
                 break;
-            case 68:
+            case CStates.RESTART_CONFIRM:
                 NimbusRoot.Instance.paintTextBoxBackwardArrow_MessageBox(g, active, disabled);
                 break;
-            case 69:
+            case CStates.QUIT_CONFIRM:
                 NimbusRoot.Instance.paintTextBoxBackwardArrow_MessageBox(g, active, disabled);
                 break;
-            case 71:
+            case CStates.SAVING_NOT_POSSIBLE_ALERT:
                 NimbusRoot.Instance.paintTextBoxBackwardArrow_MessageBox(g, active, disabled);
                 break;
-            case 78:
+            case CStates.SAVE_OPTIONS_FAILED:
                 NimbusRoot.Instance.paintTextBoxBackwardArrow_MessageBox(g, active, disabled);
                 break;
-            case 80:
+            case CStates.QUIT_TO_MENU_SAVE_FAILED:
                 NimbusRoot.Instance.paintTextBoxBackwardArrow_MessageBox(g, active, disabled);
                 break;
-            case 82:
+            case CStates.RESET_GAME_FAILED:
                 NimbusRoot.Instance.paintTextBoxBackwardArrow_MessageBox(g, active, disabled);
                 break;
-            case 83:
+            case CStates.START_TUTORIAL_QUERY:
                 NimbusRoot.Instance.paintTextBoxBackwardArrow_MessageBox(g, active, disabled);
                 break;
-            case 84:
+            case CStates.TUTORIAL_MESSAGE:
                 NimbusRoot.Instance.paintTextBoxBackwardArrow_TextBox(g, active, disabled);
                 break;
             default:
