@@ -600,11 +600,11 @@ internal abstract class ComponentSupport : CustomComponentSupport
         // Reads the per-state record from database table 0, column 2, as a packed int. The low
         // byte is a kind flag, where 1 means this state shows a text box. Bits 8-15 are the text
         // box slot, and bits 16-23 are a string id, read by _setUpTextBoxForCurrentState. For
-        // example, b = 0x00030201 gives kind 1, slot 2 and string id 3.
-        int b = DatabaseSupport.readDatabase(0, StateMachineSupport.getCurrentState(), 2);
+        // example, component = 0x00030201 gives kind 1, slot 2 and string id 3.
+        int component = DatabaseSupport.readDatabase(0, StateMachineSupport.getCurrentState(), 2);
         // Masking with 255 compares only the kind byte, so the slot and string bytes above it
         // don't affect this test.
-        if ((b & 255) != 1)
+        if ((component & 255) != 1)
         {
             // A null return means the current state has no text box. Callers that dereference the
             // result must only run in states whose kind byte is 1.
@@ -612,7 +612,7 @@ internal abstract class ComponentSupport : CustomComponentSupport
         }
         // The slot byte can address up to 256 entries, but _textBoxes holds only 7. The database
         // must keep slot numbers in 0-6, or this index throws.
-        return ComponentSupport._textBoxes[(b >> 8) & 255];
+        return ComponentSupport._textBoxes[(component >> 8) & 255];
     }
     
     internal static TextBox getTextBoxComponent(int id)
@@ -629,14 +629,14 @@ internal abstract class ComponentSupport : CustomComponentSupport
     {
         // This is null when the current state's kind byte isn't 1. The setText call below would
         // then throw, so this method must only be used for text-box states.
-        TextBox a = ComponentSupport.getTextBoxComponent();
-        StateMachineSupport._setTextBox(a);
+        TextBox textBox = ComponentSupport.getTextBoxComponent();
+        StateMachineSupport._setTextBox(textBox);
         // The string id sits in bits 16-23 of the same packed record. Zero is the sentinel for "no
         // fixed string", which sends the text to the per-state override instead.
-        int b = (DatabaseSupport.readDatabase(0, StateMachineSupport.getCurrentState(), 2) >> 16) & 255;
-        // When b is 0, the text comes from _getCustomTextBoxText. That returns null for any state
-        // it doesn't map, so a state with string id 0 needs a case there.
-        a.setText((b == 0) ? NimbusRoot.Instance._getCustomTextBoxText() : StringSupport.getString(b));
+        int stringId = (DatabaseSupport.readDatabase(0, StateMachineSupport.getCurrentState(), 2) >> 16) & 255;
+        // When stringId is 0, the text comes from _getCustomTextBoxText. That returns null for any
+        // state it doesn't map, so a state with string id 0 needs a case there.
+        textBox.setText((stringId == 0) ? NimbusRoot.Instance._getCustomTextBoxText() : StringSupport.getString(stringId));
     }
     
     internal static void _setUpListForCurrentState()
