@@ -579,7 +579,7 @@ internal abstract class ComponentSupport : CustomComponentSupport
     /// Sized 89 so that state 87, the highest list state registered, plus room up to 88, can index
     /// directly.
     /// </summary>
-    private static readonly List[] _lists = new List[89];
+    private static readonly List[] _lists = new List[CStates.COUNT];
     internal TextBox createTextBox_Page()
     {
         return new TextBox(0);
@@ -601,10 +601,10 @@ internal abstract class ComponentSupport : CustomComponentSupport
         // byte is a kind flag, where 1 means this state shows a text box. Bits 8-15 are the text
         // box slot, and bits 16-23 are a string id, read by _setUpTextBoxForCurrentState. For
         // example, component = 0x00030201 gives kind 1, slot 2 and string id 3.
-        int component = DatabaseSupport.readDatabase(0, StateMachineSupport.getCurrentState(), 2);
+        int component = DatabaseSupport.readDatabase(CTables.STATE, StateMachineSupport.getCurrentState(), CStates.FIELD_COMPONENT);
         // Masking with 255 compares only the kind byte, so the slot and string bytes above it
         // don't affect this test.
-        if ((component & 255) != 1)
+        if ((component & 255) != StateMachineSupport.COMPONENT_TYPE_TEXT_BOX)
         {
             // A null return means the current state has no text box. Callers that dereference the
             // result must only run in states whose kind byte is 1.
@@ -633,7 +633,7 @@ internal abstract class ComponentSupport : CustomComponentSupport
         StateMachineSupport._setTextBox(textBox);
         // The string id sits in bits 16-23 of the same packed record. Zero is the sentinel for "no
         // fixed string", which sends the text to the per-state override instead.
-        int stringId = (DatabaseSupport.readDatabase(0, StateMachineSupport.getCurrentState(), 2) >> 16) & 255;
+        int stringId = (DatabaseSupport.readDatabase(CTables.STATE, StateMachineSupport.getCurrentState(), CStates.FIELD_COMPONENT) >> 16) & 255;
         // When stringId is 0, the text comes from _getCustomTextBoxText. That returns null for any
         // state it doesn't map, so a state with string id 0 needs a case there.
         textBox.setText((stringId == 0) ? NimbusRoot.Instance._getCustomTextBoxText() : StringSupport.getString(stringId));
@@ -649,7 +649,7 @@ internal abstract class ComponentSupport : CustomComponentSupport
         NimbusRoot.Instance._populateList();
         // Bit 4 of the no-softkeys layout flags keeps the list's existing selection. When it is
         // clear, the selection is set to -1 so no item starts highlighted.
-        if ((StateMachineSupport.getNoSoftkeysLayout() & 4) == 0)
+        if ((StateMachineSupport.getNoSoftkeysLayout() & CNoSoftkeysLayout.FORCE_LIST_SELECTION) == 0)
         {
             StateMachineSupport.getListComponent().setSelectedItem(-1);
         }
