@@ -33,53 +33,53 @@ internal abstract class HighEndMenu : UIElements {
         int targetX = 0, targetY = 0;
 
         switch( StateMachineSupport.getCurrentState() ) {
-            case -6:
-            case -5:
+            case CStates.ENTER_ENDLESS_SHIFT_HIGH_SCORE_NAME:
+            case CStates.ENTER_CAREER_HIGH_SCORE_NAME:
                 targetX = FixedPointFunctions.intToFixed( -96 );
                 targetY = -FixedPointFunctions.intToFixed( 24 );
                 break;
-            case -2:
-            case 1:
-            case 11:
-            case 12:
-            case 13:
-            case 14:
-            case 15:
-            case 23:
-            case 25:
-            case 26:
-            case 47:
-            case 50:
-            case 61:
-            case 65:
-            case 68:
-            case 69:
-            case 81:
-            case 83:
-            case 84:
+            case CStates.CAREER_HIGH_SCORE_LIST:
+            case CStates.ABOUT_VIEW:
+            case CStates.EXIT_TO_OPEN_BROWSER_CONFIRM:
+            case CStates.INTRODUCE_CUSTOMER_TYPE:
+            case CStates.CONTINUE_CAREER_QUERY:
+            case CStates.REMOVE_SAVE_QUERY:
+            case CStates.SAVE_AND_LOAD_PROLOGUE:
+            case CStates.UPGRADE_MENU_TUTORIAL:
+            case CStates.UPGRADE_INFO:
+            case CStates.UPGRADE_MENU_GOT_ALL:
+            case CStates.LEVEL_RESULT_SCREEN_ENDLESS_SHIFT:
+            case CStates.HELP_VIEW:
+            case CStates.LOCAL_HIGH_SCORE:
+            case CStates.RESET_GAME_CONFIRM:
+            case CStates.RESTART_CONFIRM:
+            case CStates.QUIT_CONFIRM:
+            case CStates.RESET_GAME:
+            case CStates.START_TUTORIAL_QUERY:
+            case CStates.TUTORIAL_MESSAGE:
                 targetX = 0;
                 targetY = 0;
                 break;
-            case 4:
-            case 7:
+            case CStates.OPTIONS_MENU:
+            case CStates.PAUSE_MENU:
                 targetX = FixedPointFunctions.intToFixed( -384 );
                 targetY = FixedPointFunctions.intToFixed( 24 );
                 break;
-            case 18:
-            case 24:
-            case 31:
-            case 46:
-            case 48:
+            case CStates.STORY_INTRO:
+            case CStates.UPGRADE_MENU:
+            case CStates.LEVEL_RESULT_SCREEN_CAREER:
+            case CStates.ENDLESS_SHIFT_CASH_EARNED:
+            case CStates.LEVEL_RESULT_SCREEN_TUTORIAL:
                 // A large negative x target slides the box far to the left of the screen.
                 targetX = FixedPointFunctions.intToFixed( -10000 );
                 targetY = 0;
                 break;
-            case 19:
-            case 20:
+            case CStates.STORY_FADE:
+            case CStates.SHOW_STORY:
                 targetX = 0;
                 targetY = -FixedPointFunctions.intToFixed( 12 );
                 break;
-            case 62:
+            case CStates.MEET_THE_CAST_VIEW:
                 targetX = FixedPointFunctions.intToFixed( -144 );
                 targetY = FixedPointFunctions.intToFixed( 24 );
                 break;
@@ -91,7 +91,7 @@ internal abstract class HighEndMenu : UIElements {
 
         // State 49 inside the game overrides the switch and uses the same target as states 4 and
         // 7.
-        if ( StateMachineSupport.getCurrentState() == 49 && Game.isInGameState() ) {
+        if ( StateMachineSupport.getCurrentState() == CStates.HELP_MENU && Game.isInGameState() ) {
                 targetX = FixedPointFunctions.intToFixed( -384 );
                 targetY = FixedPointFunctions.intToFixed( 24 );
         }
@@ -126,26 +126,26 @@ internal abstract class HighEndMenu : UIElements {
         int targetX = 0;
 
         switch( StateMachineSupport.getCurrentState() ) {
-            case 1:
-            case 50:
-            case 61:
+            case CStates.ABOUT_VIEW:
+            case CStates.HELP_VIEW:
+            case CStates.LOCAL_HIGH_SCORE:
                 targetX = Game.isInGameState() ? 0 : 24;
                 break;
 
-            case 26:
+            case CStates.UPGRADE_MENU_GOT_ALL:
                 targetX = 24;
                 break;
 
-            case 12:
-            case 19:
-            case 20:
-            case 23:
-            case 25:
+            case CStates.INTRODUCE_CUSTOMER_TYPE:
+            case CStates.STORY_FADE:
+            case CStates.SHOW_STORY:
+            case CStates.UPGRADE_MENU_TUTORIAL:
+            case CStates.UPGRADE_INFO:
                 targetX = 16;
                 break;
 
-            case -2:
-            case 47:
+            case CStates.CAREER_HIGH_SCORE_LIST:
+            case CStates.LEVEL_RESULT_SCREEN_ENDLESS_SHIFT:
                 targetX = 16;
                 break;
 
@@ -233,7 +233,7 @@ internal abstract class HighEndMenu : UIElements {
         // Only state 39 has a title outfit; every other state returns false so that the regular
         // title bar is used.
         switch ( StateMachineSupport.getCurrentState() ) {
-            case 39:
+            case CStates.MAIN_MENU:
                 outfit = 132;
                 break;
             default:
@@ -340,8 +340,8 @@ internal abstract class HighEndMenu : UIElements {
             //Set Target
             bool noTrans = false;
             // States 23 and 12 place the box at once, without sliding.
-            if ( StateMachineSupport.getCurrentState() == 23 ||
-                 StateMachineSupport.getCurrentState() == 12 ) {
+            if ( StateMachineSupport.getCurrentState() == CStates.UPGRADE_MENU_TUTORIAL ||
+                 StateMachineSupport.getCurrentState() == CStates.INTRODUCE_CUSTOMER_TYPE ) {
                 noTrans = true;
             }
 		    setBgBoxTarget( noTrans );
@@ -361,9 +361,9 @@ internal abstract class HighEndMenu : UIElements {
 
 
             if ( OutfitSupport.getOutfit( 128 ).isCurrentlyLoaded() ) {
-            if ( StateMachineSupport.getCurrentState() == 39
-                    || StateMachineSupport.getCurrentState() == 45
-                    || StateMachineSupport.getCurrentState() == 49 ) {
+            if ( StateMachineSupport.getCurrentState() == CStates.MAIN_MENU
+                    || StateMachineSupport.getCurrentState() == CStates.GAME_MODE_MENU
+                    || StateMachineSupport.getCurrentState() == CStates.HELP_MENU ) {
                 int res_y = Config.SCREEN_HEIGHT;
                 int x_pos = 0;
                 int y_pos = res_y - 395;
@@ -386,8 +386,8 @@ internal abstract class HighEndMenu : UIElements {
             }
             }
 
-            if ( StateMachineSupport.getCurrentState() == 62 ||
-                StateMachineSupport.getCurrentState() == 60 ) {
+            if ( StateMachineSupport.getCurrentState() == CStates.MEET_THE_CAST_VIEW ||
+                StateMachineSupport.getCurrentState() == CStates.LEADERBOARD ) {
 
                 int w = g.getClipWidth();
                 int h = g.getClipHeight();
@@ -395,7 +395,7 @@ internal abstract class HighEndMenu : UIElements {
                 //Draw speedometer
                 g.drawOutfit( 129,
                               ( ( w - 234 ) ), ( ( h >> 1 ) - 98 ),
-                              ( 60 == StateMachineSupport.getCurrentState() ? 0 : UITextBox.selectedAboutView ) );
+                              ( CStates.LEADERBOARD == StateMachineSupport.getCurrentState() ? 0 : UITextBox.selectedAboutView ) );
             }
 
 		}
