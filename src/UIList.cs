@@ -542,14 +542,14 @@ internal abstract class UIList : UITextBox
         int outfitLayerId = getRightButtonBgOutfit(stringWidth);
         // (id+2)*3%4 cycles 2,1,0,3 for ids 0,1,2,3. This gives each row its own frame of the
         // background outfit.
-        int doTheOffsetsHelpThisOptionsMenu = (id + 2) * 3 % 4;
-        int removeIconFromSelectionOffset = -stringWidth / 2;
+        int backgroundFrame = (id + 2) * 3 % 4;
+        int backgroundOffsetX = -stringWidth / 2;
         // lineSpacing is still 6 only when no case above set it to 10, meaning the centred layout.
         // That layout shifts the background right by half the text width. The others shift it
         // left.
         if (lineSpacing == 6)
         {
-            removeIconFromSelectionOffset = stringWidth / 2;
+            backgroundOffsetX = stringWidth / 2;
         }
 
         // Hacky special case for a super long content string.
@@ -559,12 +559,12 @@ internal abstract class UIList : UITextBox
             // extra width.
             if (stringWidth > 324 + 40)
             {
-                g.drawOutfit(outfitLayerId, singleLineX + removeIconFromSelectionOffset - 30, singleLineY, doTheOffsetsHelpThisOptionsMenu);
-                g.drawOutfit(outfitLayerId, singleLineX + removeIconFromSelectionOffset + 30, singleLineY, doTheOffsetsHelpThisOptionsMenu);
+                g.drawOutfit(outfitLayerId, singleLineX + backgroundOffsetX - 30, singleLineY, backgroundFrame);
+                g.drawOutfit(outfitLayerId, singleLineX + backgroundOffsetX + 30, singleLineY, backgroundFrame);
             }
             else
             {
-                g.drawOutfit(outfitLayerId, singleLineX + removeIconFromSelectionOffset, singleLineY, doTheOffsetsHelpThisOptionsMenu);
+                g.drawOutfit(outfitLayerId, singleLineX + backgroundOffsetX, singleLineY, backgroundFrame);
             }
         }
 
