@@ -956,12 +956,11 @@ internal abstract class UIList : UITextBox
         // The arrays are allocated once. The element ids are rewritten on every call.
         if (listItemElements == null)
         {
-            long[][] listItemElements1 = new long[4][];
-            listItemElements1[0] = new long[18];
-            listItemElements1[1] = new long[18];
-            listItemElements1[2] = new long[18];
-            listItemElements1[3] = new long[18];
-            listItemElements = listItemElements1;
+            listItemElements = new long[4][];
+            listItemElements[0] = new long[18];
+            listItemElements[1] = new long[18];
+            listItemElements[2] = new long[18];
+            listItemElements[3] = new long[18];
         }
 
         // Arguments follow setListItemElements' parameter order, 18 per type, matching
