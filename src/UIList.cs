@@ -509,7 +509,7 @@ internal abstract class UIList : UITextBox
             case 2:
             case 3:
                 {
-                    if (StateMachineSupport.getCurrentState() == 49 || StateMachineSupport.getCurrentState() == 7 || StateMachineSupport.getCurrentState() == 8)
+                    if (StateMachineSupport.getCurrentState() == CStates.HELP_MENU || StateMachineSupport.getCurrentState() == CStates.PAUSE_MENU || StateMachineSupport.getCurrentState() == CStates.VOLUME_CHANGE_PAUSE)
                     {
                         lineSpacing = 10;
                         singleLineX = w;
@@ -525,7 +525,7 @@ internal abstract class UIList : UITextBox
                         singleLineX += ((id * 48 >> 2) % 24);
                     }
                     singleLineY = h >> 1;
-                    if (StateMachineSupport.getCurrentState() == 7 || StateMachineSupport.getCurrentState() == 8)
+                    if (StateMachineSupport.getCurrentState() == CStates.PAUSE_MENU || StateMachineSupport.getCurrentState() == CStates.VOLUME_CHANGE_PAUSE)
                     {
                         // States 7 and 8 also drop the label 12 px below the vertical centre.
                         singleLineY += 12;
@@ -754,7 +754,7 @@ internal abstract class UIList : UITextBox
             // The sound is held back for the first 1000/15 ms (one frame at 15 fps, integer 66 ms)
             // after entering a state, so the initial selection of a new screen is silent. State 87
             // never plays it.
-            if (StateMachineSupport.getCurrentStateTimePassed() > 1000 / 15 && StateMachineSupport.getCurrentState() != 87)
+            if (StateMachineSupport.getCurrentStateTimePassed() > 1000 / 15 && StateMachineSupport.getCurrentState() != CStates.LANGUAGE_SELECTION)
             {
                 Audio.playMenuMoveEffect();
             }
@@ -786,13 +786,13 @@ internal abstract class UIList : UITextBox
     {
         switch (state)
         {
-            case 1: return 2;
-            case 3: return 15;
-            case 62: return 11;
-            case 49: return 5;
-            case 61: return 2;
-            case 60: return 2;
-            case 45: return 3;
+            case CStates.ABOUT_VIEW: return 2;
+            case CStates.ACHIEVEMENTS: return 15;
+            case CStates.MEET_THE_CAST_VIEW: return 11;
+            case CStates.HELP_MENU: return 5;
+            case CStates.LOCAL_HIGH_SCORE: return 2;
+            case CStates.LEADERBOARD: return 2;
+            case CStates.GAME_MODE_MENU: return 3;
         }
 
         // Unlisted states return -1 after the assert, and the modulo in moveSectionPage would then
