@@ -243,23 +243,23 @@ internal static bool useGraphicsForGameButton(int command)
     bool ret = false;
     switch(command)
     {
-        case 7:
-        case 16:
-        case 2:
-        case 3:
-        case 0:
-        case 10:
-        case 21:
-        case 22:
-        case 15:
-        case 6:
-        case 14:
-        case 5:
-        case 18:
-        case 17:
-        case 29:
-        case 28:
-        case 24:
+        case CCommands.BACK:
+        case CCommands.RESUME:
+        case CCommands.YES:
+        case CCommands.NO_CMD:
+        case CCommands.OK:
+        case CCommands.SKIP:
+        case CCommands.CONTINUE:
+        case CCommands.START:
+        case CCommands.MENU:
+        case CCommands.SELECT_UPGRADE:
+        case CCommands.PAUSE:
+        case CCommands.SELECT:
+        case CCommands.VIEW:
+        case CCommands.TOGGLE:
+        case CCommands.STORY_SKIP:
+        case CCommands.STORY_CONTINUE:
+        case CCommands.RETRY:
             ret = true;
             break;
     }
@@ -318,14 +318,14 @@ internal static bool paintGraphicsGameButton(int command)
     NimbusGraphics g = LayoutSupport.graphics;
 
     // In state 25, command 7 is shown with command 3's left-side button.
-    if ((command == 7) && StateMachineSupport.getCurrentState() == 25)
+    if ((command == CCommands.BACK) && StateMachineSupport.getCurrentState() == CStates.UPGRADE_INFO)
     {
-        command = 3;
+        command = CCommands.NO_CMD;
     }
 
     bool hit = false;
 
-    if (command == 14)
+    if (command == CCommands.PAUSE)
     {
         g.enterElement(UIPrimitives.getHighEndPauseButtonElement());
         // Every branch resolves the pointer against the back-button rectangle, whatever element is
@@ -347,7 +347,7 @@ internal static bool paintGraphicsGameButton(int command)
         }
     }
 
-    if ((command == 7) || (command == 16))
+    if ((command == CCommands.BACK) || (command == CCommands.RESUME))
     {
         g.enterElement(UIPrimitives.getHighEndBackButtonElement());
         int action = PointerActionsSupport.resolvePointerActions(UIPrimitives.getHighEndBackButtonElement(),
@@ -365,10 +365,10 @@ internal static bool paintGraphicsGameButton(int command)
         g.exitElement();
     }
 
-    if (command == 2 || command == 0 || command == 6)
+    if (command == CCommands.YES || command == CCommands.OK || command == CCommands.SELECT_UPGRADE)
     {
         // During state 40 with game state 1, the tap is still checked but no button is drawn.
-        if (StateMachineSupport.getCurrentState() == 40 && Game.gameState == 1)
+        if (StateMachineSupport.getCurrentState() == CStates.GAME && Game.gameState == Game.GAME_STATE_STARTED)
         {
             int action = PointerActionsSupport.resolvePointerActions(UIPrimitives.getHighEndBackButtonElement(),
                                                               UIPrimitives.getHighEndBackButtonElement(), true, false, false, true);
@@ -392,7 +392,7 @@ internal static bool paintGraphicsGameButton(int command)
         }
     }
 
-    if (command == 3)
+    if (command == CCommands.NO_CMD)
     {
         g.enterElement(UIPrimitives.getHighEndLSElement(156));
         int action = PointerActionsSupport.resolvePointerActions(UIPrimitives.getHighEndBackButtonElement(),
@@ -409,7 +409,7 @@ internal static bool paintGraphicsGameButton(int command)
         g.exitElement();
     }
 
-    if ((command == 10) || (command == 29))
+    if ((command == CCommands.SKIP) || (command == CCommands.STORY_SKIP))
     {
         g.enterElement(UIPrimitives.getHighEndLSElement(159));
         int action = PointerActionsSupport.resolvePointerActions(
@@ -427,7 +427,7 @@ internal static bool paintGraphicsGameButton(int command)
         g.exitElement();
     }
 
-    if ((command == 21) || (command == 22) || (command == 28))
+    if ((command == CCommands.CONTINUE) || (command == CCommands.START) || (command == CCommands.STORY_CONTINUE))
     {
         g.enterElement(UIPrimitives.getHighEndRSElement(158));
         int action = PointerActionsSupport.resolvePointerActions(
@@ -445,7 +445,7 @@ internal static bool paintGraphicsGameButton(int command)
         g.exitElement();
     }
 
-    if (command == 24)
+    if (command == CCommands.RETRY)
     {
         g.enterElement(UIPrimitives.getHighEndRSElement(161));
         int action = PointerActionsSupport.resolvePointerActions(
@@ -463,7 +463,7 @@ internal static bool paintGraphicsGameButton(int command)
         g.exitElement();
     }
 
-    if (command == 15)
+    if (command == CCommands.MENU)
     {
         g.enterElement(UIPrimitives.getHighEndLSElement(160));
         int action = PointerActionsSupport.resolvePointerActions(
@@ -516,7 +516,7 @@ internal static bool paintButtons(int theme, string primary, string secondary, b
                 
             // Pause has just been triggered, so painting stops here and the now-stale secondary
             // button is not drawn or triggered.
-            if (primarySoftKeyCommand == 14)
+            if (primarySoftKeyCommand == CCommands.PAUSE)
             {
                 return false;
             }
@@ -543,7 +543,7 @@ internal static bool paintButtons(int theme, string primary, string secondary, b
     }
 
     // These commands never get a text button in the primary slot.
-    if (primarySoftKeyCommand != 5 && primarySoftKeyCommand != 18 && primarySoftKeyCommand != 17 && primarySoftKeyCommand != 65)
+    if (primarySoftKeyCommand != CCommands.SELECT && primarySoftKeyCommand != CCommands.VIEW && primarySoftKeyCommand != CCommands.TOGGLE && primarySoftKeyCommand != CCommands.PLATFORM_SELECT)
     {
 
             hit |= paintButton(theme,
@@ -701,7 +701,7 @@ internal static bool paintButton(int theme, int command, string text, bool prima
 
     // Command 61 with no label is painted again with a fixed string. That element is not passed
     // on; the recursive call computes its own.
-    if (text == null && command == 61)
+    if (text == null && command == CCommands.PLATFORM_START)
     {
         buttonElement = LayoutSupport.defineElement(263, 398, 291, 72);
         bool tmp = paintButton(theme, command, StringSupport.getString(238), true, paused);
