@@ -704,8 +704,7 @@ internal static bool paintButton(int theme, int command, string text, bool prima
     if (text == null && command == CCommands.PLATFORM_START)
     {
         buttonElement = LayoutSupport.defineElement(263, 398, 291, 72);
-        bool tmp = paintButton(theme, command, StringSupport.getString(238), true, paused);
-        return tmp;
+        return paintButton(theme, command, StringSupport.getString(238), true, paused);
     }
 
     if (text != null && buttonElement != 0L)
