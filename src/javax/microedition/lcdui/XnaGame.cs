@@ -118,7 +118,7 @@ namespace javax.microedition.lcdui
 
                 if (NimbusRoot.Instance.hook_isPlatformInitializedAndSplashScreensShown() && tombstoning)
                 {
-                    StateMachineSupport.trigger(61);
+                    StateMachineSupport.trigger(CCommands.PLATFORM_START);
                     tombstoning = false;
                 }
                 // Back (Escape on the desktop) counts once per press, on the frame it goes down.
@@ -127,7 +127,7 @@ namespace javax.microedition.lcdui
                 wasBackDown = backDown;
                 // In states 53 and 39, and before the splash screens are done, the Back button
                 // exits directly and is not passed to the game.
-                if (NimbusRoot.Instance.hook_isPlatformInitializedAndSplashScreensShown() && StateMachineSupport.getCurrentState() != 53 && StateMachineSupport.getCurrentState() != 39)
+                if (NimbusRoot.Instance.hook_isPlatformInitializedAndSplashScreensShown() && StateMachineSupport.getCurrentState() != CStates.SPLASH_SCREEN && StateMachineSupport.getCurrentState() != CStates.MAIN_MENU)
                 {
                     // Release is sent on every frame while the button is up.
                     if (backPressed)
