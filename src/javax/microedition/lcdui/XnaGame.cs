@@ -230,8 +230,6 @@ namespace javax.microedition.lcdui
 
         protected void SignedInGamer_SignedOut(object sender, SignedOutEventArgs args)
         {
-            SignedInGamer gamer = args.Gamer;
-
             signinStatus = SigninStatus.None;
         }
  
@@ -256,7 +254,6 @@ namespace javax.microedition.lcdui
             TouchPanelCapabilities tc = TouchPanel.GetCapabilities();
             if (tc.IsConnected)
             {
-                int maxTCPportsAllowed = tc.MaximumTouchCount;
                 TouchCollection touchPanelState = TouchPanel.GetState();
 
 
