@@ -190,10 +190,10 @@ internal abstract class PlatformScreens : UserInterface
             UIPrimitives.paintButtons(0);
         }
 
-        // A tap fires trigger 61 at once, without waiting for the duration to end.
+        // A tap fires PLATFORM_START at once, without waiting for the duration to end.
         if (PointerSupport.isPointerReleased())
         {
-            StateMachineSupport.trigger(61);
+            StateMachineSupport.trigger(CCommands.PLATFORM_START);
         }
 
         return timer >= duration;
