@@ -90,7 +90,7 @@ internal abstract class StringSupport : StringCheckSupport {
     if (id >= 64) {
       return NimbusRoot.Instance._getPlatformString(id - 64);
     }
-    return getString(DatabaseSupport.readDatabase(1, id, 1));
+    return getString(DatabaseSupport.readDatabase(CTables.COMMAND, id, CCommands.FIELD_STRING_ID));
   }
 
   /// <summary>
@@ -128,7 +128,7 @@ internal abstract class StringSupport : StringCheckSupport {
   internal static int _prepareStringResourceLoading() {
     int stringsToLoad = 0;
     for (int sid = 0; sid < 243; sid++) {
-      if (ResourceSupport.hasGroupsToLoad(DatabaseSupport.readDatabase (5, sid, 0))) {
+      if (ResourceSupport.hasGroupsToLoad(DatabaseSupport.readDatabase (CTables.STRING_RESOURCE_GROUPS, sid, ResourceSupport._FIELD_RESOURCE_GROUPS))) {
         if (_loadedStrings[sid] == null && _stringOffsets[sid] != 0) {
           stringsToLoad++;
         }
@@ -219,7 +219,7 @@ internal abstract class StringSupport : StringCheckSupport {
     }
 
     ResourceSupport._oldLoaderStrings = ResourceSupport._resourceGroupsToLoadLoader;
-    ResourceSupport._resourceGroupsToLoadLoader = DatabaseSupport.readResourceGroupFromDatabase(1);
+    ResourceSupport._resourceGroupsToLoadLoader = DatabaseSupport.readResourceGroupFromDatabase(CResourceGroups.ALL);
     _prepareStringResourceLoading();
     _openStringDataStreamIfNeeded();
     // Loads synchronously, so the call blocks until every string is read.
@@ -311,7 +311,7 @@ internal abstract class StringSupport : StringCheckSupport {
   private static void _updateNextStringToLoad() {
     ResourceSupport._nextResourceToLoad++;
     while (ResourceSupport._nextResourceToLoad < 243) {
-      if (ResourceSupport.hasGroupsToLoad(DatabaseSupport.readDatabase (5, ResourceSupport._nextResourceToLoad, 0)) && _stringOffsets[ResourceSupport._nextResourceToLoad] != 0) {
+      if (ResourceSupport.hasGroupsToLoad(DatabaseSupport.readDatabase (CTables.STRING_RESOURCE_GROUPS, ResourceSupport._nextResourceToLoad, ResourceSupport._FIELD_RESOURCE_GROUPS)) && _stringOffsets[ResourceSupport._nextResourceToLoad] != 0) {
         break;
       }
       ResourceSupport._nextResourceToLoad++;
