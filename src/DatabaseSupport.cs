@@ -36,12 +36,12 @@ internal abstract class DatabaseSupport : StringSupport {
   }
 
   internal static byte[] readResourceGroupFromDatabase(int row) {
-    int table = 8, field = 0;
+    int table = CTables.RESOURCE_GROUP_MAP, field = ResourceSupport._FIELD_RESOURCE_GROUPS;
     byte[] tableData = _dbTables[table];
     int rows = _dbRowCounts[table] & 0xFFFF;
-    int offset = _getFieldOffset(table, rows, field) + row * 4;
-    byte[] res = new byte[4]; // row groups always have a fixed length of 4
-    for (int i = 0; i < 4; i++) {
+    int offset = _getFieldOffset(table, rows, field) + row * CResourceGroups.BYTES_PER_GROUP;
+    byte[] res = new byte[CResourceGroups.BYTES_PER_GROUP]; // row groups always have a fixed length of 4
+    for (int i = 0; i < CResourceGroups.BYTES_PER_GROUP; i++) {
       res[i] = tableData[offset + i];
     }
     return res;
