@@ -90,7 +90,7 @@ abstract class OutfitSupport : OutfitLoading {
     /// </summary>
     private static bool _shouldOutfitBeLoaded(int i)
     {
-        return ResourceSupport.hasGroupsToLoad(DatabaseSupport.readDatabase(6, i, 0)) || _shouldBeLoadedAsAdditionalOutfit(i);
+        return ResourceSupport.hasGroupsToLoad(DatabaseSupport.readDatabase(CTables.OUTFIT_RESOURCE_GROUPS, i, ResourceSupport._FIELD_RESOURCE_GROUPS)) || _shouldBeLoadedAsAdditionalOutfit(i);
     }
 
     private static bool _shouldBeLoadedAsAdditionalOutfit(int outfitId)
