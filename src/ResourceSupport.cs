@@ -460,9 +460,9 @@ internal abstract class ResourceSupport : LayoutSupport
     {
         // Every custom type is unloaded first, then the count is taken of those whose database
         // group overlaps the original request. The count is added to, never reset, here.
-        for (int i = (int)CustomResourceType.CUSTOM_RESOURCE_TYPE_BACKGROUND; i < (int)CustomResourceType.CUSTOM_RESOURCE_TYPE_END; i++)
+        for (int i = CustomResourceType.CUSTOM_RESOURCE_TYPE_BACKGROUND; i < CustomResourceType.CUSTOM_RESOURCE_TYPE_END; i++)
         {
-            ((StateMachineSupport)NimbusRoot.Instance)._unloadCustomResource(i);
+            NimbusRoot.Instance._unloadCustomResource(i);
             if (haveSameGroups(DatabaseSupport.readDatabase(9, i, 0), _originalGroupsToBeLoaded))
             {
                 _customResourcesToLoadCount++;
@@ -477,7 +477,7 @@ internal abstract class ResourceSupport : LayoutSupport
     private static bool _loadNextCustomResource(bool highPriority)
     {
         int typeIndex;
-        for (typeIndex = _customResourceIterator; typeIndex < (int)CustomResourceType.CUSTOM_RESOURCE_TYPE_END; typeIndex++)
+        for (typeIndex = _customResourceIterator; typeIndex < CustomResourceType.CUSTOM_RESOURCE_TYPE_END; typeIndex++)
         {
             _customResourceIterator = typeIndex;
             if (_shouldLoadCustomResource(typeIndex))
@@ -485,11 +485,11 @@ internal abstract class ResourceSupport : LayoutSupport
                 bool alreadyDone = false;
                 if (highPriority)
                 {
-                    alreadyDone = ((StateMachineSupport)NimbusRoot.Instance)._loadHighPriorityCustomResource(typeIndex);
+                    alreadyDone = NimbusRoot.Instance._loadHighPriorityCustomResource(typeIndex);
                 }
                 else
                 {
-                    alreadyDone = ((StateMachineSupport)NimbusRoot.Instance)._loadLowPriorityCustomResource(typeIndex);
+                    alreadyDone = NimbusRoot.Instance._loadLowPriorityCustomResource(typeIndex);
                 }
                 if (_forceCustomResourceReload)
                 {
@@ -509,7 +509,7 @@ internal abstract class ResourceSupport : LayoutSupport
         bool noMoreResourceToLoad;
         // A high-priority pass is done once the iterator reaches the last type, even if some types
         // still need low-priority loading.
-        if (highPriority && _customResourceIterator >= ((int)CustomResourceType.CUSTOM_RESOURCE_TYPE_END - 1))
+        if (highPriority && _customResourceIterator >= (CustomResourceType.CUSTOM_RESOURCE_TYPE_END - 1))
         {
             noMoreResourceToLoad = true;
         }
