@@ -463,7 +463,7 @@ internal abstract class ResourceSupport : LayoutSupport
         for (int i = CustomResourceType.CUSTOM_RESOURCE_TYPE_BACKGROUND; i < CustomResourceType.CUSTOM_RESOURCE_TYPE_END; i++)
         {
             NimbusRoot.Instance._unloadCustomResource(i);
-            if (haveSameGroups(DatabaseSupport.readDatabase(9, i, 0), _originalGroupsToBeLoaded))
+            if (haveSameGroups(DatabaseSupport.readDatabase(CTables.CUSTOM_RESOURCE_GROUPS, i, _FIELD_RESOURCE_GROUPS), _originalGroupsToBeLoaded))
             {
                 _customResourcesToLoadCount++;
             }
@@ -529,7 +529,7 @@ internal abstract class ResourceSupport : LayoutSupport
 
     private static bool _shouldLoadCustomResource(int x)
     {
-        return haveSameGroups(DatabaseSupport.readDatabase(9, x, 0), _originalGroupsToBeLoaded);
+        return haveSameGroups(DatabaseSupport.readDatabase(CTables.CUSTOM_RESOURCE_GROUPS, x, _FIELD_RESOURCE_GROUPS), _originalGroupsToBeLoaded);
     }
 
     static int _fetchFromCache(String resourceName)
