@@ -12,8 +12,7 @@ internal abstract class GraphicsSupport : GraphicsLayout
 {
     internal static Image loadImage(string resourceFile)
     {
-        Image image = Image.createImage(resourceFile);
-        return image;
+        return Image.createImage(resourceFile);
     }
 
     /// <summary>

@@ -9,7 +9,6 @@ internal abstract class ResourceStreamSupport : ResourceSupport
     internal static Stream getResourceStream(String resource)
     {
         // No separator is added, so resource names must start with '/'.
-        var s = TitleContainer.OpenStream(ResourceStreamSupport.RESOURCE_DIR_NAME + resource);
-        return s;
+        return TitleContainer.OpenStream(ResourceStreamSupport.RESOURCE_DIR_NAME + resource);
     }
 }

@@ -559,7 +559,6 @@ internal abstract class ResourceSupport : LayoutSupport
         // ReadUInt16 reads little-endian, so the bytes are swapped to give the big-endian value.
         // For example, bytes 01 02 become 0x0102 = 258.
         var u = reader.ReadUInt16();
-        var r = ((u >> 8) | (((u & 0xFF) << 8)));
-        return r;
+        return ((u >> 8) | (((u & 0xFF) << 8)));
     }
 }
