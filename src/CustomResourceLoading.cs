@@ -61,12 +61,12 @@ internal abstract class CustomResourceLoading : Outro {
 		// read in order; the record index chooses the table.
 		ResourceSupport.loadResourceToResourceBuffer("/ArrayContentGenerator", 0, false);
 		var offset = 0;
-		var val138 = PersistenceBase.readInt(ResourceSupport.resourceBuffer, offset);
+		var count = PersistenceBase.readInt(ResourceSupport.resourceBuffer, offset);
 		offset += 4;
 		// The table is sized from the count read from the data, so a count of 0 gives an empty
 		// array and its loop does not run.
-		CantinaLayout.LAYOUT_NODES = new int[val138];
-		for (var index = 0; index < val138; index++)
+		CantinaLayout.LAYOUT_NODES = new int[count];
+		for (var index = 0; index < count; index++)
 		{
 			CantinaLayout.LAYOUT_NODES[index] = PersistenceBase.readInt(ResourceSupport.resourceBuffer, offset);
 			offset += 4;
@@ -74,10 +74,10 @@ internal abstract class CustomResourceLoading : Outro {
 		
 		ResourceSupport.loadResourceToResourceBuffer("/ArrayContentGenerator", 1, false);
 		offset = 0;
-		val138 = PersistenceBase.readInt(ResourceSupport.resourceBuffer, offset);
+		count = PersistenceBase.readInt(ResourceSupport.resourceBuffer, offset);
 		offset += 4;
-		CantinaLayout.CUSTOM_CAMERA_OFFSETS = new int[val138];
-		for (var index = 0; index < val138; index++)
+		CantinaLayout.CUSTOM_CAMERA_OFFSETS = new int[count];
+		for (var index = 0; index < count; index++)
 		{
 			CantinaLayout.CUSTOM_CAMERA_OFFSETS[index] = PersistenceBase.readInt(ResourceSupport.resourceBuffer, offset);
 			offset += 4;
@@ -88,68 +88,68 @@ internal abstract class CustomResourceLoading : Outro {
 		CantinaLayout.ROUTES = new int[5][];
 		ResourceSupport.loadResourceToResourceBuffer("/ArrayContentGenerator", 2, false);
 		offset = 0;
-		val138 = PersistenceBase.readInt(ResourceSupport.resourceBuffer, offset);
+		count = PersistenceBase.readInt(ResourceSupport.resourceBuffer, offset);
 		offset += 4;
-		CantinaLayout.ROUTES[0] = new int[val138];
-		for (var index2 = 0; index2 < val138; index2++)
+		CantinaLayout.ROUTES[0] = new int[count];
+		for (var index = 0; index < count; index++)
 		{
-			CantinaLayout.ROUTES[0][index2] = PersistenceBase.readInt(ResourceSupport.resourceBuffer, offset);
+			CantinaLayout.ROUTES[0][index] = PersistenceBase.readInt(ResourceSupport.resourceBuffer, offset);
 			offset += 4;
 		}
 		
 		ResourceSupport.loadResourceToResourceBuffer("/ArrayContentGenerator", 3, false);
 		offset = 0;
-		val138 = PersistenceBase.readInt(ResourceSupport.resourceBuffer, offset);
+		count = PersistenceBase.readInt(ResourceSupport.resourceBuffer, offset);
 		offset += 4;
-		CantinaLayout.ROUTES[1] = new int[val138];
-		for (var index3 = 0; index3 < val138; index3++)
+		CantinaLayout.ROUTES[1] = new int[count];
+		for (var index = 0; index < count; index++)
 		{
-			CantinaLayout.ROUTES[1][index3] = PersistenceBase.readInt(ResourceSupport.resourceBuffer, offset);
+			CantinaLayout.ROUTES[1][index] = PersistenceBase.readInt(ResourceSupport.resourceBuffer, offset);
 			offset += 4;
 		}
 		
 		ResourceSupport.loadResourceToResourceBuffer("/ArrayContentGenerator", 4, false);
 		offset = 0;
-		val138 = PersistenceBase.readInt(ResourceSupport.resourceBuffer, offset);
+		count = PersistenceBase.readInt(ResourceSupport.resourceBuffer, offset);
 		offset += 4;
-		CantinaLayout.ROUTES[2] = new int[val138];
-		for (var index4 = 0; index4 < val138; index4++)
+		CantinaLayout.ROUTES[2] = new int[count];
+		for (var index = 0; index < count; index++)
 		{
-			CantinaLayout.ROUTES[2][index4] = PersistenceBase.readInt(ResourceSupport.resourceBuffer, offset);
+			CantinaLayout.ROUTES[2][index] = PersistenceBase.readInt(ResourceSupport.resourceBuffer, offset);
 			offset += 4;
 		}
 		
 		ResourceSupport.loadResourceToResourceBuffer("/ArrayContentGenerator", 5, false);
 		offset = 0;
-		val138 = PersistenceBase.readInt(ResourceSupport.resourceBuffer, offset);
+		count = PersistenceBase.readInt(ResourceSupport.resourceBuffer, offset);
 		offset += 4;
-		CantinaLayout.ROUTES[3] = new int[val138];
-		for (var index5 = 0; index5 < val138; index5++)
+		CantinaLayout.ROUTES[3] = new int[count];
+		for (var index = 0; index < count; index++)
 		{
-			CantinaLayout.ROUTES[3][index5] = PersistenceBase.readInt(ResourceSupport.resourceBuffer, offset);
+			CantinaLayout.ROUTES[3][index] = PersistenceBase.readInt(ResourceSupport.resourceBuffer, offset);
 			offset += 4;
 		}
 		
 		ResourceSupport.loadResourceToResourceBuffer("/ArrayContentGenerator", 6, false);
 		offset = 0;
-		val138 = PersistenceBase.readInt(ResourceSupport.resourceBuffer, offset);
+		count = PersistenceBase.readInt(ResourceSupport.resourceBuffer, offset);
 		offset += 4;
-		CantinaLayout.ROUTES[4] = new int[val138];
-		for (var index6 = 0; index6 < val138; index6++)
+		CantinaLayout.ROUTES[4] = new int[count];
+		for (var index = 0; index < count; index++)
 		{
-			CantinaLayout.ROUTES[4][index6] = PersistenceBase.readInt(ResourceSupport.resourceBuffer, offset);
+			CantinaLayout.ROUTES[4][index] = PersistenceBase.readInt(ResourceSupport.resourceBuffer, offset);
 			offset += 4;
 		}
 		
 		ResourceSupport.loadResourceToResourceBuffer("/ArrayContentGenerator", 7, false);
 		offset = 0;
-		val138 = PersistenceBase.readInt(ResourceSupport.resourceBuffer, offset);
+		count = PersistenceBase.readInt(ResourceSupport.resourceBuffer, offset);
 		offset += 4;
 		// Record 7 holds longs, so each value here moves the offset by 8 bytes rather than 4.
-		CantinaLayout.TABLE_CUSTOMER_POSITIONS = new long[val138];
-		for (var index7 = 0; index7 < val138; index7++)
+		CantinaLayout.TABLE_CUSTOMER_POSITIONS = new long[count];
+		for (var index = 0; index < count; index++)
 		{
-			CantinaLayout.TABLE_CUSTOMER_POSITIONS[index7] = PersistenceBase.readLong(ResourceSupport.resourceBuffer, offset);
+			CantinaLayout.TABLE_CUSTOMER_POSITIONS[index] = PersistenceBase.readLong(ResourceSupport.resourceBuffer, offset);
 			offset += 8;
 		}
 	}
