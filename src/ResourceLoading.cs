@@ -185,17 +185,17 @@ internal abstract class ResourceLoading : CustomResourceLoading {
 				}
 				// The last line has no newline, so it runs to the end of the text and ends the
 				// loop.
-				var val354 = text.Substring(offset, MathFunctions.min(index - offset, textLength - offset));
-				var val355 = 0;
-				if (val354 != null) {
-					val355 = val354.Length;
-					if (!val354.Equals(string.Empty) && val354[0] != '!') {
-						var index2 = val354.IndexOf('=');
-						if (index2 != -1) {
+				var line = text.Substring(offset, MathFunctions.min(index - offset, textLength - offset));
+				var lineLength = 0;
+				if (line != null) {
+					lineLength = line.Length;
+					if (!line.Equals(string.Empty) && line[0] != '!') {
+						var equalsIndex = line.IndexOf('=');
+						if (equalsIndex != -1) {
 							// The name and value are split at the first '=', so a value may itself
 							// contain '='. For "a = b=c", the name is "a" and the value is "b=c".
-							var propertyName = val354.Substring(0, index2).Trim();
-							var propertyValue = val354.Substring(index2 + 1, val355 - index2 - 1).Trim();
+							var propertyName = line.Substring(0, equalsIndex).Trim();
+							var propertyValue = line.Substring(equalsIndex + 1, lineLength - equalsIndex - 1).Trim();
 							ResourceLoading.properties[valueCount][ResourceLoading.PROPERTY_NAME] = propertyName;
 							ResourceLoading.properties[valueCount][ResourceLoading.PROPERTY_VALUE] = propertyValue;
 							valueCount += 1;
@@ -208,7 +208,7 @@ internal abstract class ResourceLoading : CustomResourceLoading {
 				}
 				// The extra 1 steps past the '\n'. A '\r' before it stays in the line and is
 				// removed by Trim.
-				offset += val355 + 1;
+				offset += lineLength + 1;
 			} while (offset < textLength && !endOfLine);
 			// The count is the number of pairs read, so lookups check only the pairs from this
 			// file.
