@@ -29,8 +29,7 @@ sealed class RepaintTicker
 	/// </summary>
 	internal static void _startRepaintTimer()
 	{
-		object tIMER_LOCK = RepaintTicker.TIMER_LOCK;
-		lock (tIMER_LOCK)
+		lock (RepaintTicker.TIMER_LOCK)
 		{
 			if (RepaintTicker._repaintTickerRunning)
 			{
