@@ -38,7 +38,7 @@ sealed class RepaintTicker
 			RepaintTicker._repaintTickerRunning = true;
 			RepaintTicker._timer = new UniTimer();
 			RepaintTicker._repaintTicker = new RepaintTicker();
-			RepaintTicker._timer.schedule(RepaintTicker._repaintTicker, (long)(NimbusRoot.tickInterval * 4));
+			RepaintTicker._timer.schedule(RepaintTicker._repaintTicker, NimbusRoot.tickInterval * 4);
 		}
 	}
 
