@@ -124,7 +124,7 @@ abstract class LanguageSupport : StyleSupport, _ILanguageSupport
 	/// </summary>
 	private static void _resolveActiveLanguages()
 	{
-		String languages = ((javax.microedition.midlet.MIDlet)NimbusRoot.Instance).getAppProperty(JAD_PROPERTY_LANGUAGE_OPTIONS);
+		String languages = NimbusRoot.Instance.getAppProperty(JAD_PROPERTY_LANGUAGE_OPTIONS);
 		if (languages == null)
 		{
 			_activeLanguages = Config.SUPPORTED_LANGUAGES;
@@ -288,7 +288,7 @@ abstract class LanguageSupport : StyleSupport, _ILanguageSupport
 	private static void _setSelectedLanguage(int languageIdx, bool forceDataRefresh)
 	{
 		// Clamps the index into range before it is stored and used.
-		languageIdx = MathFunctions.limitBetween(languageIdx, 0, ((LanguageSupport)NimbusRoot.Instance).getLanguageCount());
+		languageIdx = MathFunctions.limitBetween(languageIdx, 0, NimbusRoot.Instance.getLanguageCount());
 
 		// An unchanged index is skipped unless a refresh is forced.
 		if ((!forceDataRefresh) && (languageIdx == _selectedLanguageIndex))
