@@ -265,7 +265,7 @@ abstract class LanguageSupport : StyleSupport, _ILanguageSupport
 				idx = localelang.IndexOf('_');
 
 			if (idx != -1)
-				localelang = localelang = localelang.Substring(0, idx);
+				localelang = localelang.Substring(0, idx);
 
 			if (!localelang.Equals(String.Empty))
 			{
