@@ -79,7 +79,7 @@ internal abstract class LifetimeSupport : CustomSplashSupport
         lock ( NimbusRoot.NIMBUS_LOCK )
         {
             ++tickNumber;
-            ( NimbusRoot.Instance as CommandSupport )._performBufferedCommands();
+            NimbusRoot.Instance._performBufferedCommands();
             SoundSupport         ._tickAudioCommands ();
         }
     } // _tick
