@@ -1,7 +1,5 @@
 using javax.microedition.lcdui;
 
-using NIdx  = NimbusRoot;
-using NC    = Config;
 using Font  = javax.microedition.lcdui.Font;
 
 
