@@ -66,11 +66,11 @@ internal abstract class StringSupport : StringCheckSupport {
           if (i > 0) {
             char prev = text[i - 1];
             if (prev >= '0' && prev <= '9') {
-              ch = '\uF009';
+              ch = (char)FormattedString.NON_BREAKING_SPACE_CHAR;
             }
           }
         } else if (next == ':' || next == '?' || next == '!') {
-          ch = '\uF009';
+          ch = (char)FormattedString.NON_BREAKING_SPACE_CHAR;
         }
       }
       res.Append(ch);
@@ -382,8 +382,8 @@ internal abstract class StringSupport : StringCheckSupport {
       int start = text.getLineStart(i);
       int length = text.getLineLength(i, start);
       switch (text.getText()[start + length - 1]) {
-        case ' ': case '-': case '\uF006': case '\uF007':
-        case '\uF008': case '\uF004': case '\uF002':
+        case ' ': case '-': case (char)FormattedString.HYPHEN_CHAR: case (char)FormattedString.SOFT_HYPHEN_CHAR:
+        case (char)FormattedString.SOFT_SPACE_CHAR: case (char)FormattedString.PARAGRAPH_BREAK: case (char)FormattedString.RIGHT_ALIGN:
           break;
         default:
           if (i < lines - 1) {
