@@ -716,28 +716,28 @@ abstract class Viewport : OffscreenSupport
         {
             return;
         }
-        int pTap = 0;
+        int panelOffsetY = 0;
         if (StateMachineSupport.getCurrentState() == 70)
         {
             // In state 70 the panel starts 71 pixels above and slides down into place as the
             // state's time runs out.
-            pTap = -StateMachineSupport.getCurrentStateTimeLeft() * 71 /* outfitcontainer */ / StateMachineSupport.getCurrentStateTimeTotal();
+            panelOffsetY = -StateMachineSupport.getCurrentStateTimeLeft() * 71 /* outfitcontainer */ / StateMachineSupport.getCurrentStateTimeTotal();
         }
         else if (StateMachineSupport.getCurrentState() == 67)
         {
             // In state 67 the panel slides up out of view as the state's time passes.
-            pTap = -StateMachineSupport.getCurrentStateTimePassed() * 71 /* outfitcontainer */ / StateMachineSupport.getCurrentStateTimeTotal();
+            panelOffsetY = -StateMachineSupport.getCurrentStateTimePassed() * 71 /* outfitcontainer */ / StateMachineSupport.getCurrentStateTimeTotal();
         }
         else if (UIScreens.inLevelResultScreen)
         {
             int maxBlendTicks = 150;
             // On the result screen the slide lasts at most 150 ticks, after which the panel stays
             // fully hidden.
-            pTap = -MathFunctions.min(StateMachineSupport.getCurrentStateTimePassed(), maxBlendTicks) * 71 /* outfitcontainer */ / maxBlendTicks;
+            panelOffsetY = -MathFunctions.min(StateMachineSupport.getCurrentStateTimePassed(), maxBlendTicks) * 71 /* outfitcontainer */ / maxBlendTicks;
         }
         int maskH = 71 /* outfitcontainer */;
         int maskW = 188;
-        graphics.enterRelativeElement(0, pTap,
+        graphics.enterRelativeElement(0, panelOffsetY,
                 maskW,
                 maskH);
         bool tutorialCommands = GameModes.isCareerMode() || GameModes.isTutorial();
@@ -854,7 +854,7 @@ abstract class Viewport : OffscreenSupport
             int cardCount = Game.cantina.getEndlessShiftGroupsLeftBeforeLevelEnd();
             // Halving the ticks gives the penalty card's animation frame; from 3 on, that card is
             // no longer drawn.
-            int secondsAgo30Fx2 = Game.cantina.getTicksSinceCustomerGroupLeftUnsatisfied() / 2;
+            int penaltyCardFrame = Game.cantina.getTicksSinceCustomerGroupLeftUnsatisfied() / 2;
             int offsetX = 0;
             int offsetY = 34 /* OUTFIT OFFSET */;
             // One card more than the groups left is drawn, and the extra one shows the penalty
@@ -866,10 +866,10 @@ abstract class Viewport : OffscreenSupport
                 // let's mess with the card to show the penalty
                 if (t == cardCount)
                 {
-                    if (secondsAgo30Fx2 < 3)
+                    if (penaltyCardFrame < 3)
                     {
                         frame = 1;
-                        frame += secondsAgo30Fx2;
+                        frame += penaltyCardFrame;
                     }
                     else
                     {
@@ -894,19 +894,19 @@ abstract class Viewport : OffscreenSupport
     internal static void paintSpiceIndicatorNoPointer()
     {
         NimbusGraphics graphics = LayoutSupport.graphics;
-        int spiceI;
-        int spiceJ;
+        int spiceX;
+        int spiceY;
         if (UIPrimitives.softkeysOnRight())
         {
-            spiceI = 0;
-            spiceJ = graphics.getHeight() - 71 /*spiceH*/;
+            spiceX = 0;
+            spiceY = graphics.getHeight() - 71 /*spiceH*/;
         }
         else
         {
-            spiceI = graphics.getWidth() - 64 /*spiceW*/;
-            spiceJ = 0;
+            spiceX = graphics.getWidth() - 64 /*spiceW*/;
+            spiceY = 0;
         }
-        paintSpiceIndicator(graphics, spiceI, spiceJ, false);
+        paintSpiceIndicator(graphics, spiceX, spiceY, false);
     }
     internal static void paintSpiceIndicator(NimbusGraphics g, int x, int y, bool pressed)
     {
@@ -1128,13 +1128,13 @@ abstract class Viewport : OffscreenSupport
             return 1;
         }
         int frameTime = getUpgradeAnimData(upgradeIndex, UPGRADE_ANIM_DATA_FRAMEDURATION);
-        int check0 = GameModes.getUpgradeMenuAnimTick();
-        int check1 = check0 / frameTime;
+        int animTick = GameModes.getUpgradeMenuAnimTick();
+        int animFrame = animTick / frameTime;
         // The preview cycles through UPGRADE_MENU_SELECTED_ANIM_FRAME_COUNT frames starting at the
         // upgrade's offset, whatever that upgrade's own frame count is.
-        int check = check1 % UPGRADE_MENU_SELECTED_ANIM_FRAME_COUNT;
+        int cycleFrame = animFrame % UPGRADE_MENU_SELECTED_ANIM_FRAME_COUNT;
         int offsets = UPGRADE_MENU_SELECTED_ANIM_FRAME_OFFSETS[upgradeIndex];
-        int frame = offsets + check;
+        int frame = offsets + cycleFrame;
         return frame;
     }
     internal static void paintBeverageDispenser(BeverageDispenser beverageDispenser, CantinaLayoutNode node)
@@ -1480,11 +1480,11 @@ abstract class Viewport : OffscreenSupport
     }
     private static int getCustomerAnimFrame(Customer customer, int animType)
     {
-        int[] text = getCustomerAnimInfoArray(animType);
+        int[] info = getCustomerAnimInfoArray(animType);
         // Each customer type takes three ints, so the type is scaled by 3 to index its row.
         int type3 = customer.getType() * 3;
-        int firstFrame = text[type3];
-        int frameCount = text[type3 + 1];
+        int firstFrame = info[type3];
+        int frameCount = info[type3 + 1];
         // select orientation
         int faceOffset = 0;
         if (customer.isState(0))
@@ -1498,7 +1498,7 @@ abstract class Viewport : OffscreenSupport
         }
         // Each facing owns a block of frameCount frames after the first frame.
         firstFrame += (faceOffset * frameCount);
-        int anim_frame_ticks = text[type3 + 2];
+        int anim_frame_ticks = info[type3 + 2];
         int anim_tick = customer.getTicksSinceAnimStarted() / anim_frame_ticks;
         firstFrame += (anim_tick % frameCount);
         return firstFrame;
@@ -1516,29 +1516,29 @@ abstract class Viewport : OffscreenSupport
             // Angles use 512 units per full turn, so negative angles are wrapped into 0..511.
             angle += 512;
         }
-        int peramble;
+        int walkDirection;
         if (angle <= 128 || angle > 480)
         {
-            peramble = 0;
+            walkDirection = 0;
         }
         else if (angle > 416)
         {
-            peramble = 1;
+            walkDirection = 1;
         }
         else if (angle > 352)
         {
-            peramble = 2;
+            walkDirection = 2;
         }
         else if (angle > 288)
         {
-            peramble = 3;
+            walkDirection = 3;
         }
         else
         {
-            peramble = 4;
+            walkDirection = 4;
         }
         // Each of the 5 walk directions owns a block of 6 frames, starting at frame 8.
-        return 8 + (peramble * 6);
+        return 8 + (walkDirection * 6);
     }
     internal static int getCustomerFacingWhileWaitingInQueue(Customer customer)
     {
@@ -2275,22 +2275,22 @@ abstract class Viewport : OffscreenSupport
         NimbusGraphics graphics = LayoutSupport.graphics;
         int ang = waitress.getFacingAngle();
         // Each facing owns 9 frames: 8 movement steps and a standing frame at index 8.
-        int wao = GamePrimitives.angleToIndex(ang) * 9;
+        int waitressFrame = GamePrimitives.angleToIndex(ang) * 9;
         int moveTick = -1;
         // With 9 frames per facing, an index below 36 means one of the first four facings.
-        bool view_panning_left = wao < 36;
+        bool trayOnRight = waitressFrame < 36;
         if (waitress.isMovingAndBrakingAnimGoingOn())
         {
             moveTick = waitress.getMoveTick();
             // Moving frames stop advancing at step 8, the standing frame.
-            wao += MathFunctions.min(moveTick, 8);
+            waitressFrame += MathFunctions.min(moveTick, 8);
             long slideOffset = getWaitressSlideOffset(waitress, moveTick);
             x += VectorFunctions.X(slideOffset);
             y += VectorFunctions.Y(slideOffset);
         }
         else if (!waitress.shouldShowIdleAnim())
         {
-            wao += 8;
+            waitressFrame += 8;
         }
         else
         {
@@ -2299,13 +2299,13 @@ abstract class Viewport : OffscreenSupport
             // After 12 idle steps the idle animation ends and the next one is scheduled.
             if (idleTicks >= 12)
             {
-                wao += 8;
+                waitressFrame += 8;
                 waitress.setNextIdleAnimStartTick();
             }
             else
             {
                 // Idle frames start at 72, with 12 frames per idle direction.
-                wao = idleTicks + 72 + GamePrimitives.angleToWaitressIdleAnimationIndex(ang) * (12);
+                waitressFrame = idleTicks + 72 + GamePrimitives.angleToWaitressIdleAnimationIndex(ang) * (12);
             }
 
         }
@@ -2313,7 +2313,7 @@ abstract class Viewport : OffscreenSupport
         // Dust is drawn before or after the body depending on facing, so it appears behind or in
         // front of her.
         paintWaitressDustCloud(waitress, x, y, ang, moveTick, false);
-        graphics.drawOutfit(54, x, y, wao);
+        graphics.drawOutfit(54, x, y, waitressFrame);
 
         Tutorial.paintTutorialDirections(graphics, x, y);
 
@@ -2348,7 +2348,7 @@ abstract class Viewport : OffscreenSupport
             {
                 mug = stack.get(i);
             }
-            long mugPosOffset = getStackItemPos(i, view_panning_left);
+            long mugPosOffset = getStackItemPos(i, trayOnRight);
             int xOffset = VectorFunctions.X(mugPosOffset);
             int yOffset = VectorFunctions.Y(mugPosOffset);
             if (isInRange)
