@@ -457,7 +457,7 @@ abstract class Tutorial : Options
 		}
 		// If the new phase shows a textbox, the current scroller text scrolls out first, and
 		// tickTutorial opens the message about 20 ticks later.
-		if (((StateMachineSupport)NimbusRoot.Instance).hook_isMessageTutorialPhase())
+		if (NimbusRoot.Instance.hook_isMessageTutorialPhase())
 		{
 			scrollOutCurrentTutorialText();
 			tutorialTriggerMessageTick = Game.getGameTick() + 20;

@@ -595,7 +595,7 @@ abstract class Viewport : OffscreenSupport
             Game.cantina.paintMoodIndicators();
             paintScoreIndicator();
             paintEndlessShiftIndicator();
-            if (!((StateMachineSupport)NimbusRoot.Instance).hook_isSpiceUsable())
+            if (!NimbusRoot.Instance.hook_isSpiceUsable())
             {
                 // Resetting the tick restarts the spice indicator's entry flicker the next time
                 // spice is usable.
@@ -2613,7 +2613,7 @@ abstract class Viewport : OffscreenSupport
                 // show bonus
                 if (timeElapsed > maxTicksPerLine + lineDelay)
                 {
-                    bool showUpgrade = GameModes.isUpgradeDay(GameModes.getCareerModeDay() + 1) && !((StateMachineSupport)NimbusRoot.Instance).hook_didGetAllUpgrades();
+                    bool showUpgrade = GameModes.isUpgradeDay(GameModes.getCareerModeDay() + 1) && !NimbusRoot.Instance.hook_didGetAllUpgrades();
                     bool showStory = GameModes.isStoryDay(GameModes.getCareerModeDay() + 1);
                     if (showUpgrade
                             || showStory)
