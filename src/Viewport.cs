@@ -1474,9 +1474,8 @@ abstract class Viewport : OffscreenSupport
     }
     private static int[] getCustomerAnimInfoArray(int animType)
     {
-        int[] text = ((animType == 1) ? CUSTOMERS_HAPPY_ANIM_INFO
+        return ((animType == 1) ? CUSTOMERS_HAPPY_ANIM_INFO
                 : CUSTOMERS_IDLE_ANIM_INFO);
-        return text;
     }
     private static int getCustomerAnimFrame(Customer customer, int animType)
     {
@@ -2417,8 +2416,7 @@ abstract class Viewport : OffscreenSupport
             return 0L;
         }
         // The slide moves her back 70 pixels on move tick 0 and 35 on tick 1, then stops.
-        long bartenderPropulsionVector = GamePrimitives.getScaledOppositeVector(waitress.getLastMoveVector(), 70 - tick * 35);
-        return GamePrimitives.componentsToInt(bartenderPropulsionVector);
+        return GamePrimitives.componentsToInt(GamePrimitives.getScaledOppositeVector(waitress.getLastMoveVector(), 70 - tick * 35));
     }
     private static void paintWaitressDustCloud(Waitress waitress, int x, int y, int angle, int tick, bool front)
     {
