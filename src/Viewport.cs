@@ -603,16 +603,16 @@ abstract class Viewport : OffscreenSupport
             }
             paintFloaterTexts(tx, ty);
             paintScrollerText();
-            if (Game.gameState == 2 || StateMachineSupport.getCurrentState() == 67 || StateMachineSupport.getCurrentState() == 70)
+            if (Game.gameState == Game.GAME_STATE_PAUSED || StateMachineSupport.getCurrentState() == CStates.PAUSE_GAME || StateMachineSupport.getCurrentState() == CStates.RESUME_GAME)
             {
                 int alpha = 128;
-                if (StateMachineSupport.getCurrentState() == 70)
+                if (StateMachineSupport.getCurrentState() == CStates.RESUME_GAME)
                 {
                     // Alpha fades from 128 to 0 as the state's time runs out, e.g. 250 of 1000
                     // ticks left gives alpha 32.
                     alpha = StateMachineSupport.getCurrentStateTimeLeft() * alpha / StateMachineSupport.getCurrentStateTimeTotal();
                 }
-                else if (StateMachineSupport.getCurrentState() == 67)
+                else if (StateMachineSupport.getCurrentState() == CStates.PAUSE_GAME)
                 {
                     // Alpha grows from 0 to 128 as the state's time passes.
                     alpha = StateMachineSupport.getCurrentStateTimePassed() * alpha / StateMachineSupport.getCurrentStateTimeTotal();
@@ -628,7 +628,7 @@ abstract class Viewport : OffscreenSupport
 
         // Stair touch areas are handled only in level state 1 and after the cantina has been
         // painted, so they use the current frame's translation.
-        if (Game.cantina.isLevelState(1))
+        if (Game.cantina.isLevelState(Cantina.LEVEL_STATE_RUNNING))
         {
             // Paint navigation controls
             Waitress waitress = Game.cantina.getWaitress();
@@ -707,7 +707,7 @@ abstract class Viewport : OffscreenSupport
     internal static void paintScoreIndicator()
     {
         // The indicator is hidden in state 12, and while gameState is 2 except in state 70.
-        if (StateMachineSupport.getCurrentState() == 12 || Game.gameState == 2 && StateMachineSupport.getCurrentState() != 70)
+        if (StateMachineSupport.getCurrentState() == CStates.INTRODUCE_CUSTOMER_TYPE || Game.gameState == Game.GAME_STATE_PAUSED && StateMachineSupport.getCurrentState() != CStates.RESUME_GAME)
         {
             return;
         }
@@ -717,13 +717,13 @@ abstract class Viewport : OffscreenSupport
             return;
         }
         int panelOffsetY = 0;
-        if (StateMachineSupport.getCurrentState() == 70)
+        if (StateMachineSupport.getCurrentState() == CStates.RESUME_GAME)
         {
             // In state 70 the panel starts 71 pixels above and slides down into place as the
             // state's time runs out.
             panelOffsetY = -StateMachineSupport.getCurrentStateTimeLeft() * 71 /* outfitcontainer */ / StateMachineSupport.getCurrentStateTimeTotal();
         }
-        else if (StateMachineSupport.getCurrentState() == 67)
+        else if (StateMachineSupport.getCurrentState() == CStates.PAUSE_GAME)
         {
             // In state 67 the panel slides up out of view as the state's time passes.
             panelOffsetY = -StateMachineSupport.getCurrentStateTimePassed() * 71 /* outfitcontainer */ / StateMachineSupport.getCurrentStateTimeTotal();
@@ -760,7 +760,7 @@ abstract class Viewport : OffscreenSupport
                 int tutorialScore = 20000;
                 // In tutorial phase 66 the fill follows the tutorial scrollbar position. The score
                 // jumps to 20000 past 128, and from 512 on the bar is full and pressed.
-                if (Tutorial.tutorialPhase == 66)
+                if (Tutorial.tutorialPhase == Tutorial.PHASE_ANIMATE_SCROLLBAR)
                 {
                     int paintAnimateTutorialScrollbarPos = Tutorial.getTutorialAnimateScrollbarPos();
                     if (paintAnimateTutorialScrollbarPos > 128)
@@ -844,11 +844,11 @@ abstract class Viewport : OffscreenSupport
     }
     internal static void paintEndlessShiftIndicator()
     {
-        if (StateMachineSupport.getCurrentState() == 12 || Game.gameState == 2 && StateMachineSupport.getCurrentState() != 70)
+        if (StateMachineSupport.getCurrentState() == CStates.INTRODUCE_CUSTOMER_TYPE || Game.gameState == Game.GAME_STATE_PAUSED && StateMachineSupport.getCurrentState() != CStates.RESUME_GAME)
         {
             return;
         }
-        if (GameModes.isEndlessShift() && !Game.cantina.isLevelState(0))
+        if (GameModes.isEndlessShift() && !Game.cantina.isLevelState(Cantina.LEVEL_STATE_START))
         {
             NimbusGraphics graphics = LayoutSupport.graphics;
             int cardCount = Game.cantina.getEndlessShiftGroupsLeftBeforeLevelEnd();
@@ -1254,7 +1254,7 @@ abstract class Viewport : OffscreenSupport
         int tick = group.getStateTick(); // sync with Customer animation
         switch (state)
         {
-            case 2:
+            case CustomerGroup.STATE_READY_FOR_ORDER:
                 {
                     // State 2 plays frames 21..23 at 2 ticks each, then holds frame 24.
                     int check = tick / 2;
@@ -1268,7 +1268,7 @@ abstract class Viewport : OffscreenSupport
                     }
                 }
                 break;
-            case 3:
+            case CustomerGroup.STATE_WAITING_FOR_ORDER:
                 {
                     int check = tick / 3;
                     if (check < 3)
@@ -1284,7 +1284,7 @@ abstract class Viewport : OffscreenSupport
                     }
                 }
                 break;
-            case 9:
+            case CustomerGroup.STATE_WUNDA_SCREAMING:
                 {
                     int check = tick / 4;
                     // State 9 plays frames 28..38 at 4 ticks each, then holds frame 27.
@@ -1354,17 +1354,17 @@ abstract class Viewport : OffscreenSupport
         int state = customer.getState();
         switch (state)
         {
-            case 2:
-            case 5:
+            case CustomerGroup.STATE_READY_FOR_ORDER:
+            case CustomerGroup.STATE_READY_TO_LEAVE:
                 frame = 4;
                 frame += getCustomerFacingTowardsWaitress(x, y);
                 break;
-            case 3:
-            case 4:
+            case CustomerGroup.STATE_WAITING_FOR_ORDER:
+            case CustomerGroup.STATE_DRINKING:
                 frame += getCustomerFacingInTable(customer);
                 break;
-            case 0:
-            case 1:
+            case CustomerGroup.STATE_WAITING_IN_QUEUE:
+            case CustomerGroup.STATE_MOVING:
                 // A customer whose move start tick is still in the future keeps frame 0 and does
                 // not bounce.
                 if (customer.getMoveStartTick() <= Game.getGameTick())
@@ -1382,7 +1382,7 @@ abstract class Viewport : OffscreenSupport
                         y -= MathFunctions.sin((handledTicks << 8) / HANDLED_AT_QUEUE_ANIM_DURATION_TICKS, 24);
                     }
                     frame = getCustomerWalkFrameOffset(customer);
-                    if (state == 1 && !Game.cantina.isLevelState(2))
+                    if (state == CustomerGroup.STATE_MOVING && !Game.cantina.isLevelState(Cantina.LEVEL_STATE_ENDED))
                     {
                         int moveTick = customer.getMoveTick();
                         // Walking customers cycle through 6 frames by move tick, except in level
@@ -1391,7 +1391,7 @@ abstract class Viewport : OffscreenSupport
                     }
                 }
                 break;
-            case 7:
+            case CustomerGroup.STATE_ENGAGED_IN_FIREFIGHT:
                 if (customer.takesPartInFirefight())
                 {
                     // Fight frames advance every 3 ticks of the group state. The frame base
@@ -1423,7 +1423,7 @@ abstract class Viewport : OffscreenSupport
                     frame += fightFrame;
                 }
                 break;
-            case 8:
+            case CustomerGroup.STATE_BREAKING_TABLE:
                 {
                     frame = 38;
                     frame += getCustomerFacingInTable(customer) * 4;
@@ -1438,7 +1438,7 @@ abstract class Viewport : OffscreenSupport
         }
         // Happy and idle animations override the state frame, but not while the customer walks in
         // state 1.
-        if (state != 1)
+        if (state != CustomerGroup.STATE_MOVING)
         {
             if (customer.isHappyAnimGoing())
             {
@@ -1486,7 +1486,7 @@ abstract class Viewport : OffscreenSupport
         int frameCount = info[type3 + 1];
         // select orientation
         int faceOffset = 0;
-        if (customer.isState(0))
+        if (customer.isState(CustomerGroup.STATE_WAITING_IN_QUEUE))
         {
             // in queue
             faceOffset = getCustomerFacingWhileWaitingInQueue(customer);
@@ -1590,7 +1590,7 @@ abstract class Viewport : OffscreenSupport
         int paintY = node.getPaintY();
         // The table's tap test is run only while the level is in state 1 and the pointer is
         // pressed.
-        if (Game.cantina.isLevelState(1) && PointerSupport.isPointerPressed())
+        if (Game.cantina.isLevelState(Cantina.LEVEL_STATE_RUNNING) && PointerSupport.isPointerPressed())
         {
             int dragRadiusX = 130;
             int dragFactorY = 9;
@@ -1668,7 +1668,7 @@ abstract class Viewport : OffscreenSupport
                     {
                         Customer customer = cg.getCustomer(index);
                         // Customers still walking (state 1) are left out here.
-                        if (customer != null && (!customer.isState(1)))
+                        if (customer != null && (!customer.isState(CustomerGroup.STATE_MOVING)))
                         {
                             long pos = getPaintPositionForCustomer(tableOrientation, index);
                             paintCustomer(customer, paintX + VectorFunctions.X(pos), paintY + VectorFunctions.Y(pos));
@@ -1982,7 +1982,7 @@ abstract class Viewport : OffscreenSupport
     /// <param name="shouldGoDown"></param>
     internal static bool paintSpeechBubble(Table table, CantinaLayoutNode node, bool shouldGoDown)
     {
-        if (!table.hasCustomerGroup() || !Game.cantina.isLevelState(1))
+        if (!table.hasCustomerGroup() || !Game.cantina.isLevelState(Cantina.LEVEL_STATE_RUNNING))
         {
             return false;
         }
@@ -2524,7 +2524,7 @@ abstract class Viewport : OffscreenSupport
     }
     internal static void handleWashingMachineNode(CantinaLayoutNode node)
     {
-        if (Game.cantina.isLevelState(1))
+        if (Game.cantina.isLevelState(Cantina.LEVEL_STATE_RUNNING))
         {
             NimbusGraphics graphics = LayoutSupport.graphics;
             Outfit res = OutfitSupport.getOutfit(52);
@@ -2544,7 +2544,7 @@ abstract class Viewport : OffscreenSupport
     }
     internal static void handleBeverageDispenderNode(CantinaLayoutNode node)
     {
-        if (Game.cantina.isLevelState(1))
+        if (Game.cantina.isLevelState(Cantina.LEVEL_STATE_RUNNING))
         {
             NimbusGraphics graphics = LayoutSupport.graphics;
             Outfit res = OutfitSupport.getOutfit(39);
