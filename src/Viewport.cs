@@ -2721,8 +2721,8 @@ abstract class Viewport : OffscreenSupport
         graphics.drawMultiLineString(0, 0, elementWidth, canvasHeight, highlight, StringPrimitives.sb.ToString(), 3);
         if (Pointer.isPointerReleasedInsideCurrentElement())
         {
-            // Tapping the central text triggers event 18.
-            StateMachineSupport.trigger(18);
+            // Tapping the central text triggers VIEW.
+            StateMachineSupport.trigger(CCommands.VIEW);
         }
         graphics.exitElement();
         graphics.exitElement();
