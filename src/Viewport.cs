@@ -721,22 +721,22 @@ abstract class Viewport : OffscreenSupport
         {
             // In state 70 the panel starts 71 pixels above and slides down into place as the
             // state's time runs out.
-            panelOffsetY = -StateMachineSupport.getCurrentStateTimeLeft() * 71 /* outfitcontainer */ / StateMachineSupport.getCurrentStateTimeTotal();
+            panelOffsetY = -StateMachineSupport.getCurrentStateTimeLeft() * GConst.SCORE_BAR_HEIGHT / StateMachineSupport.getCurrentStateTimeTotal();
         }
         else if (StateMachineSupport.getCurrentState() == CStates.PAUSE_GAME)
         {
             // In state 67 the panel slides up out of view as the state's time passes.
-            panelOffsetY = -StateMachineSupport.getCurrentStateTimePassed() * 71 /* outfitcontainer */ / StateMachineSupport.getCurrentStateTimeTotal();
+            panelOffsetY = -StateMachineSupport.getCurrentStateTimePassed() * GConst.SCORE_BAR_HEIGHT / StateMachineSupport.getCurrentStateTimeTotal();
         }
         else if (UIScreens.inLevelResultScreen)
         {
             int maxBlendTicks = 150;
             // On the result screen the slide lasts at most 150 ticks, after which the panel stays
             // fully hidden.
-            panelOffsetY = -MathFunctions.min(StateMachineSupport.getCurrentStateTimePassed(), maxBlendTicks) * 71 /* outfitcontainer */ / maxBlendTicks;
+            panelOffsetY = -MathFunctions.min(StateMachineSupport.getCurrentStateTimePassed(), maxBlendTicks) * GConst.SCORE_BAR_HEIGHT / maxBlendTicks;
         }
-        int maskH = 71 /* outfitcontainer */;
-        int maskW = 188;
+        int maskH = GConst.SCORE_BAR_HEIGHT;
+        int maskW = GConst.SCORE_BAR_WIDTH;
         graphics.enterRelativeElement(0, panelOffsetY,
                 maskW,
                 maskH);
@@ -806,7 +806,7 @@ abstract class Viewport : OffscreenSupport
         {
             // The fill is on a 0..256 scale, so 128 reveals half of maxBlendFillW.
             xf = maxBlendFillW * fillW >> 8;
-            graphics.setClip(maxBlendW, 0, xf, 71 /* outfitcontainer */);
+            graphics.setClip(maxBlendW, 0, xf, GConst.SCORE_BAR_HEIGHT);
             graphics.drawOutfit(69, 0, 0, frameId);
         }
         graphics.restoreClip();
@@ -815,7 +815,7 @@ abstract class Viewport : OffscreenSupport
             graphics.drawOutfit(68, 0, 0, 0);
             // we open a clip from top to reveal
             graphics.saveClip();
-            int t = 71 /* outfitcontainer */;
+            int t = GConst.SCORE_BAR_HEIGHT;
             // The time overlay grows from the bottom in proportion to the elapsed level time, e.g.
             // half the time passed gives 35 of 71 pixels.
             int movingSwipe = ((Game.cantina.getLevelTimePassed()) * t / (Game.cantina.getLevelTimeTotal()));
@@ -823,7 +823,7 @@ abstract class Viewport : OffscreenSupport
             // clip.
             if ((movingSwipe < t))
             {
-                graphics.setClip(0, t - movingSwipe, 188, movingSwipe);
+                graphics.setClip(0, t - movingSwipe, GConst.SCORE_BAR_WIDTH, movingSwipe);
                 graphics.drawOutfit(68, 0, 0, 1);
             }
             else
