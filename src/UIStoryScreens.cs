@@ -340,76 +340,75 @@ internal abstract class UIStoryScreens : HighEndMenu
             // milliseconds.
             int delay = getDelayFromInfo(infoTempCurrent) * 100;
 
-            int timeTemp =
+            int panTime =
                 StateMachineSupport.getGlobalTime() - storyScreenTimer - delay;
-            int yTemp = 0;
-            int xTemp = 0;
-            int yTempS = 0;
-            int xTempS = 0;
-            int yS = 0;
-            int xS = 0;
+            int panX = 0;
+            int panY = 0;
+            int panStartX = 0;
+            int panStartY = 0;
+            int panEndX = 0;
+            int panEndY = 0;
             int endTime = (offsetTempCurrent >> 24) * 100;
 
             // Forcing the time past the end snaps both axes to their end positions.
             if (ended)
             {
-                timeTemp = endTime + 1;
+                panTime = endTime + 1;
             }
 
-            // Despite their names, yTemp/yS hold the horizontal pan and xTemp/xS the vertical pan.
             // Each axis only pans when the picture is larger than the screen on that axis.
             if (ow > w)
             {
-                yTempS = (xhalfDiff * (((offsetTempCurrent >> 18) & 0x003F) - 10)) / 10;
-                yS = (xhalfDiff * (((offsetTempCurrent >> 6) & 0x003F) - 10)) / 10;
-                if (timeTemp > endTime)
+                panStartX = (xhalfDiff * (((offsetTempCurrent >> 18) & 0x003F) - 10)) / 10;
+                panEndX = (xhalfDiff * (((offsetTempCurrent >> 6) & 0x003F) - 10)) / 10;
+                if (panTime > endTime)
                 {
-                    yTemp = yS;
+                    panX = panEndX;
                 }
-                else if (timeTemp > 0 && yTempS != yS)
+                else if (panTime > 0 && panStartX != panEndX)
                 {
-                    yTemp = yTempS + GamePrimitives.easeInAndOut(timeTemp, endTime, (yS - yTempS));
+                    panX = panStartX + GamePrimitives.easeInAndOut(panTime, endTime, (panEndX - panStartX));
                 }
                 else
                 {
-                    yTemp = yTempS;
+                    panX = panStartX;
                 }
             }
             if (oh > h)
             {
-                xTempS = (yhalfDiff * (((offsetTempCurrent >> 12) & 0x003F) - 10)) / 10;
-                xS = (yhalfDiff * (((offsetTempCurrent >> 0) & 0x003F) - 10)) / 10;
-                if (timeTemp > endTime)
+                panStartY = (yhalfDiff * (((offsetTempCurrent >> 12) & 0x003F) - 10)) / 10;
+                panEndY = (yhalfDiff * (((offsetTempCurrent >> 0) & 0x003F) - 10)) / 10;
+                if (panTime > endTime)
                 {
-                    xTemp = xS;
+                    panY = panEndY;
                 }
-                else if (timeTemp > 0 && xTempS != xS)
+                else if (panTime > 0 && panStartY != panEndY)
                 {
-                    // The vertical axis eases on timeTemp modulo endTime. If endTime is 0, this
+                    // The vertical axis eases on panTime modulo endTime. If endTime is 0, this
                     // throws a divide-by-zero, unless an earlier branch is taken first.
-                    xTemp = xTempS + GamePrimitives.easeInAndOut((timeTemp % endTime), endTime, (xS - xTempS));
+                    panY = panStartY + GamePrimitives.easeInAndOut((panTime % endTime), endTime, (panEndY - panStartY));
                 }
                 else
                 {
-                    xTemp = xTempS;
+                    panY = panStartY;
                 }
             }
 
             // Continue appears only once both axes have reached their end positions. Axes that do
             // not pan start at 0 and so count as already there.
-            if (yTemp == yS && xTemp == xS && !storyContinueButtonVisible)
+            if (panX == panEndX && panY == panEndY && !storyContinueButtonVisible)
             {
                 storyContinueButtonVisible = true;
                 StateMachineSupport.refreshCommands();
             }
 
-            g.drawOutfit(resCurrent, wHalf - yTemp, hHalf - xTemp);
+            g.drawOutfit(resCurrent, wHalf - panX, hHalf - panY);
             // Picture 162 gets a caption. The caption follows the vertical pan at two thirds of
             // its speed.
             if (resCurrent == 162)
             {
-                int mod = ((xTempS - xTemp) * 2) / 3;
-                g.drawString(0, StringSupport.getString(183), wHalf, hHalf - xTemp - oh / 4 + mod, 17);
+                int mod = ((panStartY - panY) * 2) / 3;
+                g.drawString(0, StringSupport.getString(183), wHalf, hHalf - panY - oh / 4 + mod, 17);
             }
         }
     }
