@@ -531,7 +531,7 @@ internal abstract class UIStoryScreens : HighEndMenu
         int pos = 0;
         int ex = 0;
         int ey = 0;
-        int ec = 0;
+        int colorIndex = 0;
 
         time = time >> 3;
         era = 14050 + (time >> 8);
@@ -557,15 +557,15 @@ internal abstract class UIStoryScreens : HighEndMenu
             // the screen. This assumes the screen is wider than 144 and taller than 288.
             ex = (getSeededRandom() >> 3) % (cw - fireworkSize) + (fireworkSize >> 1); // 3
             ey = (getSeededRandom() >> 3) % (fireworksMaxHeight - fireworkSize) + (fireworkSize >> 1); // 4
-            ec = getSeededRandom() >> 4 & 3; // 5
+            colorIndex = getSeededRandom() >> 4 & 3; // 5
 
 
             if (pos < CAMERA_SMOOTH_MAX)
             {
-                paintFireworkBg(g, pos, CColors.FIREWORK_COLORS[ec], cw, ch);
+                paintFireworkBg(g, pos, CColors.FIREWORK_COLORS[colorIndex], cw, ch);
             }
 
-            paintFireworkBlast(g, ex, ey, fireworkSize, ec, pos);
+            paintFireworkBlast(g, ex, ey, fireworkSize, colorIndex, pos);
         }
 
 
@@ -587,14 +587,14 @@ internal abstract class UIStoryScreens : HighEndMenu
                 }
                 ex = (getSeededRandom() >> 3) % (cw - fireworkSize) + (fireworkSize >> 1);
                 ey = (getSeededRandom() >> 3) % ((ch >> 1) - fireworkSize) + (fireworkSize >> 1);
-                ec = ((getSeededRandom() >> 4) & 3);
+                colorIndex = ((getSeededRandom() >> 4) & 3);
 
                 if (pos < CAMERA_SMOOTH_MAX)
                 {
-                    paintFireworkBg(g, pos, CColors.FIREWORK_COLORS[ec], cw, ch);
+                    paintFireworkBg(g, pos, CColors.FIREWORK_COLORS[colorIndex], cw, ch);
                 }
 
-                paintFireworkBlast(g, ex, ey, fireworkSize, ec, pos);
+                paintFireworkBlast(g, ex, ey, fireworkSize, colorIndex, pos);
             }
         }
     }
