@@ -606,8 +606,7 @@ internal abstract class UIStoryScreens : HighEndMenu
         // brief flash.
         if (pos > 128) effectPos = CAMERA_SMOOTH_MAX - pos;
         else effectPos = pos;
-        int arbg = color | (effectPos << 24);
-        g.setARGBColor(arbg);
+        g.setARGBColor(color | (effectPos << 24));
         g.fillRect(0, 0, cw, ch);
     }
 
