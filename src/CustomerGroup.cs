@@ -208,7 +208,7 @@ internal class CustomerGroup : CantinaObject
 			enterState (STATE_READY_TO_LEAVE);
 		    }
 
-			Tutorial.tutorialEvent(10);
+			Tutorial.tutorialEvent(Tutorial.EVENT_DRINKING_FINISHED);
 
 		}
 		tickIdleAnimations ();
@@ -632,7 +632,7 @@ internal class CustomerGroup : CantinaObject
     {
 	if (GameModes.isTutorial ())
 	{
-		Tutorial.tutorialEvent(17);
+		Tutorial.tutorialEvent(Tutorial.EVENT_GROUP_LEAVE_CANTINA);
 	}
 	table.customersLeave ();
 	table = null;
@@ -841,11 +841,11 @@ internal class CustomerGroup : CantinaObject
 	int type = target.getType ();
 	if (type == CantinaLayout.TABLE) {
 	    enterState (STATE_READY_FOR_ORDER);
-		Tutorial.tutorialEvent(5);
+		Tutorial.tutorialEvent(Tutorial.EVENT_GROUP_ARRIVED_AT_TABLE);
 	}//leaving
 	else if (type == CantinaLayout.QUEUE_NODE) {
 	    enterState (STATE_WAITING_IN_QUEUE);
-		Tutorial.tutorialEvent(1);
+		Tutorial.tutorialEvent(Tutorial.EVENT_GROUP_ARRIVED_AT_QUEUE_START);
 	}
     }
 
@@ -902,7 +902,7 @@ internal class CustomerGroup : CantinaObject
 	moodCounter--;
 	antiMoodCorrectionFactor++;
 
-	if (GameModes.isTutorial () && Tutorial.tutorialPhase == 28) {
+	if (GameModes.isTutorial () && Tutorial.tutorialPhase == Tutorial.PHASE_SHOW_JAWAS_GET_ANGRY) {
 	    // In that tutorial phase mood drains ten times faster.
 	    moodCounter -= 9;
 	}
@@ -932,7 +932,7 @@ internal class CustomerGroup : CantinaObject
     internal bool canTickMood ()
     {
 	//this line excepts the tutorial phase where the waitress goes out ahead of customers
-	if (GameModes.isTutorial () && (Tutorial.tutorialPhase != 28)) {
+	if (GameModes.isTutorial () && (Tutorial.tutorialPhase != Tutorial.PHASE_SHOW_JAWAS_GET_ANGRY)) {
 	    return false;
 	}
 	long limits = getMoodLimits ();
