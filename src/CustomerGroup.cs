@@ -869,7 +869,7 @@ internal class CustomerGroup : CantinaObject
 	int hasteModifier = getTypeProperty (Customer.TYPE_DATABASE_PROP_HASTE_DRINKING_TIME);
 	// Base (5 + 5/haste) seconds times 30 ticks: haste 1 gives 300 ticks, haste 2 gives 210 ticks.
 	// A haste of 0 would divide by zero.
-	int ticks = (DRINK_DURATION_BASE_SECONDS + DRINK_DURATION_DIVISIBLE_PER_HASTINESS_VALUE_SECONDS / hasteModifier) * ENDLESS_SHIFT_DRINK_DURATION_MIN_TICKS;
+	int ticks = (DRINK_DURATION_BASE_SECONDS + DRINK_DURATION_DIVISIBLE_PER_HASTINESS_VALUE_SECONDS / hasteModifier) * GConst.TICKS_PER_SECOND;
 	if (GameModes.isEndlessShift ()) {
 	    // Endless shift shortens drinking by 0.5% per customer created: after 100 customers
 	    // 1000-500 leaves half, down to at least 30 ticks.
