@@ -116,7 +116,7 @@ internal class CantinaLayoutNode
 		for (int i = 0; i < size; i++)
 		{
 			// Paint order is back to front by screen y, so lower objects overlap higher ones.
-			int j = (int) relatedObjectsPaintOrder[i];
+			int j = relatedObjectsPaintOrder[i];
 			this.relatedObjects.get(j).paintObject(this);
 		}
 	}
@@ -145,7 +145,7 @@ internal class CantinaLayoutNode
 
 				if (j1 > j2)
 				{
-					int tmp = (int) relatedObjectsPaintOrder[j];
+					int tmp = relatedObjectsPaintOrder[j];
 					relatedObjectsPaintOrder[j] = relatedObjectsPaintOrder[j + 1];
 					relatedObjectsPaintOrder[j + 1] = tmp;
 				}
