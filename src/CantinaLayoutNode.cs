@@ -140,10 +140,10 @@ internal class CantinaLayoutNode
 			for (int j = 0; j < size - i; j++)
 			{
 				// These y values are read through the current paint order.
-				int j1 = getRelatedObjectY(relatedObjectsPaintOrder[j]);
-				int j2 = getRelatedObjectY(relatedObjectsPaintOrder[j + 1]);
+				int y1 = getRelatedObjectY(relatedObjectsPaintOrder[j]);
+				int y2 = getRelatedObjectY(relatedObjectsPaintOrder[j + 1]);
 
-				if (j1 > j2)
+				if (y1 > y2)
 				{
 					int tmp = relatedObjectsPaintOrder[j];
 					relatedObjectsPaintOrder[j] = relatedObjectsPaintOrder[j + 1];
