@@ -136,7 +136,7 @@ internal class QueueOfCustomers : CantinaObject
 
 		if (GameModes.isTutorial())
 		{
-			if (Tutorial.tutorialPhase == 0)
+			if (Tutorial.tutorialPhase == Tutorial.PHASE_WAIT_FOR_GROUP_TO_ARRIVE_AT_BAR)
 			{
 				// Tutorial phase 0 always brings type 1 and every later phase type 0, both with
 				// the tutorial group size.
