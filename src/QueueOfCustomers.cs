@@ -77,33 +77,30 @@ internal class QueueOfCustomers : CantinaObject
 	//
 	//     A random-function to return value v with 0 &lt;= min+v &lt; max. I.e. random within the inteval [min, max-1). 
 	//     E.g getPositiveRanod(max-min) is random within the (min,max) interval. gameRandom(2000,6000) should be random within the [2000,6000) interval
-	// 
-	//		a	min
-	//		b	max
 	private void setNextGroupGenerateTime()
 	{
-		int a = GConst.GROUP_GENERATE_INTERVAL_MIN;
-		int b = GConst.GROUP_GENERATE_INTERVAL_MAX;
+		int min = GConst.GROUP_GENERATE_INTERVAL_MIN;
+		int max = GConst.GROUP_GENERATE_INTERVAL_MAX;
 
 		if (GameModes.isEndlessShift())
 		{
 			// Each group already created shortens the endless-shift interval; positive() keeps the
 			// bound from going negative, e.g. after 10 groups the minimum is 2000 - 10*50 = 1500.
-			a = GamePrimitives.positive(a - numGroupsCreated * GConst.ENDLESS_SHIFT_GROUP_GENERATE_DECREASE_INTERVAL_MIN_PER_GROUP);
-			// The +1 keeps b above zero, e.g. after 10 groups the maximum is 6000 - 10*20 + 1 =
+			min = GamePrimitives.positive(min - numGroupsCreated * GConst.ENDLESS_SHIFT_GROUP_GENERATE_DECREASE_INTERVAL_MIN_PER_GROUP);
+			// The +1 keeps max above zero, e.g. after 10 groups the maximum is 6000 - 10*20 + 1 =
 			// 5801, so the range narrows as the minimum falls faster than the maximum.
-			b = GamePrimitives.positive(b - numGroupsCreated * GConst.ENDLESS_SHIFT_GROUP_GENERATE_DECREASE_INTERVAL_MAX_PER_GROUP) + 1;
+			max = GamePrimitives.positive(max - numGroupsCreated * GConst.ENDLESS_SHIFT_GROUP_GENERATE_DECREASE_INTERVAL_MAX_PER_GROUP) + 1;
 		}
 		else if (GameModes.isTutorial())
 		{
-			// In the tutorial the next group is due at once, since a = 0 and b - a = 1.
-			a = 0;
-			b = 1;
+			// In the tutorial the next group is due at once, since min = 0 and max - min = 1.
+			min = 0;
+			max = 1;
 		}
 
-		// The delay is a plus a random offset below b - a, e.g. 2000 + [0, 4000) in a normal
+		// The delay is min plus a random offset below max - min, e.g. 2000 + [0, 4000) in a normal
 		// level.
-		nextGroupGenerateTime = Game.getGameTime() + a + SpecialFunctions.getPositiveRandom(b - a);
+		nextGroupGenerateTime = Game.getGameTime() + min + SpecialFunctions.getPositiveRandom(max - min);
 	}
 
 	internal override void paint(CantinaLayoutNode node)
