@@ -162,11 +162,11 @@ class Waitress : MovingCantinaObject {
                             Audio.playNiaMoveEffect();
 
                             if(keyNode == Game.cantina.getLayout().getMoveNodeAtBarCounter()) {
-                                Tutorial.tutorialEvent(4);
+                                Tutorial.tutorialEvent(Tutorial.EVENT_MOVED_TO_COUNTER_AREA);
                             } else if(keyNode == Game.cantina.getLayout().getMoveNodeAtTableAreaCenter()) {
-                                Tutorial.tutorialEvent(3);
+                                Tutorial.tutorialEvent(Tutorial.EVENT_MOVED_TO_TABLE_AREA);
                             } else if(keyNode == Game.cantina.getLayout().getMoveNodeAtDishWasher()) {
-                                Tutorial.tutorialEvent(15);
+                                Tutorial.tutorialEvent(Tutorial.EVENT_MOVED_TO_DISHWASHER);
                             }
                             break;
                         }
@@ -254,7 +254,7 @@ class Waitress : MovingCantinaObject {
                 customerGroup.leaveTable();
                 Game.cantina.customerGroupLeftTheCantina(customerGroup);
 
-                Tutorial.tutorialEvent(11);
+                Tutorial.tutorialEvent(Tutorial.EVENT_TIPS_RECEIVED);
                 return;
             }
         } else {
@@ -264,7 +264,7 @@ class Waitress : MovingCantinaObject {
                     StackObject dish = table.pickUpDish();
                     addToStack(dish);
                     Audio.playTakeGlassEffect();
-                    Tutorial.tutorialEvent(12);
+                    Tutorial.tutorialEvent(Tutorial.EVENT_DISH_PICKED_UP);
                 }
                 return;
             } else if (table.isDestroyed()) {
@@ -294,7 +294,7 @@ class Waitress : MovingCantinaObject {
             } else {
                 Audio.playServeDrinkEffect();
             }
-            Tutorial.tutorialEvent(9);
+            Tutorial.tutorialEvent(Tutorial.EVENT_DRINK_SERVED);
             if (GameModes.isCareerMode()) {
                 GameModes.addToCareerModeDayStatistic(1, 1);
             }
@@ -303,7 +303,7 @@ class Waitress : MovingCantinaObject {
     void takeOrders(CustomerGroup customerGroup, bool refill) {
         StackObjectList orders = customerGroup.decideOrders(refill);
         placeOrders(orders);
-        Tutorial.tutorialEvent(6);
+        Tutorial.tutorialEvent(Tutorial.EVENT_ORDERS_TAKEN);
     }
     internal void receiveTipsFrom(CustomerGroup customerGroup) {
         int tips = customerGroup.calculateFinalTips();
@@ -341,7 +341,7 @@ class Waitress : MovingCantinaObject {
 
                     // Tutorial phase 2 always sends the group to table 0, and the camera follows
                     // it there.
-                    if( GameModes.isTutorial() && Tutorial.tutorialPhase == 2 )
+                    if( GameModes.isTutorial() && Tutorial.tutorialPhase == Tutorial.PHASE_SHOW_GROUP_TO_TABLE )
                     {
                         // In the tutorial, we force the first queued CG
                         // onto seat nr 0
@@ -355,7 +355,7 @@ class Waitress : MovingCantinaObject {
                         Table freeTable = Game.cantina.getRandomFreeTable();
                         customerGroup.setMovingTowardsTable(freeTable);
                     }
-                    Tutorial.tutorialEvent(2);
+                    Tutorial.tutorialEvent(Tutorial.EVENT_GROUP_FORWARDED_TO_TABLE);
                 }
             }
         }
@@ -386,9 +386,9 @@ class Waitress : MovingCantinaObject {
                     // We therefore order one random drink.
                     getBeverageDispenser().orderDrink(StackObject.createRandomDrink());
                 }
-                Tutorial.tutorialEvent(14);
+                Tutorial.tutorialEvent(Tutorial.EVENT_DRINK_THROWN_TO_WASHING_MACHINE);
             } else {
-                Tutorial.tutorialEvent(13);
+                Tutorial.tutorialEvent(Tutorial.EVENT_DISH_WASHED);
             }
             // Start washing machine animation.
             Viewport.startAnim(8);
