@@ -133,7 +133,7 @@ class Waitress : MovingCantinaObject {
 
     internal override void tick() {
         // Input and facing are only handled while the level is in state 1.
-        if (!Game.cantina.isLevelState(1))
+        if (!Game.cantina.isLevelState(Cantina.LEVEL_STATE_RUNNING))
             return;
 
         //Update keyboard
@@ -296,7 +296,7 @@ class Waitress : MovingCantinaObject {
             }
             Tutorial.tutorialEvent(Tutorial.EVENT_DRINK_SERVED);
             if (GameModes.isCareerMode()) {
-                GameModes.addToCareerModeDayStatistic(1, 1);
+                GameModes.addToCareerModeDayStatistic(GConst.CAREER_STAT_DRINKS, 1);
             }
         }
     }
