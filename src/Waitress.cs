@@ -149,7 +149,7 @@ class Waitress : MovingCantinaObject {
                 CantinaLayoutNode keyNode = getLayoutNode().getNeighbor(keyPressed);
                 if (keyNode != null) {
                     switch(keyNode.getType()) {
-                        case 1: {
+                        case CantinaLayout.MOVE_NODE: {
                             CantinaLayoutNode src = getLayoutNode();
                             // A move is finished in the same tick: start the route, snap to its
                             // target, then stop. Movement is therefore instant, and only the
@@ -170,19 +170,19 @@ class Waitress : MovingCantinaObject {
                             }
                             break;
                         }
-                        case 2: {
+                        case CantinaLayout.TABLE: {
                             handleTable((Table)keyNode.getRelatedObject(0));
                             break;
                         }
-                        case 3: {
+                        case CantinaLayout.BEVERAGE_DISPENSER: {
                             handleBeverageDispenser();
                             break;
                         }
-                        case 4: {
+                        case CantinaLayout.QUEUE_OF_CUSTOMERS: {
                             handleQueueOfCustomers();
                             break;
                         }
-                        case 5: {
+                        case CantinaLayout.WASHING_MACHINE: {
                             handleWashingMachine();
                             break;
                         }
@@ -201,7 +201,7 @@ class Waitress : MovingCantinaObject {
             resetStartTick();
             CantinaLayoutNode cln = getLayoutNode();
             // Node 27 always faces 256, whatever the last dx was.
-            if (cln != null && cln.getId() == 27)
+            if (cln != null && cln.getId() == CantinaLayout.MOVE_NODE_AT_BAR_COUNTER_ID)
             {
                 setFacingAngle(256);
                 return;
