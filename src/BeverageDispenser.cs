@@ -156,7 +156,7 @@ internal class BeverageDispenser : CantinaObject
         ++readyDrinksQueueSize;
 
         Viewport.startAnim(0);
-        Tutorial.tutorialEvent(7);
+        Tutorial.tutorialEvent(Tutorial.EVENT_DRINK_READY);
     }
 
     private int removeFirstDrinkOrder()
@@ -206,7 +206,7 @@ internal class BeverageDispenser : CantinaObject
             readyDrinksQueue[0] = null;
         }
 
-        Tutorial.tutorialEvent(8);
+        Tutorial.tutorialEvent(Tutorial.EVENT_DRINK_PICKED_UP);
         return stackObject;
     }
 
