@@ -360,7 +360,7 @@ internal class Cantina
 	 */
 	internal virtual int getCustomerTypeIntroduceLevel(int customerType)
 	{
-		return DatabaseSupport.readDatabase(10, customerType, 0);
+		return DatabaseSupport.readDatabase(CTables.CUSTOMER_INTRODUCTIONS, customerType, CCustomerIntroductions.FIELD_INTRODUCE_LEVEL);
 	}
 
 	/**
@@ -371,7 +371,7 @@ internal class Cantina
 	 */
 	internal int getCurrentLevelProperty(int property)
 	{
-		return DatabaseSupport.readDatabase(12, this.level, property);
+		return DatabaseSupport.readDatabase(CTables.LEVELS, this.level, property);
 	}
 	
 	/**
@@ -383,7 +383,7 @@ internal class Cantina
 	 */
 	internal int getLevelProperty(int aLevel, int property)
 	{
-		return DatabaseSupport.readDatabase(12, aLevel, property);
+		return DatabaseSupport.readDatabase(CTables.LEVELS, aLevel, property);
 	}
 
 	/** 
