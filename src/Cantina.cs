@@ -1290,7 +1290,7 @@ internal class Cantina
 				stackObj.addSpiceToDrink();
 			}
 		}
-		Tutorial.tutorialEvent(18);
+		Tutorial.tutorialEvent(Tutorial.EVENT_USED_SPICE);
 		if (GameModes.isCareerMode())
 		{
 			GameModes.addToCareerModeDayStatistic(2, 1);
