@@ -459,7 +459,7 @@ internal class Cantina
 			// game time got started
 			if (hutGroup != null)
 			{
-				hutGroup.enterState(2);
+				hutGroup.enterState(CustomerGroup.STATE_READY_FOR_ORDER);
 			}
 		}
 	}
@@ -825,12 +825,12 @@ internal class Cantina
 				if (GameModes.isCareerMode())
 				{
 					Game.dayCustomers += customerGroup.getCustomerCount();
-					GameModes.addToCareerModeDayStatistic(0, customerGroup.getCustomerCount());
+					GameModes.addToCareerModeDayStatistic(GConst.CAREER_STAT_CUSTOMERS, customerGroup.getCustomerCount());
 				}
 			}
 			else
 			{
-				GameModes.addToCareerModeDayStatistic(3, customerGroup.getCustomerCount());
+				GameModes.addToCareerModeDayStatistic(GConst.CAREER_STAT_LOST_CUSTOMERS, customerGroup.getCustomerCount());
 			}
 
 			// On Hutt levels the seated Hutt group never leaves, so one remaining group counts as
@@ -1293,7 +1293,7 @@ internal class Cantina
 		Tutorial.tutorialEvent(Tutorial.EVENT_USED_SPICE);
 		if (GameModes.isCareerMode())
 		{
-			GameModes.addToCareerModeDayStatistic(2, 1);
+			GameModes.addToCareerModeDayStatistic(GConst.CAREER_STAT_SYRUP, 1);
 		}
 		Audio.playSyrupUseEffect();
 	}
