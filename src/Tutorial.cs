@@ -169,7 +169,7 @@ abstract class Tutorial : Options
 		{
 			return;
 		}
-		if (!Game.cantina.isLevelState(1))	// stopped by screen, wait until game continues
+		if (!Game.cantina.isLevelState(Cantina.LEVEL_STATE_RUNNING))	// stopped by screen, wait until game continues
 		{
 			return;
 		}
@@ -478,9 +478,9 @@ abstract class Tutorial : Options
 		cantina.customerGroupArrivedInTheCantina(stealingJawaGroup);
 		Table jawaTable = cantina.getTable(1);
 		stealingJawaGroup.setTable(jawaTable);
-		stealingJawaGroup.getCustomer(0).setState(2);
-		stealingJawaGroup.getCustomer(1).setState(2);
-		stealingJawaGroup.setState(2);
+		stealingJawaGroup.getCustomer(0).setState(CustomerGroup.STATE_READY_FOR_ORDER);
+		stealingJawaGroup.getCustomer(1).setState(CustomerGroup.STATE_READY_FOR_ORDER);
+		stealingJawaGroup.setState(CustomerGroup.STATE_READY_FOR_ORDER);
 		jawaTable.seatCustomers(stealingJawaGroup.getId());
 	}
 
