@@ -505,7 +505,7 @@ abstract class Tutorial : Options
 	{
 		if (tutorialTriggerMessageTick != Int32.MaxValue)
 		{
-			return 0;
+			return CDirections.NO_DIRECTION;
 		}
 		switch (tutorialPhase)
 		{
@@ -562,10 +562,10 @@ abstract class Tutorial : Options
 			case PHASE_SERVE_FINAL_DRINK:
 			case PHASE_SERVE_FINAL_DRINK_2:
 			{
-				return 15;
+				return CDirections.ALL_DIRECTIONS;
 			}
 		}
-		return 0;
+		return CDirections.NO_DIRECTION;
 	}
 
 	internal static void paintTutorialDirections(NimbusGraphics g, int x, int y)
@@ -579,8 +579,8 @@ abstract class Tutorial : Options
 		{
 			// No arrow is drawn when nothing is allowed or when everything is allowed. Any other
 			// value must be a single cardinal bit for the index lookup.
-			case 0:
-			case 15:
+			case CDirections.NO_DIRECTION:
+			case CDirections.ALL_DIRECTIONS:
 			{
 				break;
 			}
