@@ -110,7 +110,7 @@ abstract class GameUnlocks : GameAchievementsAndLeaderBoard
 		// it is already unlocked in the current mode.
 		for(int i = UPGRADE_SELECTABLE_FIRST; i <= UPGRADE_SELECTABLE_LAST; ++i)
 		{
-			var upgradeLevel = DatabaseSupport.readDatabase(14, i, 0);
+			var upgradeLevel = DatabaseSupport.readDatabase(CTables.UPGRADES, i, CUpgrades.FIELD_INTRODUCE_LEVEL);
 			// may be unlocked by script
 			setUpgradeAvailability(i, level >= upgradeLevel && !isUpgradeUnlocked(i));
 		}
@@ -128,7 +128,7 @@ abstract class GameUnlocks : GameAchievementsAndLeaderBoard
 	{
 		for(int i = UPGRADE_SCRIPTED_FIRST; i <= UPGRADE_SCRIPTED_LAST; ++i)
 		{
-			var upgradeLevel = DatabaseSupport.readDatabase(14, i, 0);
+			var upgradeLevel = DatabaseSupport.readDatabase(CTables.UPGRADES, i, CUpgrades.FIELD_INTRODUCE_LEVEL);
 			if(level >= upgradeLevel)
 				unlockUpgrade(i);
 		}
