@@ -119,15 +119,15 @@ abstract class GameAchievementsAndLeaderBoard : GameModes
 	internal static int community_getLeaderBoardEntryCount(Int32 gameMode)
 	{
         int c;
-        lock (((XnaGame)XnaGame.instance).xnaLive.leaderboardLockObject)
+        lock (XnaGame.instance.xnaLive.leaderboardLockObject)
         {
             if (gameMode == 0)
             {
-                c = ((XnaGame)XnaGame.instance).xnaLive.leaderboardEntries0.Count;
+                c = XnaGame.instance.xnaLive.leaderboardEntries0.Count;
             }
             else
             {
-                c = ((XnaGame)XnaGame.instance).xnaLive.leaderboardEntries1.Count;
+                c = XnaGame.instance.xnaLive.leaderboardEntries1.Count;
             }
         }
         return c;
@@ -135,12 +135,12 @@ abstract class GameAchievementsAndLeaderBoard : GameModes
 
     internal static Boolean community_isAchievementsAvailable()
 	{	
-		return ((XnaGame)XnaGame.instance).xnaLive.gamestate == XnaLive.GameState.Ready;
+		return XnaGame.instance.xnaLive.gamestate == XnaLive.GameState.Ready;
 	}
 	
 	internal static Boolean community_isLiveConnectionAvailable()
 	{	
-		return ((XnaGame)XnaGame.instance).xnaLive.liveConnection;
+		return XnaGame.instance.xnaLive.liveConnection;
 	}
 	
 	internal static String community_getPlayerName()
@@ -162,15 +162,15 @@ abstract class GameAchievementsAndLeaderBoard : GameModes
 	internal static String community_getLeaderBoardName(int leaderBoardIndex, int entryIndex)
 	{
 		String entryName;
-        lock (((XnaGame)XnaGame.instance).xnaLive.leaderboardLockObject)
+        lock (XnaGame.instance.xnaLive.leaderboardLockObject)
         {
             if (leaderBoardIndex == 0)
             {
-                entryName = ((XnaGame)XnaGame.instance).xnaLive.leaderboardEntries0[entryIndex].Gamer.Gamertag;
+                entryName = XnaGame.instance.xnaLive.leaderboardEntries0[entryIndex].Gamer.Gamertag;
             }
             else
             {
-                entryName = ((XnaGame)XnaGame.instance).xnaLive.leaderboardEntries1[entryIndex].Gamer.Gamertag;
+                entryName = XnaGame.instance.xnaLive.leaderboardEntries1[entryIndex].Gamer.Gamertag;
             }
         }
         return entryName;
@@ -179,15 +179,15 @@ abstract class GameAchievementsAndLeaderBoard : GameModes
 	internal static Int64 community_getLeaderBoardScoreLong(Int32 leaderBoardIndex, Int32 entryIndex)
 	{
         Int64 score;
-        lock (((XnaGame)XnaGame.instance).xnaLive.leaderboardLockObject)
+        lock (XnaGame.instance.xnaLive.leaderboardLockObject)
         {
             if (leaderBoardIndex == 0)
             {
-                score = ((XnaGame)XnaGame.instance).xnaLive.leaderboardEntries0[entryIndex].Rating;
+                score = XnaGame.instance.xnaLive.leaderboardEntries0[entryIndex].Rating;
             }
             else
             {
-                score = ((XnaGame)XnaGame.instance).xnaLive.leaderboardEntries1[entryIndex].Rating;
+                score = XnaGame.instance.xnaLive.leaderboardEntries1[entryIndex].Rating;
             }
         }
         return score;
@@ -196,9 +196,9 @@ abstract class GameAchievementsAndLeaderBoard : GameModes
 	internal static String getAchievementName(int id)
 	{
 		String name;
-        lock (((XnaGame)XnaGame.instance).xnaLive.achievementsLockObject)
+        lock (XnaGame.instance.xnaLive.achievementsLockObject)
         {
-            name = ((XnaGame)XnaGame.instance).xnaLive.achievements[id].Name;
+            name = XnaGame.instance.xnaLive.achievements[id].Name;
         }
         return name;
 	}
@@ -209,15 +209,15 @@ abstract class GameAchievementsAndLeaderBoard : GameModes
 	internal static String getAchievementDescription(Int32 id, Boolean acquired)
 	{
         String desc;
-        lock (((XnaGame)XnaGame.instance).xnaLive.achievementsLockObject)
+        lock (XnaGame.instance.xnaLive.achievementsLockObject)
         {
             if (acquired)
             {
-                desc = ((XnaGame)XnaGame.instance).xnaLive.achievements[id].Description;
+                desc = XnaGame.instance.xnaLive.achievements[id].Description;
             }
             else
             {
-                desc = ((XnaGame)XnaGame.instance).xnaLive.achievements[id].HowToEarn;
+                desc = XnaGame.instance.xnaLive.achievements[id].HowToEarn;
             }
         }
         return desc;
@@ -226,11 +226,11 @@ abstract class GameAchievementsAndLeaderBoard : GameModes
 	internal static int getAchivementGamePoints(Int32 id)
 	{
         int score;
-        lock (((XnaGame)XnaGame.instance).xnaLive.achievementsLockObject)
+        lock (XnaGame.instance.xnaLive.achievementsLockObject)
         {
             // Gives 0 points while achievements are not ready, so totals read 0 until the online
             // state loads.
-            score = community_isAchievementsAvailable() ? ((XnaGame)XnaGame.instance).xnaLive.achievements[id].GamerScore : 0;
+            score = community_isAchievementsAvailable() ? XnaGame.instance.xnaLive.achievements[id].GamerScore : 0;
         }
         return score;
 
@@ -417,9 +417,9 @@ abstract class GameAchievementsAndLeaderBoard : GameModes
 	public static Boolean community_isAchievementGained(int achievement)
 	{
         Boolean isEarned;
-        lock (((XnaGame)XnaGame.instance).xnaLive.achievementsLockObject)
+        lock (XnaGame.instance.xnaLive.achievementsLockObject)
         {
-            isEarned = community_isAchievementsAvailable() ? ((XnaGame)XnaGame.instance).xnaLive.achievements[achievement].IsEarned : false;
+            isEarned = community_isAchievementsAvailable() ? XnaGame.instance.xnaLive.achievements[achievement].IsEarned : false;
         }
         return isEarned;
 	}
@@ -427,9 +427,9 @@ abstract class GameAchievementsAndLeaderBoard : GameModes
     public static Boolean community_isAchievementGainedByIdentifier(String id)
     {
         Boolean isEarned;
-        lock (((XnaGame)XnaGame.instance).xnaLive.achievementsLockObject)
+        lock (XnaGame.instance.xnaLive.achievementsLockObject)
         {
-            isEarned = community_isAchievementsAvailable() ? ((XnaGame)XnaGame.instance).xnaLive.getAchievementByIdentifier(id).IsEarned : false;
+            isEarned = community_isAchievementsAvailable() ? XnaGame.instance.xnaLive.getAchievementByIdentifier(id).IsEarned : false;
         }
         return isEarned;
     }
@@ -478,7 +478,7 @@ abstract class GameAchievementsAndLeaderBoard : GameModes
 	{
 		StringPrimitives.sb2.Length = 0;
 		var leaderBoardIndex = UITextBox.selectedAboutView;
-		lock (((XnaGame)XnaGame.instance).xnaLive.leaderboardLockObject)
+		lock (XnaGame.instance.xnaLive.leaderboardLockObject)
 		{
 		var count = community_getLeaderBoardEntryCount(leaderBoardIndex);
 		if(count == 0)
@@ -488,7 +488,7 @@ abstract class GameAchievementsAndLeaderBoard : GameModes
         {
             // Compares by gamertag, so the local player's row is marked with an asterisk; with no
             // signed-in gamer no row is marked.
-            bool ourselves = ((XnaGame)XnaGame.instance).xnaLive.gamer != null && community_getLeaderBoardName(leaderBoardIndex, i).Equals(((XnaGame)XnaGame.instance).xnaLive.gamer.Gamertag);
+            bool ourselves = XnaGame.instance.xnaLive.gamer != null && community_getLeaderBoardName(leaderBoardIndex, i).Equals(XnaGame.instance.xnaLive.gamer.Gamertag);
         	StringPrimitives.sb2.Append(StringPrimitives.getExpandedString(139, ourselves ? "*" : "   ", community_getLeaderBoardName(leaderBoardIndex, i),
 			    community_getLeaderBoardScoreLong(leaderBoardIndex, i) + "", null, null, null, null, null));
 		    StringPrimitives.sb2.Append('\uF004');
@@ -555,9 +555,9 @@ abstract class GameAchievementsAndLeaderBoard : GameModes
 	private int getAchievementOrder(Int32 achievement)
 	{
         String key;
-        lock (((XnaGame)XnaGame.instance).xnaLive.achievementsLockObject)
+        lock (XnaGame.instance.xnaLive.achievementsLockObject)
         {
-            key = ((XnaGame)XnaGame.instance).xnaLive.achievements[achievement].Key;
+            key = XnaGame.instance.xnaLive.achievements[achievement].Key;
             for (int i = 0; i < ACHIEVEMENT_COUNT; ++i)
             {
                 if (ACHIEVEMENT_ID[i].Equals(key))
