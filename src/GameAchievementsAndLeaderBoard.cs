@@ -516,13 +516,13 @@ abstract class GameAchievementsAndLeaderBoard : GameModes
 		// Outfit 0 stands for a locked achievement. Unlocked ones use 1 plus the index in
 		// ACHIEVEMENT_ID of the achievement's key, so the outfit follows the identifier order, not
 		// the order of the online list.
-		var oo = community_isAchievementGained(index) ? (1 + getAchievementOrder(index)) : 0;
+		var outfit = community_isAchievementGained(index) ? (1 + getAchievementOrder(index)) : 0;
 		const int CS_X = 140;
 		const int CS_Y = 60;
 		const int CS_CUSTOMER = 100;
 		// Drawn 1.4 tile widths in from the right edge at 60% of the height. With w = 480 and a
 		// 100 pixel tile, x = 480 - 140 = 340.
-		g.drawOutfit(oo, w - OutfitSupport.getOutfit(oo).getTileWidth() * CS_X / CS_CUSTOMER, h * CS_Y / CS_CUSTOMER);
+		g.drawOutfit(outfit, w - OutfitSupport.getOutfit(outfit).getTileWidth() * CS_X / CS_CUSTOMER, h * CS_Y / CS_CUSTOMER);
 	}
 
 	public override void paintState_Leaderboard()
