@@ -148,13 +148,13 @@ internal abstract class StyleSupport : CustomFontSupport
 
 	internal static void _setDynamicDefaultStyle(int font, int alignment)
 	{
-		// Index 17 is the runtime style slot and must stay below styleCount + 1 or these writes go
-		// out of range.
-		_styleData[(17 << _STYLE_ATTRIBUTE_COUNT_BIT_SHIFT)] = (byte)font;
-		_styleData[(17 << _STYLE_ATTRIBUTE_COUNT_BIT_SHIFT) + _STYLE_ATTRIBUTE_ALIGNMENT] = (byte)alignment;
+		// DYNAMIC_DEFAULT_STYLE (17) is the runtime style slot and must stay below styleCount + 1, or
+		// these writes go out of range.
+		_styleData[(FormattedString.DYNAMIC_DEFAULT_STYLE << _STYLE_ATTRIBUTE_COUNT_BIT_SHIFT)] = (byte)font;
+		_styleData[(FormattedString.DYNAMIC_DEFAULT_STYLE << _STYLE_ATTRIBUTE_COUNT_BIT_SHIFT) + _STYLE_ATTRIBUTE_ALIGNMENT] = (byte)alignment;
 
 		// Tab size is four space widths, e.g. a 5 pixel space gives 20; it is stored as a byte, so
 		// widths above 63 wrap.
-		_styleData[(17 << _STYLE_ATTRIBUTE_COUNT_BIT_SHIFT) + _STYLE_ATTRIBUTE_TAB_SIZE] = (byte)(FontSupport.getFont(font).charWidth(' ') << 2);
+		_styleData[(FormattedString.DYNAMIC_DEFAULT_STYLE << _STYLE_ATTRIBUTE_COUNT_BIT_SHIFT) + _STYLE_ATTRIBUTE_TAB_SIZE] = (byte)(FontSupport.getFont(font).charWidth(' ') << 2);
 	}
 }
