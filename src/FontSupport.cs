@@ -324,11 +324,11 @@ abstract class FontSupport : KeySupport, IFontSupport
 			{
 				// Store our current state.
 				FontData initialFEFont = _currentFont;
-				int tmp2_idx = _charIterator.idx;
-				int tmp2_appendableX = _charIterator.appendableX;
-				int tmp2_totalX = _charIterator.totalX;
-				int tmp2_y = _charIterator.y;
-				int tmp2_speakCallbackStyle = _speakCallbackStyle;
+				int savedIdx = _charIterator.idx;
+				int savedAppendableX = _charIterator.appendableX;
+				int savedTotalX = _charIterator.totalX;
+				int savedY = _charIterator.y;
+				int savedSpeakCallbackStyle = _speakCallbackStyle;
 
 				// Layers are drawn from highest down to 1; layer 0 is the main loop's own pass.
 				int startingLayerIdx = _currentFont.getLayerCount() - 1;
@@ -346,11 +346,11 @@ abstract class FontSupport : KeySupport, IFontSupport
 
 				// The layer passes share the static iterator, so its full state must be put back
 				// before the base layer goes on.
-				_charIterator.idx = tmp2_idx;
-				_charIterator.appendableX = tmp2_appendableX;
-				_charIterator.totalX = tmp2_totalX;
-				_charIterator.y = tmp2_y;
-				_speakCallbackStyle = tmp2_speakCallbackStyle;
+				_charIterator.idx = savedIdx;
+				_charIterator.appendableX = savedAppendableX;
+				_charIterator.totalX = savedTotalX;
+				_charIterator.y = savedY;
+				_speakCallbackStyle = savedSpeakCallbackStyle;
 			}
 
 			char c = str[_charIterator.idx];
