@@ -334,10 +334,7 @@ abstract class FontSupport : KeySupport, IFontSupport
 				int startingLayerIdx = _currentFont.getLayerCount() - 1;
 				for (int loopIdx = startingLayerIdx; loopIdx >= 1; loopIdx--)
 				{
-					int tmp_x = _charIterator.totalX;
-					int tmp_y = _charIterator.y;
-
-					_processSubstring(draw, speakCallbacks, str, _charIterator.idx, endIdx, tmp_x, tmp_y, g, _currentFont.getId(), initialStyle, paraStyle, false, loopIdx);
+					_processSubstring(draw, speakCallbacks, str, _charIterator.idx, endIdx, _charIterator.totalX, _charIterator.y, g, _currentFont.getId(), initialStyle, paraStyle, false, loopIdx);
 				}
 
 				// Restore after our look-ahead processing.
