@@ -152,7 +152,7 @@ abstract class FontSupport : KeySupport, IFontSupport
 						int tabSize = StyleSupport.getTabSize(paraStyle);
 						// Advances to the next tab stop strictly after x: with tab size 24 and x
 						// 30 the stop is 48, so the advance is 18; at x 48 it jumps to 72.
-						int tabOffset = ((int)(x / tabSize) + 1) * tabSize;
+						int tabOffset = (x / tabSize + 1) * tabSize;
 						return (tabOffset - x);
 					}
 				}
@@ -417,10 +417,10 @@ abstract class FontSupport : KeySupport, IFontSupport
 
 				FontData theFont = _fonts[font];
 
-				maxMarginTopBaselineOffset = (int)MathFunctions.max(maxMarginTopBaselineOffset, theFont.getMarginTop() + theFont.getBaselineOffset());
+				maxMarginTopBaselineOffset = MathFunctions.max(maxMarginTopBaselineOffset, theFont.getMarginTop() + theFont.getBaselineOffset());
 				// Uses the maximum so far, not this font's own top, so the result depends on the
 				// order of style switches.
-				maxRemainingHeight = (int)MathFunctions.max(maxRemainingHeight, theFont.getHeight() - maxMarginTopBaselineOffset);
+				maxRemainingHeight = MathFunctions.max(maxRemainingHeight, theFont.getHeight() - maxMarginTopBaselineOffset);
 			}
 		}
 
