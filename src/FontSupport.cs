@@ -103,7 +103,7 @@ abstract class FontSupport : KeySupport, IFontSupport
 		if (FormattedString._isWordStyleChar(c))
 		{
 			// Word style characters carry the style index as an offset from 0xF200.
-			int style = c - 0xF200;
+			int style = c - FormattedString.WORD_STYLES_START;
 			int fontId = StyleSupport.getFontId(style);
 			_currentFont = _fonts[fontId];
 			_currentFontLayerCount = _currentFont.getLayerCount();
@@ -117,7 +117,7 @@ abstract class FontSupport : KeySupport, IFontSupport
 		{
 			// A paragraph switch falls back to the initial font when no paragraph style is set,
 			// and keeps the current speak style in that case.
-			if (c == 0xF000)
+			if (c == FormattedString.WORD_STYLE_END)
 			{
 				// Paragraph switches
 				int fontId = paraStyle >= 0 ? StyleSupport.getFontId(paraStyle) : initialFont;
@@ -138,7 +138,7 @@ abstract class FontSupport : KeySupport, IFontSupport
 				{
 					// Inline outfit icons are encoded from 0xE000 and advance by the outfit's
 					// width.
-					int charOutfit = c - 0xE000;
+					int charOutfit = c - FormattedString.OUTFIT_TAGS_START;
 
 					if (draw)
 						g.drawOutfit(charOutfit, x, y);
@@ -147,7 +147,7 @@ abstract class FontSupport : KeySupport, IFontSupport
 				}
 				else
 				{
-					if (c == 0xF001)
+					if (c == FormattedString.TAB)
 					{
 						int tabSize = StyleSupport.getTabSize(paraStyle);
 						// Advances to the next tab stop strictly after x: with tab size 24 and x
@@ -229,7 +229,7 @@ abstract class FontSupport : KeySupport, IFontSupport
 		{
 			// A soft hyphen only yields a visible '-' when it ends the row; elsewhere it draws
 			// nothing and advances nothing.
-			if (c == 0xF007)
+			if (c == FormattedString.SOFT_HYPHEN_CHAR)
 			{
 				if (isLastCharacter)
 				{
@@ -269,7 +269,7 @@ abstract class FontSupport : KeySupport, IFontSupport
 
 		if (FormattedString._isSpecialChar(c))
 		{
-			if (isLastCharacter && c == 0xF007 && _speakCallbackStyle != -1)
+			if (isLastCharacter && c == FormattedString.SOFT_HYPHEN_CHAR && _speakCallbackStyle != -1)
 			{
 				NimbusRoot.Instance.paintSpeakFX(g, x, y - _currentFont.getBaselineOffset(), _speakCallbackStyle, '-', _speakCallbackTimer);
 
@@ -405,7 +405,7 @@ abstract class FontSupport : KeySupport, IFontSupport
 
 			if (FormattedString._isWordStyleChar(c))
 			{
-				int styleIdx = c - 0xF200;
+				int styleIdx = c - FormattedString.WORD_STYLES_START;
 				int fontIdx = StyleSupport.getFontId(styleIdx);
 				font = fontIdx;
 				isStyleSwitch = true;
