@@ -77,11 +77,11 @@ internal sealed class BitmapFontData : FontData
     {
         // These two private-use code points are remapped before dispatch, so they take the space
         // path and the hyphen glyph respectively.
-        if (c == 61449)
+        if (c == FormattedString.NON_BREAKING_SPACE_CHAR)
         {
             c = 32;
         }
-        else if (c == 61446)
+        else if (c == FormattedString.HYPHEN_CHAR)
         {
             c = 45;
         }
