@@ -418,7 +418,7 @@ internal sealed class BitmapFontData : FontData
                     // - 1.
                     for (int j = indexOffset; j <= stop; j++)
                     {
-                        unicodeValues[j] = (short)PersistenceBase.readShort(ResourceSupport.resourceBuffer, index);
+                        unicodeValues[j] = PersistenceBase.readShort(ResourceSupport.resourceBuffer, index);
                         index += 2;
                     }
                 }
