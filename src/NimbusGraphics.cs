@@ -39,41 +39,41 @@ internal sealed class NimbusGraphics : GraphicsSupport
     /// </summary>
     public static int quantizeColor(int color)
     {
-        int mask = color & unchecked((int) 0xff000000);
-        int col = color & 0x00ff0000;
-        int n = col % 0x110000;
+        int alpha = color & unchecked((int) 0xff000000);
+        int red = color & 0x00ff0000;
+        int n = red % 0x110000;
         if ((n >> 16) <= 8)
         {
-            col -= n;
+            red -= n;
         }
         else
         {
-            col += 0x110000 - n;
+            red += 0x110000 - n;
         }
 
-        int cog = color & 0x0000ff00;
-        n = cog % 0x1100;
+        int green = color & 0x0000ff00;
+        n = green % 0x1100;
         if ((n >> 8) <= 8)
         {
-            cog -= n;
+            green -= n;
         }
         else
         {
-            cog += 0x1100 - n;
+            green += 0x1100 - n;
         }
 
-        int cob = color & 0x000000ff;
-        n = cob % 0x11;
+        int blue = color & 0x000000ff;
+        n = blue % 0x11;
         if (n <= 8)
         {
-            cob -= n;
+            blue -= n;
         }
         else
         {
-            cob += 0x11 - n;
+            blue += 0x11 - n;
         }
 
-        return mask | col | cog | cob;
+        return alpha | red | green | blue;
     }
 
     /// <summary>
