@@ -194,7 +194,7 @@ internal abstract class VectorFunctions : FixedPointFunctions
 				leftx = lastx;
 			}
 	
-			int test1, test2;
+			int offsetX, offsetY;
 			if (cury < lasty)
 			{
 				// The half-open range [low, high) counts a shared vertex only once between
@@ -207,8 +207,8 @@ internal abstract class VectorFunctions : FixedPointFunctions
 					hits++;
 					continue;
 				}
-				test1 = x-curx;
-				test2 = y-cury;
+				offsetX = x-curx;
+				offsetY = y-cury;
 			}
 			else
 			{
@@ -219,13 +219,13 @@ internal abstract class VectorFunctions : FixedPointFunctions
 					hits++;
 					continue;
 				}
-				test1 = x-lastx;
-				test2 = y-lasty;
+				offsetX = x-lastx;
+				offsetY = y-lasty;
 			}
 	
 			// Compares the point's x offset with the edge's x at this y, found from the slope in
 			// fixed point.
-			if (test1 < FixedPointFunctions.multiply(FixedPointFunctions.divide(test2,lasty-cury), lastx-curx))
+			if (offsetX < FixedPointFunctions.multiply(FixedPointFunctions.divide(offsetY,lasty-cury), lastx-curx))
 				hits++;
 		}
 
@@ -270,14 +270,14 @@ internal abstract class VectorFunctions : FixedPointFunctions
 			return false;
 		}
 
-		int thing1 = FixedPointFunctions.divide(y0, x0);
+		int pointSlope = FixedPointFunctions.divide(y0, x0);
 		
 		if (x1 == 0)
 			return (y1 < 0) ? (x0 > 0) : (x0 < 0);
-		int thing2 = FixedPointFunctions.divide(y1, x1);
+		int vectorSlope = FixedPointFunctions.divide(y1, x1);
 		if ((x0 > 0 && x1 > 0) || (x0 < 0 && x1 < 0))
-			return thing1 > thing2;
-		return thing1 < thing2;
+			return pointSlope > vectorSlope;
+		return pointSlope < vectorSlope;
 	}	
 	
 	internal static long projection(long v, long a)
