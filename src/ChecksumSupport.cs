@@ -24,7 +24,7 @@ internal abstract class ChecksumSupport : ResourceStreamSupport
             _crcTable = new int[256];
             for (int n = 0; n < 256; n++)
             {
-                int c = (int)n;
+                int c = n;
                 for (int k = 7; k >= 0; k--)
                     if ((c & 1) != 0)
                         c = unchecked((int)0xEDB88320) ^ (int)((uint)c >> 1);
