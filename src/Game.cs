@@ -406,7 +406,7 @@ internal abstract class Game : GameCheats {
         if(!mandatoryUpdateDialogShown) {
             if (updateNeeded) {
                 mandatoryUpdateDialogShown = true;
-                StateMachineSupport.trigger((int)StateMachine.STATE_GENERIC_UPDATE_DIALOG);
+                StateMachineSupport.trigger(StateMachine.STATE_GENERIC_UPDATE_DIALOG);
             }
         }
         
