@@ -91,7 +91,7 @@ internal class List : Scrollable
 				item.selected = false;
 			}
 		}
-		else if ((getSelectedItem() < 0) && ((StateMachineSupport.getNoSoftkeysLayout() & (1 << (int)FUNCTION_AREAS.FA_LIST)) != 0))
+		else if ((getSelectedItem() < 0) && ((StateMachineSupport.getNoSoftkeysLayout() & (1 << FUNCTION_AREAS.FA_LIST)) != 0))
 		{
 			_setInitialSelectedItem();
 		}
@@ -208,7 +208,7 @@ internal class List : Scrollable
 			{
 				// The mask turns the stored byte into an int from 0 to 255. -128 marks "no such
 				// item" and never collides with a masked value.
-				return (int) (item.command & 0xFF);
+				return item.command & 0xFF;
 			}
 		}
 		
@@ -330,7 +330,7 @@ internal class List : Scrollable
 
 		for (ListItem item = _items; item != null; item = item.next)
 		{
-			if ((noSoftkeysLayout & (1 << (int)FUNCTION_AREAS.FA_LIST)) == 0)
+			if ((noSoftkeysLayout & (1 << FUNCTION_AREAS.FA_LIST)) == 0)
 			{
 				// In touch layout, dragging clears every selection so that a drag does not
 				// highlight the item under the finger.
@@ -363,7 +363,7 @@ internal class List : Scrollable
 				int temp;
 
 				// Handle touch events for clicking items.
-				if ((noSoftkeysLayout & (1 << (int)FUNCTION_AREAS.FA_LIST)) == 0)
+				if ((noSoftkeysLayout & (1 << FUNCTION_AREAS.FA_LIST)) == 0)
 				{
 					g.enterElement(itemElem);
 					temp = PointerActionsSupport.resolvePointerActions(elem, itemElem, true, false, false, true, false, 0, false);
@@ -392,7 +392,7 @@ internal class List : Scrollable
 				}
 				else
 				{
-					if ((noSoftkeysLayout & (1 << (int)FUNCTION_AREAS.FA_LIST)) == 0)
+					if ((noSoftkeysLayout & (1 << FUNCTION_AREAS.FA_LIST)) == 0)
 					{
 						// If the item is not selected, make sure no pass on to
 						// other items.
