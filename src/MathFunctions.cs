@@ -165,10 +165,10 @@ abstract class MathFunctions : StreamFunctions
 			value = (long)MathFunctions._sin[256 - angle];
 			break;
 		case 2:
-			value = (long)(-(long)MathFunctions._sin[angle - 256]);
+			value = -(long)MathFunctions._sin[angle - 256];
 			break;
 		case 3:
-			value = (long)(-(long)MathFunctions._sin[512 - angle]);
+			value = -(long)MathFunctions._sin[512 - angle];
 			break;
 		}
 		// Scales by multiplier and drops the 16 fraction bits; for example sin(128, 100) = 100.

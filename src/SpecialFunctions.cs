@@ -106,7 +106,7 @@ internal abstract class SpecialFunctions : VectorFunctions
 					int digit = (template[j]-'0');
 					if (digit>= 0 && digit <10)
 						insertTag = (insertTag*10)+digit;
-					else if ((digit != ((int)77)) || (insertTag != tag))
+					else if ((digit != 77) || (insertTag != tag))
 						break;
 					else
 					{

@@ -622,7 +622,7 @@ internal abstract class UserInterface : FreeContent
 
     public override void paintState_LoadAchievements()
     {
-        int progressTimer = (int)(StateMachineSupport.getCurrentStateTimePassed());
+        int progressTimer = StateMachineSupport.getCurrentStateTimePassed();
         // Gives a pulse that repeats every 3000 ms: at 1500 ms the angle argument is
         // CAMERA_SMOOTH_MAX / 2.
         int progressShading = MathFunctions.sin((progressTimer % 3000) * CAMERA_SMOOTH_MAX / 3000, 3000);
