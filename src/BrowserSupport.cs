@@ -25,7 +25,7 @@ internal abstract class BrowserSupport : PointerActionsSupport
     {
         // If platformRequest returns true, the platform wants the app closed before the browser
         // opens.
-        if (((javax.microedition.midlet.MIDlet)NimbusRoot.Instance).platformRequest(url))
+        if (NimbusRoot.Instance.platformRequest(url))
         {
             return BROWSER_OPEN_AFTER_CLOSING;
         }
@@ -39,7 +39,7 @@ internal abstract class BrowserSupport : PointerActionsSupport
     {
         if (_exitUrl != null)
         {
-            ((javax.microedition.midlet.MIDlet)NimbusRoot.Instance).platformRequest(_exitUrl);
+            NimbusRoot.Instance.platformRequest(_exitUrl);
         }
     }
 

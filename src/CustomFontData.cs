@@ -66,7 +66,7 @@ internal sealed class CustomFontData : FontData
             case 32:
                 if (draw)
                 {
-                    ((FontSupport)NimbusRoot.Instance).drawChar_CustomFont(g, getId(), c, x, y, layer);
+                    NimbusRoot.Instance.drawChar_CustomFont(g, getId(), c, x, y, layer);
                 }
                 if (updateIterator)
                 {
@@ -80,7 +80,7 @@ internal sealed class CustomFontData : FontData
             default:
                 if (draw)
                 {
-                    ((FontSupport)NimbusRoot.Instance).drawChar_CustomFont(g, getId(), c, x, y, layer);
+                    NimbusRoot.Instance.drawChar_CustomFont(g, getId(), c, x, y, layer);
                 }
                 if (updateIterator)
                 {
@@ -97,7 +97,7 @@ internal sealed class CustomFontData : FontData
     internal sealed override int charWidth(int c)
     {
         // Widths come entirely from the game's FontSupport for this font id.
-        return ((FontSupport)NimbusRoot.Instance).charWidth_CustomFont(getId(), c);
+        return NimbusRoot.Instance.charWidth_CustomFont(getId(), c);
     }
 
     internal sealed override string _getFontCheckerTestString()

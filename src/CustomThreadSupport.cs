@@ -18,16 +18,16 @@ internal abstract class CustomThreadSupport : StateMachineSupport, IThreadSuppor
         switch (thread)
         {
             case CThreads.OPEN_BROWSER:
-                ((CustomThreadSupport)NimbusRoot.Instance).runThread_OpenBrowser();
+                NimbusRoot.Instance.runThread_OpenBrowser();
                 break;
             case CThreads.VM_STOP_DETECTION:
-                ((CustomThreadSupport)NimbusRoot.Instance).runThread_VmStopDetection();
+                NimbusRoot.Instance.runThread_VmStopDetection();
                 break;
             case CThreads.RESOURCE_LOADER:
-                ((CustomThreadSupport)NimbusRoot.Instance).runThread_ResourceLoader();
+                NimbusRoot.Instance.runThread_ResourceLoader();
                 break;
             case CThreads.INITIALIZATION:
-                ((CustomThreadSupport)NimbusRoot.Instance).runThread_Initialization();
+                NimbusRoot.Instance.runThread_Initialization();
                 break;
         }
     }

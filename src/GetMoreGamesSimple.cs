@@ -63,7 +63,7 @@ internal abstract class GetMoreGamesSimple : GetMoreGamesBase
         {
             // Keys are built per language, so a language code of "en" looks up "MenuItem-en" and
             // "Url-en"; a missing key leaves the label or URL null.
-            string currentLanguageCode = ((LanguageSupport)NimbusRoot.Instance).getLanguageCode();
+            string currentLanguageCode = NimbusRoot.Instance.getLanguageCode();
             // StringPrimitives.sb is a shared buffer, so its text is read with ToString before the
             // next initStringBuffer call reuses it.
             StringPrimitives.initStringBuffer(GMG_SIMPLE_MENU_ITEM_PROPERTY_PREFIX).Append(currentLanguageCode);

@@ -205,7 +205,7 @@ internal abstract class Options : DemoModeBase {
     public sealed override bool hook_isDynamicLanguageChangeSupported()
     {
         // The language menu is offered only when more than one language exists.
-        return ((LanguageSupport)NimbusRoot.Instance).getLanguageCount() > 1;
+        return NimbusRoot.Instance.getLanguageCount() > 1;
     }
 
     public override void hook_languageChanged()

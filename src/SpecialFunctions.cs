@@ -182,7 +182,7 @@ internal abstract class SpecialFunctions : VectorFunctions
 
 	internal static string getApplicationProperty(string name)
 	{
-		string result = ((MIDlet)NimbusRoot.Instance).getAppProperty(name);
+		string result = NimbusRoot.Instance.getAppProperty(name);
 		if (result != null)
 			result = StringSupport.convertStringToUnicode(result, Config.CUSTOM_JAD_AND_MANIFEST_PREFIX_FOR_UNICODE_CHARACTER);
 		return result;

@@ -6,6 +6,6 @@ internal abstract class VibrationSupport : CustomLifetimeSupport
     public static
     void vibrate( int duration )
     {
-        javax.microedition.lcdui.Display.getDisplay( ( NimbusRoot.Instance as NimbusMIDlet ).getMIDlet() ).vibrate( duration );
+        javax.microedition.lcdui.Display.getDisplay( NimbusRoot.Instance.getMIDlet() ).vibrate( duration );
     } // vibrate
 } // VibrationSupport
