@@ -95,7 +95,7 @@ public sealed class GameHost : IDisposable
 		work.CompleteAdding();
 	}
 
-	public bool destroyed { get { return run(() => ((javax.microedition.midlet.MIDlet)NimbusRoot.Instance).isDestroyed); } }
+	public bool destroyed { get { return run(() => NimbusRoot.Instance.isDestroyed); } }
 
 	/// <summary>Presses the phone's Back button (Escape in the key list the window fills), holds it for frames and lets go.</summary>
 	public void back(int held = 1)
