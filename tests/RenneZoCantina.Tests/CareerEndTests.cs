@@ -3,7 +3,7 @@ using javax.microedition.lcdui;
 using Xunit;
 using static FlowTests;
 
-/// <summary>Story days, the career's end and the jump-to-day cheat (issue 6), in the full game.</summary>
+/// <summary>Story days, the career's end and the jump-to-day cheat, in the full game.</summary>
 [Collection("game")]
 public class CareerEndTests
 {

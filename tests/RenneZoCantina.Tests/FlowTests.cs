@@ -5,7 +5,7 @@ using javax.microedition.lcdui;
 using Microsoft.Xna.Framework.GamerServices;
 using Xunit;
 
-/// <summary>The ways between the menus and a shift (issue 6), tapped as a player taps them.</summary>
+/// <summary>The ways between the menus and a shift, tapped as a player taps them.</summary>
 [Collection("game")]
 public class FlowTests
 {

@@ -7,7 +7,7 @@ using javax.microedition.lcdui;
 using Microsoft.Xna.Framework.GamerServices;
 using Xunit;
 
-/// <summary>What the phone host does to the game (issue 8): focus, update, awards, start-up failures, saves.</summary>
+/// <summary>What the phone host does to the game: focus, update, awards, start-up failures, saves.</summary>
 [Collection("game")]
 public class HostTests
 {

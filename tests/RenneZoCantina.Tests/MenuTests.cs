@@ -109,7 +109,7 @@ public class MenuTests
 	}
 
 	/// <summary>
-	/// The section pages start their text below the section header (issue 12), and in every language
+	/// The section pages start their text below the section header, and in every language
 	/// each list row's label, as it shows and upper-cased while pressed, fits its row on one line.
 	/// </summary>
 	[Fact]
