@@ -146,7 +146,7 @@ internal class GConst
 	internal const int DIR_ALL = 0x0f; //  b1111
 
 	//*
-	//* Milestone 5 constants
+	//* Cantina objects and tables
 	//*
 	public const int MAX_OBJECTS = 40;      // Max extra objects (interior decorations) in cantina
 	public const int MIN_TABLES = 2;        // At start
