@@ -74,8 +74,10 @@ abstract class FontData {
 	internal static int _readFontData(FontData[] fonts, int count, int index) {
 		for (int i = 0; i < count; i++) {
 			int type = PersistenceBase.readUnsignedByte(ResourceSupport.resourceBuffer, index++);
-			// Records of other types are neither parsed nor skipped, so their slots stay unset and
-			// the bytes after them would be read as the next record.
+			// A custom record is its type byte alone; the game's font support creates that font.
+			if (type == FONT_TYPE_CUSTOM) {
+				fonts[i] = NimbusRoot.Instance.create_CustomFont(i);
+			}
 			if (type == FONT_TYPE_BITMAP) {
 				int marginTop = PersistenceBase.readByte(ResourceSupport.resourceBuffer, index++);
 				int marginBottom = PersistenceBase.readByte(ResourceSupport.resourceBuffer, index++);
