@@ -137,21 +137,21 @@ namespace javax.microedition.lcdui
         
         public virtual void fillRoundRect(int x, int y, int width, int height, int arcWidth, int arcHeight) {}
         /// <summary>
-        /// Clip coordinates are stored as given and are not offset by the current translation,
-        /// unlike the drawing calls.
+        /// Clip coordinates are offset by the current translation, like the drawing calls, and
+        /// read back relative to it.
         /// </summary>
         public virtual void setClip(int x, int y, int width, int height)
         {
-            _clip.X = x;
-            _clip.Y = y;
+            _clip.X = x + _translateX;
+            _clip.Y = y + _translateY;
             _clip.Width = width;
             _clip.Height = height;
             // The device needs the scissor test on for this to matter; only sprite draws set that
             // state here.
             _spriteBatch.GraphicsDevice.ScissorRectangle = _clip;
         }
-        public virtual int getClipX() { return _clip.X; }
-        public virtual int getClipY() { return _clip.Y; }
+        public virtual int getClipX() { return _clip.X - _translateX; }
+        public virtual int getClipY() { return _clip.Y - _translateY; }
         public virtual int getClipWidth() { return _clip.Width; }
         public virtual int getClipHeight() { return _clip.Height; }
         public virtual void translate(int x, int y) {
